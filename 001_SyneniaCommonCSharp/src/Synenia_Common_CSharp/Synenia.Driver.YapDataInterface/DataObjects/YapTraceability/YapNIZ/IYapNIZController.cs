@@ -1,0 +1,17 @@
+using Synenia.Driver.YapDataInterface.DataObjects;
+using Synenia.Driver.YapDigiFiles;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapNIZ
+{
+    internal interface IYapNIZController
+    {
+        void Read(Hashtable DataListIn, IYapDataObjectFile DataOut);
+
+        void Write(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn);
+
+    }
+
+    
+}

@@ -1,0 +1,245 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using Synenia.Driver.YapDataInterface;
+using Synenia.Driver.YapDataInterface.DataObjects;
+using Synenia.Driver.YapDataInterface.DataObjects.UNI;
+using Synenia.Driver.YapDataInterface.DataObjects.YapNET;
+using Synenia.Driver.YapDataInterface.Enums;
+using Synenia.Driver.YapDigiFiles;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
+using Synenia.Driver.YapDigiFiles.Enums;
+using Synenia.Driver.YapDeviceDriver.YapDataObject.YapText;
+using Synenia.YapLog;
+using Synenia.YapTools;
+using Synenia.Driver.YapDataInterface.DataObjects.SM_ETH;
+
+namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPluTexts
+{
+    class YapPluTextsController : IYapPluTextsController
+    {
+        const string _LogUserInfoRead = "Lista tekstów dla PLU odczytana.";
+        const string _LogUserInfoWriteStart = "Generowanie listy tekstów dla PLU.";
+        const string _LogUserInfoWriteEnd = "Lista tekstów dla PLU wygenerowana.";
+
+        private string _FileName = string.Empty;
+        private YapDataFileTypes _DataFileType = YapDataFileTypes.NotExist;
+        private List<string> _ErrorList = null;
+        private YapLogController _LogController = null;
+        private YapArgs _YapArgs = null;
+        private IYapDataInterfaceController _YapDataInterfaceController = null;
+        private YapTextController _YapTextController = null;
+
+        public YapPluTextsController(YapLogController LogController, string FileName, YapDataFileTypes DataFileType, List<string> ErrorList, YapArgs YapArgs)
+        {
+            this._LogController = LogController;
+            this._FileName = FileName;
+            this._DataFileType = DataFileType;
+            this._ErrorList = ErrorList;
+            this._YapArgs = YapArgs;
+            this._YapTextController = new YapTextController(this._LogController, this._FileName, this._DataFileType, this._ErrorList, this._YapArgs);
+        }
+
+        private void YapDataInterfaceControllerInitialize()
+        {
+            if (this._YapDataInterfaceController == null)
+            {
+                this._YapDataInterfaceController = new YapDataInterfaceController(this._YapArgs);
+            }
+        }
+
+        #region Read
+
+        public void Read(Hashtable DataListIn, IYapDataObjectFile DataOut)
+        {
+            Hashtable DataListIn0 = DataListIn;
+            IYapDataObjectFile DataOut0 = DataOut;
+
+            switch (this._DataFileType)
+            {
+                case YapDataFileTypes.YapNET:
+                    {
+                        this.ReadToYapNet(DataListIn0, DataOut0);
+                        break;
+                    }
+
+                case YapDataFileTypes.YapSmEth:
+                    {
+                        this.ReadToSmEth(DataListIn0, DataOut0);
+                        break;
+                    }
+
+                case YapDataFileTypes.Brarito:
+                case YapDataFileTypes.OldBrarito:
+                    {
+                        this.ReadToBrarito(DataListIn0, DataOut0);
+                        break;
+                    }
+
+                default:
+                    {
+                        throw new Exception("Nieznany typ obiektu: " + this._DataFileType.ToString() + ".");
+                    }
+            }
+
+            this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", _LogUserInfoRead);
+        }
+
+        private void ReadToBrarito(Hashtable DataListIn, IYapDataObjectFile DataOut)
+        {
+            throw new Exception("Odczyt tekstów dla PLU nie jest obługiwany.");
+        }
+
+        private void ReadToSmEth(Hashtable DataListIn, IYapDataObjectFile DataOut)
+        {
+            throw new Exception("Odczyt tekstów dla PLU nie jest obługiwany.");
+        }
+
+
+        private void ReadToYapNet(Hashtable DataListIn, IYapDataObjectFile DataOut)
+        {
+            Hashtable DataListIn0 = DataListIn;
+            IYapDataObjectFile DataOut0 = DataOut;
+            
+            List<IYapNETPluTexts> PluTextsListOut = new List<IYapNETPluTexts>();
+            List<YapDigiAbstractFile> DataListOut = new List<YapDigiAbstractFile>();
+            if (DataListIn0.ContainsKey(YapDataTypes.ClassYapDigiTextFile))
+            {
+                DataListOut = (List<YapDigiAbstractFile>)DataListIn0[YapDataTypes.ClassYapDigiTextFile];
+            }
+
+            IYapDataInterfaceController YapDataInterfaceController = new YapDataInterfaceController(this._YapArgs);
+
+            IYapDataTextAndFont FontType = null;
+
+            foreach (YapDigiAbstractFile FileObject in DataListOut)
+            {
+                IYapNETPluTexts Item = (IYapNETPluTexts)YapDataInterfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.PluText);
+                
+                Item.TextNumber = ((YapDigiTextFile)FileObject).TextNumber;
+                foreach (YapDigiDeviceString iText in ((YapDigiTextFile)FileObject).TextNames)
+                {
+                    FontType = (IYapDataTextAndFont)YapDataInterfaceController.DataControler.GenerujObiekt(YapDataInterfaceObjectTypes.FontType);
+                    FontType.Font = iText.FontSize.ToString();
+                    FontType.Text = iText.Text;
+
+                    Item.TextList.Add(FontType);
+                }
+
+                PluTextsListOut.Add(Item);
+            }
+
+            if (DataOut0 is IYapNET_File)
+            {
+                ((IYapNET_File)DataOut0).PluTextsList = PluTextsListOut;
+            }
+        }
+
+
+        #endregion
+
+        #region Write
+
+        public void Write(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
+        {
+            List<YapDigiAbstractFile> DataListOut0 = DataListOut;
+            IYapDataObjectFile DataIn0 = DataIn;
+
+            this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", _LogUserInfoWriteStart);
+
+            switch (this._DataFileType)
+            {
+                case YapDataFileTypes.YapNET:
+                    {
+                        WriteFromYapNET(DataListOut0, DataIn0);
+                        break;
+                    }
+
+                case YapDataFileTypes.YapSmEth:
+                    {
+                        WriteFromYapSmEth(DataListOut0, DataIn0);
+                        break;
+                    }
+
+                case YapDataFileTypes.Brarito:
+                case YapDataFileTypes.OldBrarito:
+                    {
+                        WriteFromLanvovo(DataListOut0, DataIn0);
+                        break;
+                    }
+            }
+            this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", "Odczytano " + DataListOut0.Count.ToString() + " pozycji.");
+            this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", _LogUserInfoWriteEnd);
+        }
+
+        private void WriteFromUNI(List<YapDigiAbstractFile> DataListOut, List<IYapNETPluTexts> DataListIn)
+        {
+            List<YapDigiAbstractFile> DataListOut0 = DataListOut;
+            List<IYapNETPluTexts> DataListIn0 = DataListIn;
+
+            string ErrorType = string.Empty;
+            IYapNETPluTexts PterrorYapNETPluTexts = null;
+            int RowNumber = -1;
+            try
+            {
+                YapDigiTextFile Item = null;
+
+                foreach (IYapNETPluTexts iPluTexts in DataListIn0)
+                {
+                    PterrorYapNETPluTexts = iPluTexts;
+                    Item = new YapDigiTextFile();
+                    Item.TextLabelNumber = YapLabelTypes.Labelnumber0;
+                    Item.TextNumber = iPluTexts.TextNumber;
+
+                    YapDigiDeviceString TextDate = null;
+
+                    foreach (IYapDataTextAndFont iText in iPluTexts.TextList)
+                    {
+                        try
+                        {
+                            TextDate = new YapDigiDeviceString();
+                            TextDate.FontSize = (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), iText.Font);
+                            TextDate.Text = iText.Text;
+                            Item.TextNames.Add(TextDate);
+                        }
+                        catch (Exception ex)
+                        {
+                            throw new Exception("Blad (" + RowNumber.ToString() + "): " + ex.Message, ex);
+                        }
+                    }
+
+                    DataListOut0.Add(Item);
+                }
+
+            }
+            catch (Exception ex)
+            {
+                this._ErrorList.Add("Błąd generowania listy tekstów dla plu (UNI): " + ex.Message + " Tekst: " + PterrorYapNETPluTexts.TextNumber.ToString());
+            }
+        }
+
+        private void WriteFromYapNET(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
+        {
+            List<YapDigiAbstractFile> DataListOut0 = DataListOut;
+            IYapDataObjectFile DataIn0 = DataIn;
+
+            this.WriteFromUNI(DataListOut0, ((IYapNET_File)DataIn0).PluTextsList);
+        }
+
+        private void WriteFromLanvovo(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
+        {
+            throw new Exception("Zapis tekstów dla PLU nie jest obługiwany.");
+        }
+
+        private void WriteFromYapSmEth(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
+        {
+            throw new Exception("Odczyt tekstów dla PLU nie jest obługiwany.");
+        }
+
+
+
+        #endregion
+    }
+}

@@ -1,0 +1,189 @@
+using Synenia.Driver.YapDataInterface;
+using Synenia.Driver.YapDataInterface.DataObjects;
+using Synenia.Driver.YapDataInterface.DataObjects.YapNET;
+using Synenia.Driver.YapDataInterface.DataObjects.YapNET.Items;
+using Synenia.Driver.YapDataInterface.Enums;
+using Synenia.Driver.YapDigiFiles;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes;
+using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
+using Synenia.YapLog;
+using Synenia.YapTools;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+
+namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCountry
+{
+	partial class YapCountryController : IYapCountryController
+	{
+		#region Pola prywatne
+		private const String _LogUserInfoRead		= "Lista krajów odczytana.";
+		private const String _LogUserInfoWriteEnd	= "Lista krajów wygenerowana.";
+		private const String _LogUserInfoWriteStart	= "Generowanie listy krajów.";
+
+		private List<IYapDataTextAndFont> _CountryList;
+		private YapDataFileTypes _DataFileType;
+		private List<String> _ErrorList;
+		private YapLogController _LogController;
+		private YapArgs _YapArgs;
+		private String _FileName = String.Empty;
+		#endregion
+
+		#region Konstruktor, destruktor
+		public YapCountryController(YapLogController LogController, String FileName, YapDataFileTypes DataFileType, List<String> ErrorList, YapArgs YapArgs)
+		{
+			this._LogController = LogController;
+
+			this._FileName		= FileName;
+			this._DataFileType	= DataFileType;
+
+			this._ErrorList		= ErrorList;
+			this._YapArgs		= YapArgs;
+		}
+		#endregion
+
+		#region Metody publiczne
+
+		public List<IYapDataTextAndFont> ListAll(IYapDataObjectFile DataIn)
+		{
+			var DataInController = DataIn;
+
+			if (this._CountryList == null)
+			{
+				this._CountryList = this.ReadCountryList(DataInController);
+			}
+
+			return this._CountryList;
+		}
+
+		public void Read(Hashtable DataListIn, IYapDataObjectFile DataOut)
+		{
+			var DataListInController = DataListIn;
+			var DataOutController = DataOut;
+
+			switch (this._DataFileType)
+			{
+				case YapDataFileTypes.YapNET:
+					{ this.ReadToYapNet(DataListInController, DataOutController); }
+					break;
+
+				case YapDataFileTypes.YapSmEth:
+					{ this.ReadToSmEth(DataListInController, DataOutController); }
+					break;
+
+				case YapDataFileTypes.YapBrarito:
+				case YapDataFileTypes.YapShoper:
+					{ this.ReadToBrarito(DataListInController, DataOutController); }
+					break;
+
+				default:
+					{ throw new Exception("Nieznany typ obiektu: " + _DataFileType.ToString() + "."); }
+			}
+
+			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, String.Empty, String.Empty, _LogUserInfoRead);
+		}
+
+		public void Write(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
+		{
+			var DataListOutController = DataListOut;
+			var DataInController = DataIn;
+
+			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, String.Empty, String.Empty, _LogUserInfoWriteStart);
+
+			switch (this._DataFileType)
+			{
+				case YapDataFileTypes.YapNET:
+					{ this.WriteFromYapNET(DataListOutController, DataInController); }
+					break;
+
+				case YapDataFileTypes.YapSmEth:
+					{ this.WriteFromYapSmEth(DataListOutController, DataInController); }
+					break;
+
+				case YapDataFileTypes.YapBrarito:
+				case YapDataFileTypes.YapShoper:
+					{ this.WriteFromLanvovo(DataListOutController, DataInController); }
+					break;
+			}
+
+			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, String.Empty, String.Empty, "Odczytano " + DataListOutController.Count.ToString() + " pozycji.");
+
+			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, string.Empty, string.Empty, _LogUserInfoWriteEnd);
+		}
+
+		#endregion
+
+		#region Metody prywatne
+		private List<IYapDataTextAndFont> ReadCountryList(IYapDataObjectFile DataIn)
+		{
+			var DataInController = DataIn;
+			var returnListaKrajow = new List<IYapDataTextAndFont>();
+
+			foreach (IYapNETTraceabilityItem tmpTraceability in ((IYapNET_File)DataInController).TraceabilityList)
+			{
+				tmpTraceability.BornCountryID = YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpTraceability.BornCountry);
+				tmpTraceability.CountryOfOriginID = YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpTraceability.CountryOfOrigin);
+
+				foreach (var tmpFe in tmpTraceability.FattenCountries)
+				{
+					tmpTraceability.FattenCountriesListID.Add(YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpFe));
+				}
+
+				foreach (var tmpFe in tmpTraceability.CuttingHallsList)
+				{
+					tmpTraceability.FattenCountriesListID.Add(YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpFe.Country));
+				}
+
+				tmpTraceability.SlaughterHouseCountryID = YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpTraceability.SlaughterHouseCountry);
+			}
+
+			return returnListaKrajow;
+		}
+
+		private void WriteFromYapNET(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
+		{
+			var dataListOutController = DataListOut;
+			var dataInController = DataIn;
+
+			this._CountryList = this.ReadCountryList(dataInController);
+
+			YapDigiCountryFile tmpZapisKraju;
+			var zapisyNrId = "";
+
+			try
+			{
+				if (dataInController.Type == YapDataTypes.YapBraritoCountry)
+				{
+					int tmpLicznikKrajow = 1;
+
+					foreach (IYapDataTextAndFont tmpKraj in this._CountryList)
+					{
+						tmpZapisKraju = new YapDigiCountryFile();
+
+						// Krótka nazwa
+						tmpZapisKraju.CountryCode = tmpKraj.Text;
+						// Długa nazwa
+						tmpZapisKraju.CountryName = new YapDigiDeviceString(tmpKraj.Text, (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), tmpKraj.Font));
+						// Numer
+						tmpZapisKraju.CountryNumber = tmpLicznikKrajow;
+
+						dataListOutController.Add(tmpZapisKraju);
+
+						tmpLicznikKrajow++;
+					}
+				}
+				else
+				{
+					throw new Exception("Nieznany typ danych dla generowania danych dla krajów: " + dataInController.Type.ToString());
+				}
+			}
+			catch (Exception ex)
+			{
+				// Obsługa błędów
+				this._ErrorList.Add("Błąd generowania listy krajów: " + "(" + dataInController.ToString() + "):(" + zapisyNrId + "): " + ex.Message);
+			}
+		}
+		#endregion
+	}
+}
