@@ -56,7 +56,7 @@ namespace Synenia.License {
             _YapLicencja = new YapLicencja();
             string _Plik = "";
             _Plik += LicencjaPlikSciezka();
-            _Plik += "\\";
+            _Plik += Path.DirectorySeparatorChar;
             _Plik += _LicencjaPlik;
 
             if (File.Exists(_Plik)) {
