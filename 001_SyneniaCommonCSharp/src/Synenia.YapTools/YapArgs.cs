@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.IO;
 
 namespace Synenia.YapTools
 {
@@ -14,11 +15,13 @@ namespace Synenia.YapTools
         {
             ARGS = Args;
             DziennikZdarzenWindows = ConfigurationManager.AppSettings["DziennikZdarzenWindows"];
-            KatalogIn = Ustawienie("KatalogIn", "");
+            KatalogIn = Katalog("KatalogIn", "In");
             AktualizacjaInterwal = Convert.ToInt32(Ustawienie("AktualizacjaInterwal", "10"));
             FTPCzasUspieniaNaUpload = Convert.ToInt32(Ustawienie("FTPCzasUspieniaNaUpload", "1000"));
             KomunikacjaKolejkaStatus = Convert.ToBoolean(Ustawienie("KomunikacjaKolejkaStatus", "false"));
             IloscDanychDoWyslaniaLogowac = Convert.ToBoolean(Ustawienie("IloscDanychDoWyslaniaLogowac", "false"));
+            KatalogOut = Katalog("KatalogOut", "Out");
+            KatalogUstawien = Katalog("KatalogUstawien", "Konfiguracja");
         }
 
         #endregion
@@ -41,7 +44,19 @@ namespace Synenia.YapTools
 
         public bool IloscDanychDoWyslaniaLogowac { get; set; }
 
+        /// <summary>Katalog plików odpowiedzi (odczyt z wag: ODP_*) i logów statusu (STATUS_*).</summary>
+        public string KatalogOut { get; set; }
+
+        /// <summary>Katalog ustawień: ostatnia lista wag (INSCALES) ze stanem OnLine.</summary>
+        public string KatalogUstawien { get; set; }
+
         #endregion
+
+        /// <summary>Katalog z ustawień, względny wobec katalogu programu.</summary>
+        static string Katalog(string Nazwa, string Domyslnie)
+        {
+            return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Ustawienie(Nazwa, Domyslnie));
+        }
 
         static string Ustawienie(string Nazwa, string Domyslnie)
         {

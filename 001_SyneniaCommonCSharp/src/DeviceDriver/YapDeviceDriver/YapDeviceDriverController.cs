@@ -61,7 +61,7 @@ namespace Synenia.Driver.YapDeviceDriver
         private string _DataInFileName = string.Empty;
         private string _EventLogname = string.Empty;
         private string _InfoText = "";
-        int _InterfejsGraficznyWatekLicznik;
+        volatile int _InterfejsGraficznyWatekLicznik;
         List<IYapDeviceTmp> _YapDriverDeviceList = new List<IYapDeviceTmp>();
         List<string> _YapDriverSupportedDeviceTypesList = new List<string>();
         YapLogController _LogController;
@@ -193,7 +193,7 @@ namespace Synenia.Driver.YapDeviceDriver
         IList<string> VersionDLLRead()
         {
             IList<string> Wynik = new List<string>();
-            string[] FileNameList = Directory.GetFiles(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\", "Synenia.Driver.*.dll");
+            string[] FileNameList = Directory.GetFiles(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), "Synenia.Driver.*.dll");
             FileVersionInfo fvi = null;
             string VersionInfoTmp = "";
             foreach (string dll in FileNameList)
@@ -644,7 +644,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
                             ExtensionLastTmp = Path.GetFileNameWithoutExtension(HandshakesFileNameList[i]) + ".last";
 
-                            NewFileName = Path.GetDirectoryName(HandshakesFileNameList[i]) + "\\" + ExtensionLastTmp.ToUpper();
+                            NewFileName = Path.Combine(Path.GetDirectoryName(HandshakesFileNameList[i]), ExtensionLastTmp.ToUpper());
                             if (File.Exists(NewFileName))
                             {
                                 File.Delete(NewFileName);
@@ -1219,7 +1219,7 @@ namespace Synenia.Driver.YapDeviceDriver
             }
             _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Koniec klonowania danych.");
             new Thread(YapDriverKomunikacja) { IsBackground = true }.Start(new object[] { Urzadzenie, Licznik, DaneTyp, YapProgresBarTmp, DaneTmp, Operacja, ImportEksportKontroler, ClearStatus });
-            _InterfejsGraficznyWatekLicznik++;
+            Interlocked.Increment(ref _InterfejsGraficznyWatekLicznik);
 
         }
 
@@ -1398,9 +1398,9 @@ namespace Synenia.Driver.YapDeviceDriver
                                     else
                                     {
                                         _TypTmp = YapDeviceSupportedFileTypes.YapNET_PluText;
-                                        string FileName = Path.GetFileName(_DataInFileName);
+                                        string FileName = Path.GetFileName(_DataInFileName).Replace("LAST", "XML").ToUpper();
 
-                                        if (Path.GetFileName(YapDriverDeviceClassTmp.LabelFilename) == FileName)
+                                        if (Path.GetFileName(YapDriverDeviceClassTmp.LabelFilename).ToUpper() == FileName)
                                         {
                                             WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
                                             ErrorReport();
@@ -1727,7 +1727,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 }
                                 else
                                 {
-                                    KomunikacjaDoUrzadzenia(YapDriverDeviceClassTmp, ClientNumber, _TypTmp, YapProgresBarTmpList[ClientNumber], Data, YapDataActionTypes.WRITE, null, _SetName);
+                                    KomunikacjaDoUrzadzenia(YapDriverDeviceClassTmp, ClientNumber, _TypTmp, YapProgresBarTmpList[_YapDriverDeviceList.IndexOf(YapDriverDeviceClassTmp)], Data, YapDataActionTypes.WRITE, null, _SetName);
 
                                     ClientNumber++;
                                     if (_YapArgs.KomunikacjaKolejkaStatus)
@@ -1756,7 +1756,7 @@ namespace Synenia.Driver.YapDeviceDriver
                         TmpString += "Urządzenie: " + YapDriverDeviceClassTmp.Name + ": Offline.";
                         if (_UserGUIStatus)
                         {
-                            YapProgresBarTmpList[ClientNumber].LabelInfo = TmpString;
+                            YapProgresBarTmpList[_YapDriverDeviceList.IndexOf(YapDriverDeviceClassTmp)].LabelInfo = TmpString;
                             Thread.Sleep(2000);
                         }
                         _LogEventControler.DodajUwage(TmpString);

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using Synenia.Driver.YapDataInterface;
 using Synenia.Driver.YapDataInterface.DataObjects;
-using Synenia.Driver.YapDataInterface.DataObjects.UNI;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET;
 using Synenia.Driver.YapDataInterface.Enums;
 using Synenia.Driver.YapDigiFiles;

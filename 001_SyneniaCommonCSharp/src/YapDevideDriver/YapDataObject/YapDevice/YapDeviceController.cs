@@ -41,7 +41,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 		public void Write(IYapDeviceTmp Device, IYapDataObjectFile Data, List<IYapDeviceTmp> DeviceList) {
 			List<IYapDeviceTmp> Urzadzenia = new List<IYapDeviceTmp>();
 			IYapDataObjectFile Dane = Data;
-			string Pol = Data.Polecenie;
+			string Pol = Data.Polecenie.ToString();
 			List<IYapDeviceTmp> Urzadzenie = DeviceList;
             if (Urzadzenie.Count == 0) {
                 this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", "Generowanie listy urządzeń.");
@@ -76,7 +76,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 		public void Read(IYapDeviceTmp Device, IYapDataObjectFile Data, List<IYapDeviceTmp> DeviceList) {
 			List<IYapDeviceTmp> Urzadzenia = new List<IYapDeviceTmp>();
 			IYapDataObjectFile Dane = Data;
-			string Pol = Data.Polecenie;
+			string Pol = Data.Polecenie.ToString();
 			IYapDeviceTmp Urzadzenia2 = Device;
 			List<IYapDeviceTmp> Urzadzenie = DeviceList;
 
@@ -335,7 +335,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 			foreach (IYapSmEth_Device SmEthDevice in Urzadzenia) {
 				ModelName = "SM500";
 				foreach (string DeviceModelName in new Synenia.Driver.YapDigiDevicesController.DeviceFactory().GetSupportedDeviceTypes()) {
-					if (SmEthDevice.Nazwa.IndexOf(DeviceModelName) > 0) {
+					if (SmEthDevice.Nazwa.IndexOf(DeviceModelName) >= 0) {
 						ModelName = DeviceModelName;
 						break;
 					}

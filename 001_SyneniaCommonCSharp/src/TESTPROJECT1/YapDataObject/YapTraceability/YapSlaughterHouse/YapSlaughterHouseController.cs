@@ -224,7 +224,16 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapSlaugh
             yapSlaughterHouse = new YapDigiSlaughterhouseFile();
             yapSlaughterHouse.SlaughterhouseName = new YapDigiDeviceString(powiazane.Text, (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), powiazane.Font));
             yapSlaughterHouse.SlaughterhouseNumber = pozycja;
-            yapSlaughterHouse.LinkedSlaughterhouseCountry = YapTraceabilityToolController.PositionTextOnListRead(countryList, powiazane);
+            // Kraj uboju z pierwszej pozycji z tym miejscem uboju, numer jak w liście krajów (od 1).
+            IYapDataTextAndFont kraj = null;
+            foreach (IYapNETTraceabilityItem pozycja_identyfikacji in ((IYapNET_File)dataIn).TraceabilityList)
+            {
+              if (kraj == null && pozycja_identyfikacji.SlaughterHouse.Font == powiazane.Font && pozycja_identyfikacji.SlaughterHouse.Text == powiazane.Text)
+              {
+                kraj = pozycja_identyfikacji.SlaughterHouseCountry;
+              }
+            }
+            yapSlaughterHouse.LinkedSlaughterhouseCountry = YapTraceabilityToolController.PositionTextOnListRead(countryList, kraj) + 1;
             dataListOut.Add(yapSlaughterHouse);
             pozycja++;
           } // foreach

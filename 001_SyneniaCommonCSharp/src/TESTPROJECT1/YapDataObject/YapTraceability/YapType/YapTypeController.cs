@@ -93,7 +93,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapType
         IYapDataTextAndFont wzor = (IYapDataTextAndFont)dataFileController.GenerujObiekt(
           YapDataInterfaceObjectTypes.YAPDATATEXTANDFONTOBJECT);
         wzor.Font = "S1";
-        wzor.Text = powiazane.Kind;
+        wzor.Text = powiazane.Type;
 
         // Dodajemy.
         YapTraceabilityToolController.PositionTextOnListRead(lista_wynikowa, wzor);

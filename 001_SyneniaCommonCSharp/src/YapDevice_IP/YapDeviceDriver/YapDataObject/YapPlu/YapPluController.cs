@@ -165,7 +165,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
             {
                 if (_LogDataLoggingController == null)
                 {
-                    _LogDataLoggingController = new YapLogController(Path.GetDirectoryName(_LogController.LogPlikSciezkaOdczytaj) + "\\YapDataLoggingSize_");
+                    _LogDataLoggingController = new YapLogController(Path.Combine(Path.GetDirectoryName(_LogController.LogPlikSciezkaOdczytaj), "YapDataLoggingSize_"));
                 }
                 _LogDataLoggingController.LogAplikacjaDodaj(System.Diagnostics.EventLogEntryType.Information, DateTime.Now, "", Device.Address, Device.Name, "Ilość danych do wysłania: \t" + _DanaOutSize.ToString() + "\t bajtów.");
             }
@@ -1332,13 +1332,13 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
             {
                 if (((IYapSmEth_File)DataIn).OdczytObrazkaDlaPLU == true)
                 {
-                    YapDevice.BaseDevice _YapDevice = Device.YapDevice;
+                    Synenia.Driver.YapDevice.BaseDevice _YapDevice = Device.YapDevice;
                     if (_YapDevice.Connected == false)
                     {
                         _YapDevice.Connect();
                     }
 
-                    List<YapDigiAbstractFile> _YapDataObjectList = _YapDevice.GetAllRecords(YapDeviceSupportedFileTypes.YapPluFile);
+                    List<YapDigiAbstractFile> _YapDataObjectList = _YapDevice.GetAllRecords(YapDeviceSupportedFileTypes.YapNET);
 
                     _YapDevice.Disconnect();
 

@@ -16,7 +16,6 @@ using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums;
 using Synenia.Driver.YapDataInterface.DataObjects.Brarito;
 using Synenia.Driver.YapDataInterface;
-using YapDataInterface.DataObjects.YapSmEth.Items;
 
 namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapText
 {

@@ -144,6 +144,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCuttin
 				if (dataIn.Type == YapDataTypes.YapBraritoCuttingHall)
 				{
 					int tmpLicznikCuttingHall = 1;
+					var tmpListaKrajow = new YapCountry.YapCountryController(this._LogController, this._FileName, this._DataFileType, this._ErrorList, this._YapArgs).ListAll(dataIn);
 
 					foreach (IYapDataTextAndFont tmpCuttingHall in this._CuttingHallsList)
 					{
@@ -154,8 +155,19 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCuttin
 						// Numer
 						tmpZapisCuttingHalla.CuttingHallNumber = tmpLicznikCuttingHall;
 
-						// Cuttingh Hall country
-						tmpZapisCuttingHalla.LinkedCuttingHallCountry = YapTraceabilityToolController.PositionTextOnListRead(this._CuttingHallsList, tmpCuttingHall);
+						// Cuttingh Hall country: kraj z pierwszej pozycji z tym miejscem rozbioru, numer jak w liście krajów (od 1)
+						IYapDataTextAndFont tmpKraj = null;
+						foreach (IYapNETTraceabilityItem tmpTraceability in ((IYapNET_File)dataIn).TraceabilityList)
+						{
+							foreach (IYapNETCuttingHallsItem tmpCuttingHallItem in tmpTraceability.CuttingHallsList)
+							{
+								if (tmpKraj == null && tmpCuttingHallItem.CuttingHall.Font == tmpCuttingHall.Font && tmpCuttingHallItem.CuttingHall.Text == tmpCuttingHall.Text)
+								{
+									tmpKraj = tmpCuttingHallItem.Country;
+								}
+							}
+						}
+						tmpZapisCuttingHalla.LinkedCuttingHallCountry = YapTraceabilityToolController.PositionTextOnListRead(tmpListaKrajow, tmpKraj) + 1;
 
 						dataListOut.Add(tmpZapisCuttingHalla);
 

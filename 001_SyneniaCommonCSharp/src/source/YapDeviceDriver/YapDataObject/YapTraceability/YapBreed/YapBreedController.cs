@@ -10,7 +10,6 @@ using Synenia.Driver.YapDigiFiles;
 using Synenia.YapTools;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET.Items;
 using Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums;
-using YapDataInterface.DataObjects.YapSmEth.Items;
 
 namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapBreed
 {

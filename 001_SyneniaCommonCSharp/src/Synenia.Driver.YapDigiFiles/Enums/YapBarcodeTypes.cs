@@ -1,0 +1,12 @@
+namespace Synenia.Driver.YapDigiFiles.Enums
+{
+    /// <summary>
+    /// Rodzaj kodu kreskowego.
+    /// </summary>
+    public enum YapBarcodeTypes
+    {
+        EAN128,
+        Code39,
+        Code128
+    }
+}

@@ -1,0 +1,16 @@
+using Synenia.Driver.YapDataInterface.DataObjects;
+using Synenia.Driver.YapDigiFiles;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapBarcode
+{
+    /// <summary>
+    /// Wypełnienie obiektu formatów kodów kreskowych
+    /// </summary>
+    internal interface IYapBarcodeController
+    {
+        void Read(Hashtable DataListIn, IYapDataObjectFile DataOut);
+        void Write(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn);
+    }
+}

@@ -1,0 +1,16 @@
+using Synenia.Driver.YapDataInterface.DataObjects;
+using Synenia.Driver.YapDigiFiles;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPassword
+{
+    /// <summary>
+    /// Wypełnienie obiektu haseł
+    /// </summary>
+    internal interface IYapPasswordController
+    {
+        void Read(Hashtable DataListIn, IYapDataObjectFile DataOut);
+        void Write(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn);
+    }
+}

@@ -1,0 +1,61 @@
+namespace Synenia.Driver.YapDataInterface.Enums
+{
+    /// <summary>
+    /// Typ danych pliku (i klucz list rekordów odczytanych z wagi). Nazwy z driver core; pozostałe nazwy używane w plikach to aliasy.
+    /// </summary>
+    public enum YapDataTypes
+    {
+        Unknown = 0,
+        Pluy,
+        PluText,
+        Key,
+        KeysPlu,
+        KeyImage,
+        Lab,
+        ShopName,
+        ShopLogo,
+        Users,
+        DateTime,
+        CountryOfOrigin,
+        CountryOfOriginCountry,
+        CountryOfOriginDismantling,
+        CountryOfOriginSlaughter,
+        CountryOfOriginRace,
+        CountryOfOriginCategory,
+        CountryOfOriginAnimalFaemily,
+        CountryOfOriginType,
+        CountryOfOriginIdentification,
+        SpecialRecord,
+        AiCode,
+        BarcodeFormat,
+        FlexiBarcode,
+        CompositeEAN128,
+        DeleteAll,
+        CommunicatsAdvert,
+        ShortProductName,
+        PluXMLSTATUSAll,
+        SMFTPDEK_XMLSTATUSAll,
+        SMFTPCFG_XMLSTATUSAll,
+
+        Plu = Pluy,
+        ClassYapDigiTextFile = PluText, TextList = PluText,
+        PresetKey = Key,
+        Image = SMFTPCFG_XMLSTATUSAll,
+        PrintFormatType = KeyImage,
+        Texts = Lab,
+        ConfigParams = ShopLogo,
+        Pliki = Users,
+        ConfigurationParamsDatetime = DateTime,
+        YapBraritoCountry = CountryOfOriginCountry,
+        YapBraritoCuttingHall = CountryOfOriginDismantling,
+        SlaughterList = CountryOfOriginSlaughter,
+        Breeds = CountryOfOriginRace,
+        YapBraritoTraceabilityCategory = CountryOfOriginCategory,
+        TraceabilityDataKind = CountryOfOriginAnimalFaemily,
+        TraceabilityTypeList = CountryOfOriginType,
+        TraceabilityDataNIZ = CountryOfOriginIdentification,
+        BarCodeList = BarcodeFormat,
+        YapDigiRTReceiptBufferFile = SMFTPDEK_XMLSTATUSAll,
+        YapDigiRTPlayListLogFile = PluXMLSTATUSAll
+    }
+}

@@ -1,0 +1,36 @@
+using Synenia.Driver.YapDataInterface.DataObjects;
+using Synenia.Driver.YapDigiFiles;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCategory
+{
+	partial class YapCategoryController
+	{
+		private void ReadToYapNet(Hashtable DataListIn, IYapDataObjectFile DataOut)
+		{
+			throw new Exception("Odczyt listy kategorii pochodzenia nie jest obsługiwany.");
+		}
+
+		private void ReadToSmEth(Hashtable DataListIn, IYapDataObjectFile DataOut)
+		{
+			throw new Exception("Odczyt listy kategorii pochodzenia nie jest obsługiwany.");
+		}
+
+		private void ReadToBrarito(Hashtable DataListIn, IYapDataObjectFile DataOut)
+		{
+			throw new Exception("Odczyt listy kategorii pochodzenia nie jest obsługiwany.");
+		}
+
+		private void WriteFromYapSmEth(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
+		{
+			throw new Exception("Zapis listy kategorii pochodzenia nie jest obsługiwany.");
+		}
+
+		private void WriteFromLanvovo(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
+		{
+			throw new Exception("Zapis listy kategorii pochodzenia nie jest obsługiwany.");
+		}
+	}
+}

@@ -1,0 +1,12 @@
+// Zastępnik (stand-in) biblioteki komunikacyjnej wag DIGI, której nie ma w repozytorium.
+// Interfejs urządzenia zwracanego przez DeviceFactory.GetDevice: nazwa i wersja oprogramowania wagi.
+
+namespace Synenia.Driver.YapDevice
+{
+    public interface IDevice
+    {
+        string DeviceName { get; set; }
+
+        string Firmware { get; set; }
+    }
+}
