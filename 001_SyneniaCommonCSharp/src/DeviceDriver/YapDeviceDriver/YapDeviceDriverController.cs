@@ -554,12 +554,12 @@ namespace Synenia.Driver.YapDeviceDriver
                                     if (Path.GetExtension(FileName).ToUpper() != ".LOG")
                                     {
                                         if (Path.GetFileName(FileName).ToUpper() == "INSCALES.TXT" ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("CLR_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("PL_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("LAB_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("CFG_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("PLU_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("KYB_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0))
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("CLR_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("PL_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("LAB_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("CFG_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("PLU_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("KYB_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0))
                                         {
                                             long LenBefore = new System.IO.FileInfo(FileName).Length;
                                             if (!(Debugger.IsAttached))
@@ -579,12 +579,12 @@ namespace Synenia.Driver.YapDeviceDriver
                                     if (Path.GetExtension(FileName).ToUpper() != ".LOG")
                                     {
                                         if (Path.GetFileName(FileName).ToUpper() == "INSCALES2.TXT" ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("CLR_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("PL_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("LAB_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("CFG_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("PLU_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("KYB_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0))
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("CLR_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("PL_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("LAB_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("CFG_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("PLU_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("KYB_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0))
                                         {
                                             long LenBefore = new System.IO.FileInfo(FileName).Length;
                                             if (!(Debugger.IsAttached))
@@ -605,12 +605,12 @@ namespace Synenia.Driver.YapDeviceDriver
                                     {
                                         if (Path.GetFileName(FileName).ToUpper() == "INSCALES" ||
                                             (Path.GetFileNameWithoutExtension(FileName).ToUpper() == "SCALEOK") ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("CLR_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("PL_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("LAB_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("CFG_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("PLU_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0) ||
-                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("KYB_") == 0) && (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf(".XML") != 0))
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("CLR_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("PL_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("LAB_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("CFG_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("PLU_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0) ||
+                                            (Path.GetFileNameWithoutExtension(FileName).ToUpper().IndexOf("KYB_") == 0) && (Path.GetExtension(FileName).ToUpper().IndexOf(".XML") == 0))
                                         {
                                             long LenBefore = new System.IO.FileInfo(FileName).Length;
                                             if (!(Debugger.IsAttached))
