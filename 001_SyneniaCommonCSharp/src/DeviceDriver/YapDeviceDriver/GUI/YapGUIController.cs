@@ -7,7 +7,8 @@ using Synenia.Driver.YapDeviceDriver.UserControls.YapProgressBarLabel;
 namespace Synenia.Driver.YapDeviceDriver.GUI
 {
     // Okno sterownika: linia komunikatu u góry oraz dwa widoki - lista informacji dla użytkownika
-    // i paski postępu urządzeń. Sterownik nie uruchamia Application.Run, tylko wywołuje
+    // i paski postępu urządzeń, oba widoczne; wybrany widok dostaje większą część okna.
+    // Sterownik nie uruchamia Application.Run, tylko wywołuje
     // Application.DoEvents(), dlatego po każdej zmianie w wątku okna komunikaty okna są obsługiwane od razu.
     public class YapGUIController : IYapGUIController
     {
@@ -40,11 +41,12 @@ namespace Synenia.Driver.YapDeviceDriver.GUI
             _UserInfoListBox.IntegralHeight = false;
 
             _DevicesPanel = new Panel();
-            _DevicesPanel.Dock = DockStyle.Fill;
+            _DevicesPanel.Dock = DockStyle.Bottom;
             _DevicesPanel.AutoScroll = true;
-            _DevicesPanel.Visible = false;
+            _DevicesPanel.BorderStyle = BorderStyle.FixedSingle;
+            _DevicesPanel.Height = _Form.ClientSize.Height / 3;
 
-            // Kontrolki z Dock = Fill dodawane przed linią komunikatu, aby nie zachodziły pod nią.
+            // Lista (Dock = Fill) dodawana pierwsza, aby zajmowała miejsce pozostałe po linii komunikatu i paskach.
             _Form.Controls.Add(_UserInfoListBox);
             _Form.Controls.Add(_DevicesPanel);
             _Form.Controls.Add(_UserMessageLabel);
@@ -66,20 +68,12 @@ namespace Synenia.Driver.YapDeviceDriver.GUI
 
         public void ShowDevices()
         {
-            Wykonaj(delegate
-            {
-                _UserInfoListBox.Visible = false;
-                _DevicesPanel.Visible = true;
-            });
+            Wykonaj(delegate { _DevicesPanel.Height = _Form.ClientSize.Height * 2 / 3; });
         }
 
         public void ShowUserInfo()
         {
-            Wykonaj(delegate
-            {
-                _DevicesPanel.Visible = false;
-                _UserInfoListBox.Visible = true;
-            });
+            Wykonaj(delegate { _DevicesPanel.Height = _Form.ClientSize.Height / 3; });
         }
 
         public void UserMessage(string Tekst)
