@@ -253,32 +253,8 @@ namespace Synenia.Driver.YapDataInterface
                         }
                     }
                 }
-                return;
             }
-
-            if (_Dane is IYapNET_File)
-            {
-                foreach (IYapNETDevice Urzadzenie in ((IYapNET_File)_Dane).DeviceList)
-                {
-                    UstawOnLine(Urzadzenie, CzyOnLine(Urzadzenie.Model, Urzadzenie.Interface, Urzadzenie.IP, Urzadzenie.TCPPort, Urzadzenie.FTPCommandPort, Urzadzenie.Name));
-                }
-            }
-            else if (_Dane is IYapSmEth_File)
-            {
-                foreach (IYapSmEth_Device Urzadzenie in ((IYapSmEth_File)_Dane).DeviceList)
-                {
-                    string Model = ModelWagi(Urzadzenie.Nazwa, true);
-                    UstawOnLine(Urzadzenie, CzyOnLine(Model, InterfejsWagi(Model), Urzadzenie.Adres, Urzadzenie.TCPPort, Urzadzenie.FTPCommandPort, Urzadzenie.Nazwa));
-                }
-            }
-            else if (_Dane is IYapPelroRo_File)
-            {
-                foreach (IYapPelroRo_Device Urzadzenie in ((IYapPelroRo_File)_Dane).DeviceList)
-                {
-                    string Model = ModelWagi(Urzadzenie.Model, false);
-                    UstawOnLine(Urzadzenie, CzyOnLine(Model, InterfejsWagi(Model), Urzadzenie.Address, "", "", Urzadzenie.Description));
-                }
-            }
+            // YapNET, Sm_Eth, PelroRo: urządzenia pliku nie mają stanu OnLine (YapDeviceController ustawia im OnLine)
         }
 
         #endregion
@@ -420,42 +396,6 @@ namespace Synenia.Driver.YapDataInterface
             {
                 LogController.LogAplikacjaDodaj(EventLogEntryType.Warning, DateTime.Now, DanePlik, Adres, Nazwa, "Urządzenie OffLine: " + ex.Message);
                 return false;
-            }
-        }
-
-        /// <summary>
-        /// Model wagi Sm_Eth (nazwa modelu zawarta w nazwie urządzenia) i PelroRo (nazwa modelu); domyślnie SM500.
-        /// </summary>
-        static string ModelWagi(string Tekst, bool ZawartyWNazwie)
-        {
-            foreach (string Model in new Synenia.Driver.YapDigiDevicesController.DeviceFactory().GetSupportedDeviceTypes())
-            {
-                if (ZawartyWNazwie ? Tekst.IndexOf(Model) > 0 : Tekst == Model)
-                {
-                    return Model;
-                }
-            }
-            return "SM500";
-        }
-
-        static string InterfejsWagi(string Model)
-        {
-            if (Model == "SMFTP" || Model == "DPS3600" || Model == "DPS5600" || Model == "RM5800" || Model == "DPS")
-            {
-                return YapDeviceConnectionTypes.Ftp.ToString();
-            }
-            return YapDeviceConnectionTypes.PqiClasic.ToString();
-        }
-
-        /// <summary>
-        /// Stan OnLine urządzenia, gdy jego klasa ma taką składową.
-        /// </summary>
-        static void UstawOnLine(object Urzadzenie, bool OnLine)
-        {
-            System.Reflection.PropertyInfo Wlasciwosc = Urzadzenie.GetType().GetProperty("OnLine");
-            if (Wlasciwosc != null && Wlasciwosc.CanWrite && Wlasciwosc.PropertyType == typeof(bool))
-            {
-                Wlasciwosc.SetValue(Urzadzenie, OnLine, null);
             }
         }
 
