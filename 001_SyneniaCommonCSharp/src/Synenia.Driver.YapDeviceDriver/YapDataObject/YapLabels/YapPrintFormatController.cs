@@ -19,6 +19,8 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
 
       Synenia.Driver.YapDataInterface.IYapDataInterfaceController _YapDataInterfaceController;
       Synenia.Driver.YapDeviceDriver.YapDataObject.YapText.YapTextController _YapTextController;
+      // Wymiary etykiet z przecinkiem dziesiętnym niezależnie od ustawień regionalnych systemu.
+      static readonly System.Globalization.CultureInfo _Kultura = new System.Globalization.CultureInfo("pl-PL");
       
 
       /// <summary>
@@ -264,15 +266,15 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
                PrintFormatFileFromDigiDevice = new Synenia.Driver.YapDigiFiles.YapDigiPrintFormatFile();
 
                PrintFormatFileFromDigiDevice.LabelType = (Synenia.Driver.YapDigiFiles.Enums.YapLabelTypes)Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.Enums.YapLabelTypes), YapNETLabel_in.LabelNumber); ;
-               PrintFormatFileFromDigiDevice.PrintFormatWidth = Convert.ToDouble(YapNETLabel_in.Width.ToString().Replace(".", ","));
-               PrintFormatFileFromDigiDevice.PrintFormatHeight = Convert.ToDouble(YapNETLabel_in.Height.ToString().Replace(".", ","));
-               PrintFormatFileFromDigiDevice.GAP = Convert.ToDouble(YapNETLabel_in.GAP.ToString().Replace(".", ","));
+               PrintFormatFileFromDigiDevice.PrintFormatWidth = Convert.ToDouble(YapNETLabel_in.Width.ToString().Replace(".", ","), _Kultura);
+               PrintFormatFileFromDigiDevice.PrintFormatHeight = Convert.ToDouble(YapNETLabel_in.Height.ToString().Replace(".", ","), _Kultura);
+               PrintFormatFileFromDigiDevice.GAP = Convert.ToDouble(YapNETLabel_in.GAP.ToString().Replace(".", ","), _Kultura);
 
                PrintFormatFileFromDigiDevice.Name = YapNETLabel_in.Name;
 
-               PrintFormatFileFromDigiDevice.BackFeed = Convert.ToDouble(YapNETLabel_in.BackFeed.ToString().Replace(".", ","));
+               PrintFormatFileFromDigiDevice.BackFeed = Convert.ToDouble(YapNETLabel_in.BackFeed.ToString().Replace(".", ","), _Kultura);
                PrintFormatFileFromDigiDevice.UseBackFeed = YapNETLabel_in.UseBackFeed;
-               PrintFormatFileFromDigiDevice.PrePrint = Convert.ToDouble(YapNETLabel_in.PrePrint.ToString().Replace(".", ","));
+               PrintFormatFileFromDigiDevice.PrePrint = Convert.ToDouble(YapNETLabel_in.PrePrint.ToString().Replace(".", ","), _Kultura);
 
                foreach (var itemlist_in in YapNETLabel_in.ItemsList)
                {
@@ -301,10 +303,10 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
 
                      field.CharacterSize = (Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums.YapFontSizeTypes)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums.YapFontSizeTypes), itemlist_in.Font));
                      field.Fieldname = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames), itemlist_in.FieldName));
-                     field.Height = Convert.ToDouble(itemlist_in.FrameHeight.ToString().Replace(".", ","));
-                     field.Width = Convert.ToDouble(itemlist_in.FrameWidth.ToString().Replace(".", ","));
-                     field.X = Convert.ToDouble(itemlist_in.X.ToString().Replace(".", ","));
-                     field.Y = Convert.ToDouble(itemlist_in.Y.ToString().Replace(".", ","));
+                     field.Height = Convert.ToDouble(itemlist_in.FrameHeight.ToString().Replace(".", ","), _Kultura);
+                     field.Width = Convert.ToDouble(itemlist_in.FrameWidth.ToString().Replace(".", ","), _Kultura);
+                     field.X = Convert.ToDouble(itemlist_in.X.ToString().Replace(".", ","), _Kultura);
+                     field.Y = Convert.ToDouble(itemlist_in.Y.ToString().Replace(".", ","), _Kultura);
                      field.Status = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapStatusTypes)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapStatusTypes), itemlist_in.Status));
                      field.ThicknessFrame = (int)itemlist_in.FrameBorder;
                      field.CharSeparator = (int)itemlist_in.CharSeparator;
