@@ -207,7 +207,7 @@ namespace Synenia.Driver.YapDataInterface
             string Plik = PlikWyjsciowy("ODP_", Adres);
             if (CzyC4())
             {
-                YapPlikXml.Zapisz(Plik, Dane, null);
+                YapPlikXml.Zapisz(Plik, Dane);
             }
             else
             {
@@ -349,7 +349,7 @@ namespace Synenia.Driver.YapDataInterface
             {
                 Lista.DeviceList.Add(Waga);
             }
-            YapPlikXml.Zapisz(ListaWagPlik(), Lista, null);
+            YapPlikXml.Zapisz(ListaWagPlik(), Lista);
         }
 
         /// <summary>

@@ -49,20 +49,11 @@ namespace Synenia.Driver.YapDataInterface.IO
         }
 
         /// <summary>
-        /// Zapisuje obiekt z obiektami zagnieżdżonymi; element główny nazwany jak klasa obiektu (albo NazwaKorzenia).
+        /// Zapisuje obiekt z obiektami zagnieżdżonymi; element główny nazwany jak klasa obiektu.
         /// </summary>
-        public static void Zapisz(string Plik, object Obiekt, string NazwaKorzenia)
+        public static void Zapisz(string Plik, object Obiekt)
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(Plik)));
-            XmlWriterSettings Ustawienia = new XmlWriterSettings();
-            Ustawienia.Indent = true;
-            Ustawienia.Encoding = new UTF8Encoding(false);
-            using (XmlWriter Pisarz = XmlWriter.Create(Plik, Ustawienia))
-            {
-                Pisarz.WriteStartDocument();
-                ZapiszElement(Pisarz, NazwaKorzenia ?? YapDaneRefleksja.NazwaKlasy(Obiekt.GetType()), Obiekt);
-                Pisarz.WriteEndDocument();
-            }
+            Pisz(Plik, delegate (XmlWriter Pisarz) { ZapiszElement(Pisarz, YapDaneRefleksja.NazwaKlasy(Obiekt.GetType()), Obiekt); });
         }
 
         /// <summary>
@@ -70,13 +61,8 @@ namespace Synenia.Driver.YapDataInterface.IO
         /// </summary>
         public static void ZapiszListe(string Plik, IEnumerable Obiekty, string NazwaKorzenia)
         {
-            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(Plik)));
-            XmlWriterSettings Ustawienia = new XmlWriterSettings();
-            Ustawienia.Indent = true;
-            Ustawienia.Encoding = new UTF8Encoding(false);
-            using (XmlWriter Pisarz = XmlWriter.Create(Plik, Ustawienia))
+            Pisz(Plik, delegate (XmlWriter Pisarz)
             {
-                Pisarz.WriteStartDocument();
                 Pisarz.WriteStartElement(NazwaKorzenia);
                 foreach (object Obiekt in Obiekty)
                 {
@@ -86,6 +72,19 @@ namespace Synenia.Driver.YapDataInterface.IO
                     }
                 }
                 Pisarz.WriteEndElement();
+            });
+        }
+
+        static void Pisz(string Plik, Action<XmlWriter> Tresc)
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(Plik)));
+            XmlWriterSettings Ustawienia = new XmlWriterSettings();
+            Ustawienia.Indent = true;
+            Ustawienia.Encoding = new UTF8Encoding(false);
+            using (XmlWriter Pisarz = XmlWriter.Create(Plik, Ustawienia))
+            {
+                Pisarz.WriteStartDocument();
+                Tresc(Pisarz);
                 Pisarz.WriteEndDocument();
             }
         }
