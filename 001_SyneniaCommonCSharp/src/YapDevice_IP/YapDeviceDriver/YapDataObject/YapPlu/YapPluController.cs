@@ -409,21 +409,21 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
             Hashtable _PluControlList = new Hashtable();
 
 
-            string _PluPlayListPath = @"" + Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\SyneniaPlus\\YapNetDriver\\Konfiguracja";
+            string _PluPlayListPath = @"" + Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "SyneniaPlus", "YapNetDriver", "Konfiguracja");
             string _FileDir = "";
-            _FileDir = _PluPlayListPath + @"\PlayListPluTmp\";
-            _FileDir = _FileDir + @"\" + Device.DeviceID.ToString();
-            _FileDir = _FileDir + @"\PLU";
+            _FileDir = Path.Combine(_PluPlayListPath, "PlayListPluTmp");
+            _FileDir = Path.Combine(_FileDir, Device.DeviceID.ToString());
+            _FileDir = Path.Combine(_FileDir, "PLU");
 
             string _Filename = @"PluPlayList.tmp";
 
             try
             {
-                if (File.Exists(_FileDir + @"\" + _Filename))
+                if (File.Exists(Path.Combine(_FileDir, _Filename)))
                 {
                     XmlDocument _XmlDocument = new XmlDocument();
                     _XmlDocument.XmlResolver = null;
-                    _XmlDocument.Load(_FileDir + @"\" + _Filename);
+                    _XmlDocument.Load(Path.Combine(_FileDir, _Filename));
                     XmlNode _XmlNode = _XmlDocument.SelectSingleNode("File");
 
 
