@@ -96,7 +96,6 @@ namespace Synenia.Driver.YapDeviceDriver
                         ImportEksportKontroler.Eksport(Odpowiedz);
                     }
                 }
-                Waga.Disconnect();
                 KomunikacjaInformacja(ProgresBar, Urzadzenie, Informacja);
                 _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DataInFileName, Urzadzenie.Address, Urzadzenie.Name, Informacja);
                 _LogEventControler.DodajInformacje(Urzadzenie.Name + " (" + Urzadzenie.Address + "): " + Informacja);
@@ -110,6 +109,10 @@ namespace Synenia.Driver.YapDeviceDriver
             }
             finally
             {
+                if (Waga.Connected)
+                {
+                    Waga.Disconnect();
+                }
                 Waga.ProgressChanged -= Postep;
                 resetEvents[Licznik].Set();
                 Interlocked.Decrement(ref _InterfejsGraficznyWatekLicznik);
