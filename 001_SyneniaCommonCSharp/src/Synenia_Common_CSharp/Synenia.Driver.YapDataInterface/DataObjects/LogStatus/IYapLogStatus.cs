@@ -1,5 +1,3 @@
-using Synenia.Driver.YapDataInterface.Enums;
-
 namespace Synenia.Driver.YapDataInterface.DataObjects.LogStatus
 {
     /// <summary>
@@ -7,16 +5,5 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.LogStatus
     /// </summary>
     public interface IYapLogStatus
     {
-        /// <summary>Adres urządzenia.</summary>
-        string Adres { get; set; }
-
-        /// <summary>Nazwa urządzenia.</summary>
-        string Nazwa { get; set; }
-
-        /// <summary>Typ danych, którego dotyczy pozycja.</summary>
-        YapDataTypes Typ { get; set; }
-
-        /// <summary>Opis błędu.</summary>
-        string Opis { get; set; }
     }
 }
