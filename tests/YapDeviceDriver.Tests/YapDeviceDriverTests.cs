@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml.Linq;
 using Synenia.Driver.YapDataInterface.Enums;
@@ -52,7 +54,7 @@ namespace YapDeviceDriver.Tests
         }
 
         /// <summary>Kopia zbudowanego programu w katalogu testu, ustawienia w jego .exe.config, start przez mono.</summary>
-        static Process ProgramUruchom(string Katalog, string Typ, string Licencja, params string[] Args)
+        static Process ProgramUruchom(string Katalog, string Typ, string Licencja, bool Okno, params string[] Args)
         {
             string Zrodlo = Path.GetDirectoryName(typeof(YapDeviceDriverController).Assembly.Location);
             string Program = Path.Combine(Katalog, "Program");
@@ -69,7 +71,7 @@ namespace YapDeviceDriver.Tests
             XDocument Xml = XDocument.Load(Konfiguracja);
             Dictionary<string, string> Ustawienia = new Dictionary<string, string>
             {
-                { "TypPlikuDanych", Typ }, { "FTPCzasUspieniaNaUpload", "0" }, { "AktualizacjaInterwal", "1" },
+                { "TypPlikuDanych", Typ }, { "FTPCzasUspieniaNaUpload", "0" }, { "AktualizacjaInterwal", "1" }, { "Okno", Okno.ToString() }, { "IloscDanychDoWyslaniaLogowac", "true" },
                 { "KatalogIn", Path.Combine(Katalog, "In") }, { "KatalogOut", Path.Combine(Katalog, "Out") },
                 { "KatalogUstawien", Path.Combine(Katalog, "Konfiguracja") }, { "KatalogWag", Path.Combine(Katalog, "Wagi") }
             };
@@ -90,9 +92,9 @@ namespace YapDeviceDriver.Tests
             return Process.Start(Start);
         }
 
-        static string ProgramLog(string Katalog)
+        static string ProgramLog(string Katalog, string Nazwa = "YapDeviceDriver_")
         {
-            string Log = Path.Combine(Katalog, "Program", "Log", "YapDeviceDriver_" + DateTime.Now.ToString("yyyyMMdd") + ".log");
+            string Log = Path.Combine(Katalog, "Program", "Log", Nazwa + DateTime.Now.ToString("yyyyMMdd") + ".log");
             if (!File.Exists(Log))
             {
                 return "";
@@ -104,10 +106,10 @@ namespace YapDeviceDriver.Tests
         }
 
         /// <summary>Usługa C4: lista wag, potem kolejne pliki w KatalogIn, każdy po przetworzeniu poprzedniego.</summary>
-        static void UslugaC4(string Katalog, string Typ, string ListaWag, params string[] Pliki)
+        static void UslugaC4(string Katalog, string Typ, string ListaWag, bool Okno, params string[] Pliki)
         {
             string In = Path.Combine(Katalog, "In");
-            using (Process Sterownik = ProgramUruchom(Katalog, Typ, null))
+            using (Process Sterownik = ProgramUruchom(Katalog, Typ, null, Okno))
             {
                 try
                 {
@@ -249,17 +251,22 @@ namespace YapDeviceDriver.Tests
         }
 
         [Theory]
-        [InlineData("YapDScale3600LORBEVIKCSV", "INSCALES.TXT", "KodPlu")]
-        [InlineData("YapDScale3600LORBEVIK2CSV", "INSCALES2.TXT", null)]
-        [InlineData("YapDScale3600INSCSV", "INSCALES", "ItemCode")]
-        public void C4PobieraPluIZadanieOdczytuZKataloguIn(string Typ, string ListaWag, string PluWOdpowiedzi)
+        [InlineData("YapDScale3600LORBEVIKCSV", "INSCALES.TXT", false, "YapLanvovo_DigiScales_Plu", "KodPlu")]
+        [InlineData("YapDScale3600LORBEVIK2CSV", "INSCALES2.TXT", true, "YapLanvovo_DigiScales_Plu", null)]
+        [InlineData("YapDScale3600INSCSV", "INSCALES", false, "YapLanvovo_InScales", "ItemCode")]
+        public void C4PobieraPluIZadanieOdczytuZKataloguIn(string Typ, string ListaWag, bool Okno, string ElementPlu, string PluWOdpowiedzi)
         {
             string Katalog;
             Srodowisko.Parametry(out Katalog);
-            UslugaC4(Katalog, Typ, ListaWag, "PLU_1.XML", "REQ_PLU.XML");
+            UslugaC4(Katalog, Typ, ListaWag, Okno, "PLU_1.XML", "REQ_PLU.XML");
 
             Assert.Equal(new[] { 101, 102 }, Rekordy<YapDigiPluFile>("127.0.0.1", YapDeviceSupportedFileTypes.YapNET).Select(P => P.PLUNumber));
             Assert.Equal(new[] { 101 }, Rekordy<YapDigiPluFile>("127.0.0.2", YapDeviceSupportedFileTypes.YapNET).Select(P => P.PLUNumber));
+            // rozmiar wysłanych PLU: bajty ich elementów w pliku PLU_ (waga 2 ma tylko grupę 1, czyli PLU 101)
+            int[] Rozmiary = Regex.Matches(File.ReadAllText(Srodowisko.Probka("brarito/PLU_1.XML")), "<" + ElementPlu + ">.*?</" + ElementPlu + ">", RegexOptions.Singleline)
+                .Cast<Match>().Select(Element => Encoding.UTF8.GetByteCount(Element.Value)).ToArray();
+            Assert.Contains(";127.0.0.1;Waga 1;Ilość danych do wysłania: \t" + (Rozmiary[0] + Rozmiary[1]) + "\t bajtów.", ProgramLog(Katalog, "YapDataLoggingSize_"));
+            Assert.Contains(";127.0.0.2;Waga 2;Ilość danych do wysłania: \t" + Rozmiary[0] + "\t bajtów.", ProgramLog(Katalog, "YapDataLoggingSize_"));
             string Odpowiedz = Path.Combine(Katalog, "Out", "ODP_REQ_PLU_127.0.0.1.xml");
             if (PluWOdpowiedzi == null)
             {
@@ -279,7 +286,7 @@ namespace YapDeviceDriver.Tests
             Srodowisko.Parametry(out Katalog);
             Directory.Delete(Path.Combine(Katalog, "Wagi", "127.0.0.2"));
 
-            UslugaC4(Katalog, "YapDScale3600LORBEVIKCSV", "INSCALES.TXT", "PLU_1.XML");
+            UslugaC4(Katalog, "YapDScale3600LORBEVIKCSV", "INSCALES.TXT", false, "PLU_1.XML");
 
             Assert.Equal(new[] { 101, 102 }, Rekordy<YapDigiPluFile>("127.0.0.1", YapDeviceSupportedFileTypes.YapNET).Select(P => P.PLUNumber));
             Assert.Contains("PLU_1.LAST;127.0.0.2;Waga 2;Urządzenie OffLine: Brak połączenia z urządzeniem: 127.0.0.2", ProgramLog(Katalog));
@@ -300,7 +307,7 @@ namespace YapDeviceDriver.Tests
                 + "<CzyOgraniczenieUrzadzeniaIlosc>true</CzyOgraniczenieUrzadzeniaIlosc><OgraniczenieUrzadzeniaIlosc>1</OgraniczenieUrzadzeniaIlosc>"
                 + "<DataInterface>YapNET</DataInterface><KeySecure>" + Convert.ToBase64String(new byte[256]) + "</KeySecure></Licencja>";
 
-            using (Process Sterownik = ProgramUruchom(Katalog, "YapNETCSV", Licencja, "1", Plik))
+            using (Process Sterownik = ProgramUruchom(Katalog, "YapNETCSV", Licencja, false, "1", Plik))
             {
                 Assert.True(Sterownik.WaitForExit(30000));
                 Assert.Equal(1, Sterownik.ExitCode);

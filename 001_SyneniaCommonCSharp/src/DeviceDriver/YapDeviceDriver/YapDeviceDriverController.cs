@@ -778,6 +778,9 @@ namespace Synenia.Driver.YapDeviceDriver
                         case YapDataFileTypes.YapDScale3600LORBEVIKCSV:
                             FormName = "Synenia Plus - sterownik C4 DigiScales";
                             break;
+                        case YapDataFileTypes.YapDScale3600LORBEVIK2CSV:
+                            FormName = "Synenia Plus - sterownik C4 DigiScales2";
+                            break;
                         case YapDataFileTypes.YapDScale3600INSCSV:
                             FormName = "Synenia Plus - sterownik C4 InScales";
                             break;

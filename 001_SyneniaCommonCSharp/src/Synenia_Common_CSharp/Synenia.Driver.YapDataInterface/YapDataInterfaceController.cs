@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Text;
+using System.Xml;
 using System.Xml.Linq;
 using Synenia.Driver.YapDataInterface.DataObjects;
 using Synenia.Driver.YapDataInterface.DataObjects.Brarito;
@@ -304,8 +306,9 @@ namespace Synenia.Driver.YapDataInterface
             }
 
             YapLanvovo_File Plik = new YapLanvovo_File();
-            YapPlikXml.Czytaj(DanePlik, Plik);
+            XElement Korzen = YapPlikXml.Czytaj(DanePlik, Plik);
             Plik.Type = Typ;
+            PluRozmiarUstaw(Korzen, Plik);
             if (ListaWag)
             {
                 ListaWagZapisz(new List<IYapLanvovo_Device>(Plik.DeviceList));
@@ -320,6 +323,36 @@ namespace Synenia.Driver.YapDataInterface
                 }
             }
             return Plik;
+        }
+
+        /// <summary>
+        /// RecordSize każdego PLU z pliku C4: rozmiar w bajtach (UTF-8) jego elementu w pliku, od początku znacznika otwierającego do końca znacznika zamykającego.
+        /// </summary>
+        void PluRozmiarUstaw(XElement Korzen, YapLanvovo_File Plik)
+        {
+            string Tekst = File.ReadAllText(DanePlik);
+            List<int> Linie = new List<int> { 0 };
+            for (int i = Tekst.IndexOf('\n'); i != -1; i = Tekst.IndexOf('\n', i + 1))
+            {
+                Linie.Add(i + 1);
+            }
+            Func<XElement, int> Rozmiar = delegate (XElement Element)
+            {
+                IXmlLineInfo Pozycja = Element;
+                int Poczatek = Tekst.LastIndexOf('<', Linie[Pozycja.LineNumber - 1] + Pozycja.LinePosition - 1);
+                int Koniec = Element.IsEmpty ? Tekst.IndexOf("/>", Poczatek) + 2 : Tekst.IndexOf('>', Tekst.IndexOf("</" + Element.Name.LocalName, Poczatek)) + 1;
+                return Encoding.UTF8.GetByteCount(Tekst.Substring(Poczatek, Koniec - Poczatek));
+            };
+            int Numer = 0;
+            foreach (XElement Element in Korzen.Elements("DigiScalesPluList").Elements())
+            {
+                Plik.DigiScalesPluList[Numer++].RecordSize = Rozmiar(Element);
+            }
+            Numer = 0;
+            foreach (XElement Element in Korzen.Elements("InScalesPluList").Elements())
+            {
+                Plik.InScalesPluList[Numer++].RecordSize = Rozmiar(Element);
+            }
         }
 
         string ListaWagPlik()
