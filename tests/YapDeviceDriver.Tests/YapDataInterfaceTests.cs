@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using Synenia.Driver.YapDataInterface;
 using Synenia.Driver.YapDataInterface.DataObjects;
 using Synenia.Driver.YapDataInterface.DataObjects.Brarito;
@@ -144,6 +146,23 @@ namespace YapDeviceDriver.Tests
             Assert.Equal(new[] { "wieprzowina 95%", "sól, przyprawy" }, Dane.DigiScalesPluList[0].Skladniki);
             Assert.Equal(3499, Dane.DigiScalesPluList[0].Cena);
             Assert.Equal(new[] { "Szynka wiejska", "Chleb razowy" }, Dane.InScalesPluList.Select(P => P.ItemName));
+        }
+
+        [Fact]
+        public void ImportBraritoRozmiarPluToBajtyCalegoElementu()
+        {
+            YapArgs Args = Srodowisko.Parametry(out _);
+            string Probka = File.ReadAllText(Srodowisko.Probka("brarito/PLU_1.XML"));
+            string Plik = Path.Combine(Args.KatalogIn, "PLU_1.LAST");
+            // pozycje PLU nazwane Kod (początek nazw KodPlu, KodEAN) i Item (jak pozycje listy składników)
+            File.WriteAllText(Plik, Probka.Replace("YapLanvovo_DigiScales_Plu>", "Kod>").Replace("YapLanvovo_InScales>", "Item>"));
+
+            YapLanvovo_File Dane = (YapLanvovo_File)Importuj(Args, YapDataFileTypes.YapDScale3600INSCSV, Plik);
+
+            Func<string, string, int[]> Rozmiary = (Nazwa, Nowa) => Regex.Matches(Probka, "<" + Nazwa + ">.*?</" + Nazwa + ">", RegexOptions.Singleline).Cast<Match>()
+                .Select(Element => Encoding.UTF8.GetByteCount(Element.Value) - 2 * (Nazwa.Length - Nowa.Length)).ToArray();
+            Assert.Equal(Rozmiary("YapLanvovo_DigiScales_Plu", "Kod"), Dane.DigiScalesPluList.Select(Plu => Plu.RecordSize));
+            Assert.Equal(Rozmiary("YapLanvovo_InScales", "Item"), Dane.InScalesPluList.Select(Plu => Plu.RecordSize));
         }
 
         [Theory]

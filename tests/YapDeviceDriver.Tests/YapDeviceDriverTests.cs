@@ -295,6 +295,25 @@ namespace YapDeviceDriver.Tests
         }
 
         [Fact]
+        public void C4PoBledzieCykluNastepnyPoInterwale()
+        {
+            string Katalog;
+            Srodowisko.Parametry(out Katalog);
+            Directory.Delete(Path.Combine(Katalog, "In"));
+
+            using (Process Sterownik = ProgramUruchom(Katalog, "YapDScale3600LORBEVIKCSV", null, false))
+            {
+                Czekaj(Katalog, "pierwszy cykl", () => ProgramLog(Katalog).Contains("Start cyklicznego przetwarzania danych"));
+                Thread.Sleep(3000);
+                Sterownik.Kill();
+                Sterownik.WaitForExit();
+            }
+
+            // interwał 1 s: najwyżej 5 cykli w 3 s (z interwałem startowym 5 ms byłyby ich setki)
+            Assert.InRange(Regex.Matches(ProgramLog(Katalog), "Start cyklicznego przetwarzania danych").Count, 2, 5);
+        }
+
+        [Fact]
         public void LicencjaZLimitemUrzadzenWstrzymujeZapis()
         {
             string Katalog;

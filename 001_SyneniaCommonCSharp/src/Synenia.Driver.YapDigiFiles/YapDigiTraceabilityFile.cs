@@ -35,7 +35,7 @@ namespace Synenia.Driver.YapDigiFiles
 
         public string GTINNumber { get; set; } = "";
 
-        public int LinkedGTINNumber { get; set; }
+        public long LinkedGTINNumber { get; set; }
 
         public string Weight { get; set; } = "";
 

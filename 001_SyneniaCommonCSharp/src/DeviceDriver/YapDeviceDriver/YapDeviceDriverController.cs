@@ -489,14 +489,14 @@ namespace Synenia.Driver.YapDeviceDriver
                 finally
                 {
                     _UpdateTimer.Enabled = true;
-                }
-                if (_UpdateTimer.Enabled)
-                {
-                    if (_UpdateTimer.Interval == 5)
+                    if (_UpdateTimer.Enabled)
                     {
-                        _UpdateTimer.Enabled = false;
-                        _UpdateTimer.Interval = Convert.ToInt16(_YapArgs.AktualizacjaInterwal) * 1000;
-                        _UpdateTimer.Enabled = true;
+                        if (_UpdateTimer.Interval == 5)
+                        {
+                            _UpdateTimer.Enabled = false;
+                            _UpdateTimer.Interval = Convert.ToInt16(_YapArgs.AktualizacjaInterwal) * 1000;
+                            _UpdateTimer.Enabled = true;
+                        }
                     }
                 }
                 _ServiceActiveActionStatus = false;
@@ -708,10 +708,10 @@ namespace Synenia.Driver.YapDeviceDriver
                                 Informacja += "Błąd przetwarzania pliku: " + _DataInFileName + ":" + ex.Message;
                                 if (ex.InnerException != null)
                                 {
-                                    _InfoText += ": " + ex.InnerException.Message;
+                                    Informacja += ": " + ex.InnerException.Message;
                                 }
 
-                                _InfoText += ".";
+                                Informacja += ".";
                                 _LogEventControler.DodajBlad(Informacja);
                                 _LogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, _DataInFileName, "", "", Informacja);
                             }
@@ -1910,7 +1910,7 @@ namespace Synenia.Driver.YapDeviceDriver
                             if (Dane.IsCorrupted == true)
                             {
                                 string TmpString2 = "Błędny rekord odczytanych danych: (Record: " + Dane.RecordNumber + ")(Typ: " + Dane.GetType().ToString() + "): " + Dane.CorruptedInfo;
-                                _LogController.LogAplikacjaDodaj(EventLogEntryType.Warning, DateTime.Now, "", DeviceDataTmp.Name, DeviceDataTmp.Address, TmpString2);
+                                _LogController.LogAplikacjaDodaj(EventLogEntryType.Warning, DateTime.Now, "", DeviceDataTmp.Address, DeviceDataTmp.Name, TmpString2);
                                 ByDeviceIrregularListTemp.Add(Dane);   //tymczasowa, potem kasuję (foreach nie działa po skasowaniu elementa)
                             }
                         }
@@ -1923,10 +1923,10 @@ namespace Synenia.Driver.YapDeviceDriver
             }
             catch (Exception ex)
             {
-                _LogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", DeviceDataTmp.Name, DeviceDataTmp.Address, "Błąd kasowania uszkodzonych rekordów: " + ex.Message);
+                _LogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", DeviceDataTmp.Address, DeviceDataTmp.Name, "Błąd kasowania uszkodzonych rekordów: " + ex.Message);
                 if (ex.InnerException != null)
                 {
-                    _LogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", DeviceDataTmp.Name, DeviceDataTmp.Address, "Błąd kasowania uszkodzonych rekordów (i) : " + ex.InnerException.Message);
+                    _LogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", DeviceDataTmp.Address, DeviceDataTmp.Name, "Błąd kasowania uszkodzonych rekordów (i) : " + ex.InnerException.Message);
                 }
             }
         }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Linq;
 using Synenia.Driver.YapDataInterface.DataObjects;
@@ -340,7 +341,17 @@ namespace Synenia.Driver.YapDataInterface
             {
                 IXmlLineInfo Pozycja = Element;
                 int Poczatek = Tekst.LastIndexOf('<', Linie[Pozycja.LineNumber - 1] + Pozycja.LinePosition - 1);
-                int Koniec = Element.IsEmpty ? Tekst.IndexOf("/>", Poczatek) + 2 : Tekst.IndexOf('>', Tekst.IndexOf("</" + Element.Name.LocalName, Poczatek)) + 1;
+                // znaczniki o nazwie elementu aż do jego zamknięcia (element zagnieżdżony o tej samej nazwie otwiera i zamyka swoje)
+                Match Znacznik = new Regex("</?" + Regex.Escape(Element.Name.LocalName) + @"(?=[\s/>])[^>]*>").Match(Tekst, Poczatek);
+                for (int Glebokosc = 0; Znacznik.Success; Znacznik = Znacznik.NextMatch())
+                {
+                    Glebokosc += Znacznik.Value.StartsWith("</") ? -1 : (Znacznik.Value.EndsWith("/>") ? 0 : 1);
+                    if (Glebokosc == 0)
+                    {
+                        break;
+                    }
+                }
+                int Koniec = Znacznik.Index + Znacznik.Length;
                 return Encoding.UTF8.GetByteCount(Tekst.Substring(Poczatek, Koniec - Poczatek));
             };
             int Numer = 0;

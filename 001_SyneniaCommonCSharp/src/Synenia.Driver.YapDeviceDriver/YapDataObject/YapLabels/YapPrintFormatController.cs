@@ -133,7 +133,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
 
          Synenia.Driver.YapDigiFiles.YapDigiPrintFormatFile PrintFormatFileFromDigiDevice = null;
          List<Synenia.Driver.YapDataInterface.DataObjects.YapNET.IYapNETLabel> LabelList = new List<Synenia.Driver.YapDataInterface.DataObjects.YapNET.IYapNETLabel>();
-         IList<Synenia.Driver.YapDigiFiles.YapDigiAbstractFile> lst_files = null;
+         IList<Synenia.Driver.YapDigiFiles.YapDigiAbstractFile> lst_files = new List<Synenia.Driver.YapDigiFiles.YapDigiAbstractFile>();
 
          if (DataIn.ContainsKey(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PrintFormatType))
          {
@@ -221,14 +221,14 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
                   {
                      IsFontField = false;
                   }
-
-                  YapNETLabelItem.BarcodeSegmentType = (Synenia.Driver.YapDataInterface.Enums.YapBarcodeSegmentTypes)Enum.Parse(typeof(Synenia.Driver.YapDataInterface.Enums.YapBarcodeSegmentTypes), field.BarcodeSegments.ToString());
-                  YapNETLabelItem.BarcodeSizesType = (Synenia.Driver.YapDataInterface.Enums.YapBarcodeSizesTypes)Enum.Parse(typeof(Synenia.Driver.YapDataInterface.Enums.YapBarcodeSizesTypes), field.BarcodeSize.ToString());
-                  YapNETLabelItem.CharMargin = field.CharMargin;
-                  YapNETLabelItem.LineMargin = field.LineMargin;
-                  YapNETLabelItem.FontPriority = field.FontPriority.ToString();
-                  YapNETLabelItem.Linerless = field.Linerless;
                }
+
+               YapNETLabelItem.BarcodeSegmentType = (Synenia.Driver.YapDataInterface.Enums.YapBarcodeSegmentTypes)Enum.Parse(typeof(Synenia.Driver.YapDataInterface.Enums.YapBarcodeSegmentTypes), field.BarcodeSegments.ToString());
+               YapNETLabelItem.BarcodeSizesType = (Synenia.Driver.YapDataInterface.Enums.YapBarcodeSizesTypes)Enum.Parse(typeof(Synenia.Driver.YapDataInterface.Enums.YapBarcodeSizesTypes), field.BarcodeSize.ToString());
+               YapNETLabelItem.CharMargin = field.CharMargin;
+               YapNETLabelItem.LineMargin = field.LineMargin;
+               YapNETLabelItem.FontPriority = field.FontPriority.ToString();
+               YapNETLabelItem.Linerless = field.Linerless;
 
                if (IsFontField)
                {

@@ -95,7 +95,8 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 						break;
 					}
 				case YapDataFileTypes.YapBraritoXml:
-				case YapDataFileTypes.YapBraritoTxt: {
+				case YapDataFileTypes.YapBraritoTxt:
+				case YapDataFileTypes.YapBraritoJson: {
                     this.ReadToBrarito(Dane, Urzadzenia2);
 						break;
 					}
@@ -118,9 +119,10 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
                             if (this.CheckIpValidation(((IYapNETDevice)NetDevice).IP)) {
 								int Port;
 								Port = -1;
+								int PortFtpCommand = -1;
 								if ((((IYapNETDevice)NetDevice).Model == "SMFTP") || (((IYapNETDevice)NetDevice).Model == "DPS3600") || (((IYapNETDevice)NetDevice).Model == "DPS5600") || (((IYapNETDevice)NetDevice).Model == "DPS")) {
 									if (((IYapNETDevice)NetDevice).FTPCommandPort != "") {
-										Port = Int32.Parse(((IYapNETDevice)NetDevice).FTPCommandPort);
+										PortFtpCommand = Int32.Parse(((IYapNETDevice)NetDevice).FTPCommandPort);
 									}
 									if (((IYapNETDevice)NetDevice).FTPDataPortMAX != "") {
 										Int32.Parse(((IYapNETDevice)NetDevice).FTPDataPortMAX);
@@ -133,7 +135,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 										Port = Int32.Parse(((IYapNETDevice)NetDevice).TCPPort);
 									}
 								}
-								IDevice Digi = new Synenia.Driver.YapDigiDevicesController.DeviceFactory().GetDevice(((IYapNETDevice)NetDevice).Model, (YapDeviceConnectionTypes)Enum.Parse(typeof(YapDeviceConnectionTypes), ((IYapNETDevice)NetDevice).Interface, true), ((IYapNETDevice)NetDevice).IP, Port, 0);
+								IDevice Digi = new Synenia.Driver.YapDigiDevicesController.DeviceFactory().GetDevice(((IYapNETDevice)NetDevice).Model, (YapDeviceConnectionTypes)Enum.Parse(typeof(YapDeviceConnectionTypes), ((IYapNETDevice)NetDevice).Interface, true), ((IYapNETDevice)NetDevice).IP, Port, PortFtpCommand);
 								Digi.DeviceName = ((IYapNETDevice)NetDevice).Name;
 								Digi.Firmware = ((IYapNETDevice)NetDevice).Firmware;
 
@@ -165,9 +167,10 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
                             if (this.CheckIpValidation(((IYapLanvovo_Device)NetDevice).Adres)) {
 								int Port;
 								Port = -1;
+								int PortFtpCommand = -1;
 								if ((((IYapLanvovo_Device)NetDevice).Model == "SMFTP") || (((IYapLanvovo_Device)NetDevice).Model == "DPS3600") || (((IYapLanvovo_Device)NetDevice).Model == "DPS5600") || (((IYapLanvovo_Device)NetDevice).Model == "DPS")) {
 									if (((IYapLanvovo_Device)NetDevice).FTPCommandPort != "") {
-										Port = Int32.Parse(((IYapLanvovo_Device)NetDevice).FTPCommandPort);
+										PortFtpCommand = Int32.Parse(((IYapLanvovo_Device)NetDevice).FTPCommandPort);
 									}
 									if (((IYapLanvovo_Device)NetDevice).FTPDataPortMAX != "") {
 										Int32.Parse(((IYapLanvovo_Device)NetDevice).FTPDataPortMAX);
@@ -180,7 +183,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 										Port = Int32.Parse(((IYapLanvovo_Device)NetDevice).TCPPort);
 									}
 								}
-								IDevice Digi = new Synenia.Driver.YapDigiDevicesController.DeviceFactory().GetDevice(((IYapLanvovo_Device)NetDevice).Model, (YapDeviceConnectionTypes)Enum.Parse(typeof(YapDeviceConnectionTypes), ((IYapLanvovo_Device)NetDevice).Interface.ToString(), true), ((IYapLanvovo_Device)NetDevice).Adres, Port, 0);
+								IDevice Digi = new Synenia.Driver.YapDigiDevicesController.DeviceFactory().GetDevice(((IYapLanvovo_Device)NetDevice).Model, (YapDeviceConnectionTypes)Enum.Parse(typeof(YapDeviceConnectionTypes), ((IYapLanvovo_Device)NetDevice).Interface.ToString(), true), ((IYapLanvovo_Device)NetDevice).Adres, Port, PortFtpCommand);
 								Digi.DeviceName = ((IYapLanvovo_Device)NetDevice).Nazwa;
 								Urzadzenie = new YapDeviceTmp((BaseDevice)Digi);
 								Urzadzenie.Address = ((IYapLanvovo_Device)NetDevice).Adres;

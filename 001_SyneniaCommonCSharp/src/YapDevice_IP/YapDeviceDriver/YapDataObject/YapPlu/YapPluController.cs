@@ -123,7 +123,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
                 case (YapDataFileTypes.SM_ETH):
                     WriteFromYapSmEth(DataListOut, DataIn, ListaDanychGrupList, Device);
                     
-                    if (Device.Name.IndexOf("YapNET") > -1)
+                    if (Device != null && Device.Name.IndexOf("YapNET") > -1)
                     {
                         //PLU na urządzenie YapNET (offline PC Scale)
                         string Command = "";
@@ -214,7 +214,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
             _YapTextController.ReadAll(DataListIn);
             Hashtable _ImageList = _YapImageController.ReadAll(DataListIn);
 
-            List<YapDigiAbstractFile> _PluList = null;
+            List<YapDigiAbstractFile> _PluList = new List<YapDigiAbstractFile>();
             if (DataListIn.ContainsKey(YapDataTypes.Plu))
             {
                 _PluList = (List<YapDigiAbstractFile>)DataListIn[YapDataTypes.Plu];
@@ -366,11 +366,11 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
 
                 if (_DigiPluFile.StorageTemperatureFirstLimit.ToString() != "")
                 {
-                    _YapNETPlu.TemperatureMax = _DigiPluFile.StorageTemperatureFirstLimit.ToString();
+                    _YapNETPlu.TemperatureMin = _DigiPluFile.StorageTemperatureFirstLimit.ToString();
                 }
                 if (_DigiPluFile.StorageTemperatureSecondLimit.ToString() != "")
                 {
-                    _YapNETPlu.TemperatureMin = _DigiPluFile.StorageTemperatureSecondLimit.ToString();
+                    _YapNETPlu.TemperatureMax = _DigiPluFile.StorageTemperatureSecondLimit.ToString();
                 }
                 if (_DigiPluFile.StorageTemperatureTexts.Count > 0)
                 {
@@ -599,7 +599,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
                                 }
                                 _PluBarcodeType = _PluBarcodeType + 1;
                                 //definicje EAN 13/128 - rozobrać
-                                if (Convert.ToInt16(_BraritoGroupActual.BarCodeMain) == 12 || Convert.ToInt16(_BraritoGroupActual.BarCodeMain) == 19)
+                                if (Convert.ToInt16(_BCItem.BarCodeMain) == 12 || Convert.ToInt16(_BCItem.BarCodeMain) == 19)
                                 {
                                     _PluBarcodeType = 1;
                                 }
@@ -850,7 +850,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
                                 }
                                 _PluBarcodeType = _PluBarcodeType + 1;
                                 //definicje EAN 13/128 - rozobrać
-                                if (Convert.ToInt16(_BraritoGroupActual.BarCodeMain) == 12 || Convert.ToInt16(_BraritoGroupActual.BarCodeMain) == 19)
+                                if (Convert.ToInt16(_BCItem.BarCodeMain) == 12 || Convert.ToInt16(_BCItem.BarCodeMain) == 19)
                                 {
                                     _PluBarcodeType = 1;
                                 }
@@ -950,7 +950,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
 
                         }
 
-                        if (Device.Model == "DPS5600LL" || Device.Model == "DPS5600")
+                        if ((Device.Model == "DPS5600LL" || Device.Model == "DPS5600") && _DigiPluFile.IsWeighted == true && _DigiPluFile.BarcodeFormat == YapBarcodeFormatTypes.Kod2z5_6_Un)
                         {
                             //Do kodu 6 wejściowego doszywana jest cena. Pozostałe kody - długość kodu 13
                             _DigiPluFile.EANData = _DigiPluFile.EANData.Substring(0, 6);

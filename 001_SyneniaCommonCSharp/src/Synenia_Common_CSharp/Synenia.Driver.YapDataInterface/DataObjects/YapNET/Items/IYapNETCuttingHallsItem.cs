@@ -8,5 +8,7 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET.Items
         IYapDataTextAndFont CuttingHall { get; set; }
 
         IYapDataTextAndFont Country { get; set; }
+
+        int CountryID { get; set; }
     }
 }

@@ -19,6 +19,8 @@ namespace Synenia.Driver.YapDataInterface.DataObjects.YapNET.Items
 
         public IYapDataTextAndFont Country { get; set; } = new YapDataTextAndFont();
 
+        public int CountryID { get; set; }
+
         #endregion
     }
 }

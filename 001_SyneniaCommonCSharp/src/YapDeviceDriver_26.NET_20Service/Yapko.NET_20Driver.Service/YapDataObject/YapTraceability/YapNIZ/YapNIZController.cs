@@ -193,7 +193,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapNIZ
 						//obligatoryPoint LinkedGTINNumber
 						if (Item.LinkedGTINNumber != "")
 						{
-							YapDigi.LinkedGTINNumber = Convert.ToInt32(Item.LinkedGTINNumber);
+							YapDigi.LinkedGTINNumber = Convert.ToInt64(Item.LinkedGTINNumber);
 						}
 
 						//obligatoryPoint LotNumber

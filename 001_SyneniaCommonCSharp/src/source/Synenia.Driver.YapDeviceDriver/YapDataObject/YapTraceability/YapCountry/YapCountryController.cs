@@ -132,7 +132,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCountr
 
 				foreach (var tmpFe in tmpTraceability.CuttingHallsList)
 				{
-					tmpTraceability.FattenCountriesListID.Add(YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpFe.Country));
+					tmpFe.CountryID = YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpFe.Country);
 				}
 
 				tmpTraceability.SlaughterHouseCountryID = YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpTraceability.SlaughterHouseCountry);
