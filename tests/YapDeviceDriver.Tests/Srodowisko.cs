@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Text;
+using System.Text.RegularExpressions;
 using Synenia.Driver.YapDigiDevicesController;
 using Synenia.YapTools;
 
@@ -15,6 +18,12 @@ namespace YapDeviceDriver.Tests
         public static string Probka(string Nazwa)
         {
             return Path.Combine(Repozytorium, "samples", Nazwa);
+        }
+
+        /// <summary>Rozmiar w bajtach (UTF-8) każdego elementu &lt;Nazwa&gt;...&lt;/Nazwa&gt; próbki: rozmiary PLU z pliku PLU_.</summary>
+        public static int[] RozmiaryElementow(string Tekst, string Nazwa)
+        {
+            return Regex.Matches(Tekst, "<" + Nazwa + ">.*?</" + Nazwa + ">", RegexOptions.Singleline).Cast<Match>().Select(Element => Encoding.UTF8.GetByteCount(Element.Value)).ToArray();
         }
 
         /// <summary>Nowy katalog roboczy; przykłady odwołują się do obrazka względem katalogu repozytorium.</summary>

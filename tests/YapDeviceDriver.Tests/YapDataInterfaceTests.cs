@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Text;
-using System.Text.RegularExpressions;
 using Synenia.Driver.YapDataInterface;
 using Synenia.Driver.YapDataInterface.DataObjects;
 using Synenia.Driver.YapDataInterface.DataObjects.Brarito;
@@ -159,8 +157,7 @@ namespace YapDeviceDriver.Tests
 
             YapLanvovo_File Dane = (YapLanvovo_File)Importuj(Args, YapDataFileTypes.YapDScale3600INSCSV, Plik);
 
-            Func<string, string, int[]> Rozmiary = (Nazwa, Nowa) => Regex.Matches(Probka, "<" + Nazwa + ">.*?</" + Nazwa + ">", RegexOptions.Singleline).Cast<Match>()
-                .Select(Element => Encoding.UTF8.GetByteCount(Element.Value) - 2 * (Nazwa.Length - Nowa.Length)).ToArray();
+            Func<string, string, int[]> Rozmiary = (Nazwa, Nowa) => Srodowisko.RozmiaryElementow(Probka, Nazwa).Select(Rozmiar => Rozmiar - 2 * (Nazwa.Length - Nowa.Length)).ToArray();
             Assert.Equal(Rozmiary("YapLanvovo_DigiScales_Plu", "Kod"), Dane.DigiScalesPluList.Select(Plu => Plu.RecordSize));
             Assert.Equal(Rozmiary("YapLanvovo_InScales", "Item"), Dane.InScalesPluList.Select(Plu => Plu.RecordSize));
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Xml.Linq;
@@ -263,8 +262,7 @@ namespace YapDeviceDriver.Tests
             Assert.Equal(new[] { 101, 102 }, Rekordy<YapDigiPluFile>("127.0.0.1", YapDeviceSupportedFileTypes.YapNET).Select(P => P.PLUNumber));
             Assert.Equal(new[] { 101 }, Rekordy<YapDigiPluFile>("127.0.0.2", YapDeviceSupportedFileTypes.YapNET).Select(P => P.PLUNumber));
             // rozmiar wysłanych PLU: bajty ich elementów w pliku PLU_ (waga 2 ma tylko grupę 1, czyli PLU 101)
-            int[] Rozmiary = Regex.Matches(File.ReadAllText(Srodowisko.Probka("brarito/PLU_1.XML")), "<" + ElementPlu + ">.*?</" + ElementPlu + ">", RegexOptions.Singleline)
-                .Cast<Match>().Select(Element => Encoding.UTF8.GetByteCount(Element.Value)).ToArray();
+            int[] Rozmiary = Srodowisko.RozmiaryElementow(File.ReadAllText(Srodowisko.Probka("brarito/PLU_1.XML")), ElementPlu);
             Assert.Contains(";127.0.0.1;Waga 1;Ilość danych do wysłania: \t" + (Rozmiary[0] + Rozmiary[1]) + "\t bajtów.", ProgramLog(Katalog, "YapDataLoggingSize_"));
             Assert.Contains(";127.0.0.2;Waga 2;Ilość danych do wysłania: \t" + Rozmiary[0] + "\t bajtów.", ProgramLog(Katalog, "YapDataLoggingSize_"));
             string Odpowiedz = Path.Combine(Katalog, "Out", "ODP_REQ_PLU_127.0.0.1.xml");
@@ -303,10 +301,16 @@ namespace YapDeviceDriver.Tests
 
             using (Process Sterownik = ProgramUruchom(Katalog, "YapDScale3600LORBEVIKCSV", null, false))
             {
-                Czekaj(Katalog, "pierwszy cykl", () => ProgramLog(Katalog).Contains("Start cyklicznego przetwarzania danych"));
-                Thread.Sleep(3000);
-                Sterownik.Kill();
-                Sterownik.WaitForExit();
+                try
+                {
+                    Czekaj(Katalog, "pierwszy cykl", () => ProgramLog(Katalog).Contains("Start cyklicznego przetwarzania danych"));
+                    Thread.Sleep(3000);
+                }
+                finally
+                {
+                    Sterownik.Kill();
+                    Sterownik.WaitForExit();
+                }
             }
 
             // interwał 1 s: najwyżej 5 cykli w 3 s (z interwałem startowym 5 ms byłyby ich setki)
