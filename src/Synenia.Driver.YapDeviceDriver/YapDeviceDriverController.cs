@@ -33,7 +33,6 @@ using Synenia.YapTools.NET;
 
 namespace Synenia.Driver.YapDeviceDriver
 {
-    using _System = global::System;
     public partial class YapDeviceDriverController
     {
 
@@ -316,13 +315,10 @@ namespace Synenia.Driver.YapDeviceDriver
                 {
                     case YapDataFileTypes.YapNETCSV:
                         string[] CommandParameter = _YapArgs.ARGS;
-                        string[] TmpCommandParameter = CommandParameter;
-                        string Command = TmpCommandParameter[0];
-                        string ParameterDataInFileName = TmpCommandParameter[1];
-                        string CommandParameterCommandType1 = Command;
-                        string ParameterDataInFileName1 = ParameterDataInFileName;
-                        _CommandType = (YapDataActionTypes)Enum.Parse(typeof(YapDataActionTypes), CommandParameterCommandType1[0].ToString());
-                        _DataInFileName = ParameterDataInFileName1;
+                        string Command = CommandParameter[0];
+                        string ParameterDataInFileName = CommandParameter[1];
+                        _CommandType = (YapDataActionTypes)Enum.Parse(typeof(YapDataActionTypes), Command[0].ToString());
+                        _DataInFileName = ParameterDataInFileName;
 
                         _UserGUIStatus = GUIStatus;
 
@@ -882,30 +878,30 @@ namespace Synenia.Driver.YapDeviceDriver
             List<String> ParameterList;
             List<Object> DevicesList;
             YapDataTypes DataType = _YapDataInterfaceController.ParametryOdczytaj(out ParameterList, out DevicesList);
-            YapDeviceSupportedFileTypes TmpType;
+            YapDeviceSupportedFileTypes FileType;
 
             switch (DataType)
             {
                 case YapDataTypes.PluXMLSTATUSAll:
-                    TmpType = YapDeviceSupportedFileTypes.Carr_PluDesc;
+                    FileType = YapDeviceSupportedFileTypes.Carr_PluDesc;
                     break;
                 case YapDataTypes.SMFTPDEK_XMLSTATUSAll:
-                    TmpType = YapDeviceSupportedFileTypes.SmEth;
+                    FileType = YapDeviceSupportedFileTypes.SmEth;
                     break;
                 case YapDataTypes.Pluy:
-                    TmpType = YapDeviceSupportedFileTypes.YapNET;
+                    FileType = YapDeviceSupportedFileTypes.YapNET;
                     break;
                 case YapDataTypes.PluText:
-                    TmpType = YapDeviceSupportedFileTypes.YapNET_PluText;
+                    FileType = YapDeviceSupportedFileTypes.YapNET_PluText;
                     break;
                 case YapDataTypes.Key:
-                    TmpType = YapDeviceSupportedFileTypes.KeybSm_Eth;
+                    FileType = YapDeviceSupportedFileTypes.KeybSm_Eth;
                     break;
                 case YapDataTypes.KeyImage:
-                    TmpType = YapDeviceSupportedFileTypes.ImgLabSm_Eth;
+                    FileType = YapDeviceSupportedFileTypes.ImgLabSm_Eth;
                     break;
                 case YapDataTypes.SMFTPCFG_XMLSTATUSAll:
-                    TmpType = YapDeviceSupportedFileTypes.KeybCarr;
+                    FileType = YapDeviceSupportedFileTypes.KeybCarr;
                     break;
                 default:
                     throw new Exception("Nieznane polecenie dla odczytu danych: " + DataType.ToString());
@@ -947,7 +943,7 @@ namespace Synenia.Driver.YapDeviceDriver
             GUIInfoUserAdd(_InfoText);
             _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DataInFileName, "", "", _InfoText);
 
-            _InfoText = "Polecenie: " + TmpType.ToString();
+            _InfoText = "Polecenie: " + FileType.ToString();
             GUIInfoUserAdd(_InfoText);
             _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DataInFileName, "", "", _InfoText);
 
@@ -974,14 +970,9 @@ namespace Synenia.Driver.YapDeviceDriver
             GUIInfoUserAdd(_InfoText);
             _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DataInFileName, "", "", _InfoText);
 
-            YapDeviceSupportedFileTypes FileType = YapDeviceSupportedFileTypes.Nieznany;
-            if (!Enum.IsDefined(typeof(YapDeviceSupportedFileTypes), TmpType))
+            if (!Enum.IsDefined(typeof(YapDeviceSupportedFileTypes), FileType))
             {
                 throw new Exception("Polecenie: " + _CommandType.ToString() + " nie jest obsługiwane.");
-            }
-            else
-            {
-                FileType = TmpType;
             }
             Data = new List<YapDigiAbstractFile>();
 
@@ -1067,8 +1058,7 @@ namespace Synenia.Driver.YapDeviceDriver
                 case YapDataFileTypes.YapDScale3600INSCSV:
                 case YapDataFileTypes.YapDScalePelroRoCSV:
 
-                    IYapDataObjectFile Dane = _DataObject;
-                    _DataType = Dane.Type;
+                    _DataType = _DataObject.Type;
 
                     if (_DataType != YapDataTypes.Unknown)
                     {
@@ -1304,23 +1294,22 @@ namespace Synenia.Driver.YapDeviceDriver
                     {
                         if (Enum.IsDefined(typeof(YapDataTypes), Typ))
                         {
-                            YapDataTypes DataTypeTmp = Typ;
                             if (_DataObject.Type == YapDataTypes.Unknown)
                             {
-                                _DataObject.Type = DataTypeTmp;
+                                _DataObject.Type = Typ;
                             }
 
-                            switch (DataTypeTmp)
+                            switch (Typ)
                             {
                                 case YapDataTypes.Pluy:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.YapNET;
                                          
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych towarów.");
                                     break;
                                 case YapDataTypes.PluText:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.YapNET_PluText;
 
                                     ErrorReport();
@@ -1329,7 +1318,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.Key:
                                     if ((_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIKCSV) && (_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIK2CSV) && (_DataFileType != YapDataFileTypes.YapDScale3600INSCSV))
                                     {
-                                        WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                         _TypTmp = YapDeviceSupportedFileTypes.KeybSm_Eth;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych klawiszy funcyjnych.");
@@ -1344,7 +1333,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                         string FileNameDeviceX3 = Path.GetFileNameWithoutExtension(FileNameDevice) + "_3" + Path.GetExtension(FileName);
                                         if (FileNameDevice == FileName || FileNameDeviceX1 == FileName || FileNameDeviceX2 == FileName || FileNameDeviceX3 == FileName)
                                         {
-                                            WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                            WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                             ErrorReport();
                                             GUIInfoUserAdd("Aktualizacja danych klawiszy funcyjnych.");
                                         }
@@ -1353,7 +1342,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.KeysPlu:
                                     if ((_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIKCSV) && (_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIK2CSV) && (_DataFileType != YapDataFileTypes.YapDScale3600INSCSV))
                                     {
-                                        WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                         _TypTmp = YapDeviceSupportedFileTypes.KeybCarr;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych klawiszy funcyjnych.");
@@ -1364,7 +1353,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                         string FileName = Path.GetFileName(_DataInFileName).Replace("LAST", "XML").ToUpper();
                                         if (Path.GetFileName(YapDriverDeviceClassTmp.KeyboardFilename).ToUpper() == FileName)
                                         {
-                                            WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                            WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                             ErrorReport();
                                             GUIInfoUserAdd("Aktualizacja danych klawiszy funcyjnych - obrazki.");
                                         }
@@ -1373,7 +1362,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.KeyImage:
                                     if ((_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIKCSV) && (_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIK2CSV) && (_DataFileType != YapDataFileTypes.YapDScale3600INSCSV))
                                     {
-                                        WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                         _TypTmp = YapDeviceSupportedFileTypes.ImgLabSm_Eth;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych etykiet.");
@@ -1384,7 +1373,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                         string FileName = Path.GetFileName(_DataInFileName).Replace("LAST", "XML").ToUpper();
                                         if (Path.GetFileName(YapDriverDeviceClassTmp.LabelFilename).ToUpper() == FileName)
                                         {
-                                            WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                            WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                             ErrorReport();
                                             GUIInfoUserAdd("Aktualizacja danych etykiet.");
                                         }
@@ -1393,7 +1382,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.Lab:
                                     if ((_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIKCSV) && (_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIK2CSV) && (_DataFileType != YapDataFileTypes.YapDScale3600INSCSV))
                                     {
-                                        WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                         _TypTmp = YapDeviceSupportedFileTypes.YapNET_PluText;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych tekstów.");
@@ -1405,7 +1394,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
                                         if (Path.GetFileName(YapDriverDeviceClassTmp.LabelFilename).ToUpper() == FileName)
                                         {
-                                            WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                            WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                             ErrorReport();
                                             GUIInfoUserAdd("Aktualizacja danych etykiet - teksty.");
                                         }
@@ -1437,19 +1426,19 @@ namespace Synenia.Driver.YapDeviceDriver
                                     }
                                     return;
                                 case YapDataTypes.ShopLogo:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.Graph;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych nazwy sklepu.");
                                     break;
                                 case YapDataTypes.Users:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.Password;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych haseł.");
                                     break;
                                 case YapDataTypes.DateTime:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.Zegar;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych daty i czasu.");
@@ -1559,19 +1548,19 @@ namespace Synenia.Driver.YapDeviceDriver
                                     return;
 
                                 case YapDataTypes.CountryOfOriginCountry:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.NationalityKraj;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: kraje.");
                                     break;
                                 case YapDataTypes.CountryOfOriginDismantling:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.NationalityMiejRozb;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: miejsca rozbioru.");
                                     break;
                                 case YapDataTypes.CountryOfOriginSlaughter:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.NationalityMiejUbo;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: miejsca uboju.");
@@ -1579,7 +1568,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.CountryOfOriginRace:
                                     if (YapDriverDeviceClassTmp.YapDevice.DeviceType != "DPS3600")
                                     {
-                                        WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                         _TypTmp = YapDeviceSupportedFileTypes.NationalityRasa;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: rasa.");
@@ -1588,7 +1577,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.CountryOfOriginCategory:
                                     if (YapDriverDeviceClassTmp.YapDevice.DeviceType != "DPS3600")
                                     {
-                                        WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                         _TypTmp = YapDeviceSupportedFileTypes.NationalityCategory;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: kategoria pochodzenia.");
@@ -1597,7 +1586,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.CountryOfOriginAnimalFaemily:
                                     if (YapDriverDeviceClassTmp.YapDevice.DeviceType != "DPS3600")
                                     {
-                                        WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                         _TypTmp = YapDeviceSupportedFileTypes.NationalityAnimals;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: gatunek.");
@@ -1606,14 +1595,14 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.CountryOfOriginType:
                                     if (YapDriverDeviceClassTmp.YapDevice.DeviceType != "DPS3600")
                                     {
-                                        WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                         _TypTmp = YapDeviceSupportedFileTypes.NationalityType;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: typ pochodzenia.");
                                     }
                                     break;
                                 case YapDataTypes.CountryOfOriginIdentification:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.NationalityIdentityData;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: dane identyfikacji.");
@@ -1621,7 +1610,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.SpecialRecord:
                                     if ((_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIKCSV) && (_DataFileType != YapDataFileTypes.YapDScale3600INSCSV))
                                     {
-                                        WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                         _TypTmp = YapDeviceSupportedFileTypes.PlayListSm_Eth;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych playlist.");
@@ -1631,26 +1620,26 @@ namespace Synenia.Driver.YapDeviceDriver
                                         _TypTmp = YapDeviceSupportedFileTypes.PlayListSm_Eth;
                                         if (((IYapLanvovo_File)_DataObject).PlayList.DeviceID == YapDriverDeviceClassTmp.DeviceID)
                                         {
-                                            WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                            WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                             ErrorReport();
                                             GUIInfoUserAdd("Aktualizacja danych playlist.");
                                         }
                                     }
                                     break;
                                 case YapDataTypes.AiCode:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.AiCode;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych AiCode.");
                                     break;
                                 case YapDataTypes.BarcodeFormat:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.BarcodeFormat;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych BarcodeFormat.");
                                     break;
                                 case YapDataTypes.FlexiBarcode:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.FlexiBarcodeFormat;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych FlexiBarcode.");
@@ -1658,7 +1647,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.CompositeEAN128:
                                     if (YapDriverDeviceClassTmp.YapDevice.DeviceType == "SMFTP")
                                     {
-                                        WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                         _TypTmp = YapDeviceSupportedFileTypes.CompositeEAN128;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych MultiBarcode.");
@@ -1698,13 +1687,13 @@ namespace Synenia.Driver.YapDeviceDriver
                                     GUIInfoUserAdd("Kasowanie danych z urządzenia.");
                                     break;
                                 case YapDataTypes.CommunicatsAdvert:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.Message;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych komunikatów reklamowyh.");
                                     break;
                                 case YapDataTypes.ShortProductName:
-                                    WriteData(DataTypeTmp, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
                                     _TypTmp = YapDeviceSupportedFileTypes.ShortNames;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych dodatkowych drugich nazw towaru.");
@@ -1825,7 +1814,6 @@ namespace Synenia.Driver.YapDeviceDriver
 
         private List<YapDigiAbstractFile> KasowaniePustychLiniWPlu(List<YapDigiAbstractFile> Dane)
         {
-            List<YapDigiAbstractFile> ListaWyjsciowa = Dane;
             foreach (YapDigiPluFile YapDigiFile in Dane)
             {
                 for (int i = YapDigiFile.CommodityTexts.Count - 1; i >= 0; i--)
@@ -1859,7 +1847,7 @@ namespace Synenia.Driver.YapDeviceDriver
                     }
                 }
             }
-            return ListaWyjsciowa;
+            return Dane;
         }
 
 
@@ -1879,30 +1867,25 @@ namespace Synenia.Driver.YapDeviceDriver
         void ReadData(Hashtable DataIn, IYapDataObjectFile DataOut, IYapDeviceTmp Device)
         {
 
-            Hashtable ByDeviceResultTemp = DataIn;
-            IYapDataObjectFile YapDriverWriteTmp = DataOut;
-            IYapDeviceTmp DeviceDataTmp = Device;
-            YapDataTypes DataType = YapDriverWriteTmp.Type;
+            YapDataTypes DataType = DataOut.Type;
             DataObjectControllerInitialize();
 
-            FindCorruptedRecords(ByDeviceResultTemp, YapDriverWriteTmp, DeviceDataTmp);
+            FindCorruptedRecords(DataIn, DataOut, Device);
 
-            _YapDataObjectControllerTmp.ReadData(DataType, ByDeviceResultTemp, YapDriverWriteTmp);
+            _YapDataObjectControllerTmp.ReadData(DataType, DataIn, DataOut);
 
         }
 
         void FindCorruptedRecords(Hashtable DataIn, IYapDataObjectFile DataOut, IYapDeviceTmp Device)
         {
 
-            Hashtable ByDeviceResultTemp = DataIn;
-            IYapDeviceTmp DeviceDataTmp = Device;
             List<YapDigiAbstractFile> ByDeviceStringListTemp = new List<YapDigiAbstractFile>();
             List<YapDigiAbstractFile> ByDeviceIrregularListTemp = new List<YapDigiAbstractFile>();
             try
             {
-                foreach (YapDataTypes DataTypeTmp in ByDeviceResultTemp.Keys)
+                foreach (YapDataTypes DataTypeTmp in DataIn.Keys)
                 {
-                    ByDeviceStringListTemp = (List<YapDigiAbstractFile>)ByDeviceResultTemp[DataTypeTmp];
+                    ByDeviceStringListTemp = (List<YapDigiAbstractFile>)DataIn[DataTypeTmp];
                     if (ByDeviceStringListTemp != null)
                     {
                         foreach (YapDigiAbstractFile Dane in ByDeviceStringListTemp)
@@ -1910,7 +1893,7 @@ namespace Synenia.Driver.YapDeviceDriver
                             if (Dane.IsCorrupted == true)
                             {
                                 string TmpString2 = "Błędny rekord odczytanych danych: (Record: " + Dane.RecordNumber + ")(Typ: " + Dane.GetType().ToString() + "): " + Dane.CorruptedInfo;
-                                _LogController.LogAplikacjaDodaj(EventLogEntryType.Warning, DateTime.Now, "", DeviceDataTmp.Address, DeviceDataTmp.Name, TmpString2);
+                                _LogController.LogAplikacjaDodaj(EventLogEntryType.Warning, DateTime.Now, "", Device.Address, Device.Name, TmpString2);
                                 ByDeviceIrregularListTemp.Add(Dane);   //tymczasowa, potem kasuję (foreach nie działa po skasowaniu elementa)
                             }
                         }
@@ -1923,10 +1906,10 @@ namespace Synenia.Driver.YapDeviceDriver
             }
             catch (Exception ex)
             {
-                _LogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", DeviceDataTmp.Address, DeviceDataTmp.Name, "Błąd kasowania uszkodzonych rekordów: " + ex.Message);
+                _LogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", Device.Address, Device.Name, "Błąd kasowania uszkodzonych rekordów: " + ex.Message);
                 if (ex.InnerException != null)
                 {
-                    _LogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", DeviceDataTmp.Address, DeviceDataTmp.Name, "Błąd kasowania uszkodzonych rekordów (i) : " + ex.InnerException.Message);
+                    _LogController.LogAplikacjaDodaj(EventLogEntryType.Error, DateTime.Now, "", Device.Address, Device.Name, "Błąd kasowania uszkodzonych rekordów (i) : " + ex.InnerException.Message);
                 }
             }
         }
@@ -1937,12 +1920,8 @@ namespace Synenia.Driver.YapDeviceDriver
         public int WriteData(YapDataTypes Type, List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn, IYapDeviceTmp Device)
         {
             
-            List<YapDigiAbstractFile> YapDriverConvertList = DataListOut;
-            IYapDataObjectFile Dane = DataIn;
-            IYapDeviceTmp CurrentDevice = Device;
-            YapDataTypes TypTmp = Type;
             DataObjectControllerInitialize();
-            int Wynik = _YapDataObjectControllerTmp.WriteData(TypTmp, YapDriverConvertList, Dane, CurrentDevice);
+            int Wynik = _YapDataObjectControllerTmp.WriteData(Type, DataListOut, DataIn, Device);
             _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DataInFileName, Device.Address, Device.Name, "Ilość rekordów do zapisu: " + DataListOut.Count.ToString());
             return Wynik;
 
@@ -1957,20 +1936,14 @@ namespace Synenia.Driver.YapDeviceDriver
         }
         private void ReadDEVICE(IYapDeviceTmp Device, IYapDataObjectFile Data, List<IYapDeviceTmp> DeviceList)
         {
-            IYapDeviceTmp YapDriverDevice = Device;
-            IYapDataObjectFile YapDriverWriteData = Data;
-            List<IYapDeviceTmp> YapDriverDeviceList = DeviceList;
             YapDeviceControlerInitialize();
-            _YapDeviceController.Read(YapDriverDevice, YapDriverWriteData, YapDriverDeviceList);
+            _YapDeviceController.Read(Device, Data, DeviceList);
         }
 
         private void WriteDEVICE(IYapDeviceTmp Device, IYapDataObjectFile Data, List<IYapDeviceTmp> DeviceList)
         {
-            IYapDeviceTmp YapDriverDevice = Device;
-            IYapDataObjectFile YapDriverWriteData = Data;
-            List<IYapDeviceTmp> YapDriverDeviceList = DeviceList;
             YapDeviceControlerInitialize();
-            _YapDeviceController.Write(YapDriverDevice, YapDriverWriteData, YapDriverDeviceList);
+            _YapDeviceController.Write(Device, Data, DeviceList);
         }
 
         private void DataObjectControllerInitialize()

@@ -57,20 +57,17 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDateTime
 
       private void WriteFromInScales( List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataListIn )
       {
-         IYapDataObjectFile aDataIn = (IYapDataObjectFile)DataListIn;
-         this.WriteFromUNI( DataListOut, ((IYapLanvovo_File)aDataIn).ConfigParams, aDataIn.Type );
+         this.WriteFromUNI( DataListOut, ((IYapLanvovo_File)DataListIn).ConfigParams, DataListIn.Type );
       }
 
       private void WriteFromDigiScales( List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataListIn )
       {
-         IYapDataObjectFile aDataIn = (IYapDataObjectFile)DataListIn;
-         this.WriteFromUNI( DataListOut, ((IYapLanvovo_File)aDataIn).ConfigParams, aDataIn.Type );
+         this.WriteFromUNI( DataListOut, ((IYapLanvovo_File)DataListIn).ConfigParams, DataListIn.Type );
       }
 
       private void WriteFromYapNET( List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataListIn )
       {
-         IYapDataObjectFile aDataIn = (IYapDataObjectFile)DataListIn;
-         this.WriteFromUNI( DataListOut, ((IYapNET_File)(aDataIn)).ConfigParams, aDataIn.Type );
+         this.WriteFromUNI( DataListOut, ((IYapNET_File)DataListIn).ConfigParams, DataListIn.Type );
       } 
 
       private void WriteFromUNI( List<YapDigiAbstractFile> DataListOut, IYapNETConfigParams ConfigParams, YapDataTypes DataType )

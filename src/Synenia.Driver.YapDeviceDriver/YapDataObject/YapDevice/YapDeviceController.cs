@@ -39,29 +39,26 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 		}
 
 		public void Write(IYapDeviceTmp Device, IYapDataObjectFile Data, List<IYapDeviceTmp> DeviceList) {
-			List<IYapDeviceTmp> Urzadzenia = new List<IYapDeviceTmp>();
-			IYapDataObjectFile Dane = Data;
 			string Pol = Data.Polecenie.ToString();
-			List<IYapDeviceTmp> Urzadzenie = DeviceList;
-            if (Urzadzenie.Count == 0) {
+            if (DeviceList.Count == 0) {
                 this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", "Generowanie listy urządzeń.");
                 switch (this._DataFileType) {
 					case YapDataFileTypes.YapNet: {
-                        this.WriteFromYapNet(Dane, Urzadzenie);
+                        this.WriteFromYapNet(Data, DeviceList);
 							break;
 						}
 					case YapDataFileTypes.YapSmEth: {
-                        this.WriteFromYapSmEth(Dane, Urzadzenie);
+                        this.WriteFromYapSmEth(Data, DeviceList);
 							break;
 						}
 					case YapDataFileTypes.YapPelroRo: {
-                        this.WriteFromPelroRo(Dane, Urzadzenie);
+                        this.WriteFromPelroRo(Data, DeviceList);
 							break;
 						}
 					case YapDataFileTypes.YapBraritoXml:
 					case YapDataFileTypes.YapBraritoTxt:
 					case YapDataFileTypes.YapBraritoJson: {
-                        this.WriteFromBrarito(Dane, Urzadzenie);
+                        this.WriteFromBrarito(Data, DeviceList);
 							break;
 						}
 					default: {
@@ -69,50 +66,44 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 						}
 				}
 			}
-			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", "Zapisano " + Urzadzenie.Count.ToString() + " urządzeń.");
+			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", "Zapisano " + DeviceList.Count.ToString() + " urządzeń.");
 			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", "Lista urządzeń wygenerowana.");
 		}
 
 		public void Read(IYapDeviceTmp Device, IYapDataObjectFile Data, List<IYapDeviceTmp> DeviceList) {
-			List<IYapDeviceTmp> Urzadzenia = new List<IYapDeviceTmp>();
-			IYapDataObjectFile Dane = Data;
 			string Pol = Data.Polecenie.ToString();
-			IYapDeviceTmp Urzadzenia2 = Device;
-			List<IYapDeviceTmp> Urzadzenie = DeviceList;
 
-			if ((Urzadzenia2 == null) | (DeviceList.IndexOf(Urzadzenia2) == -1)) {
+			if ((Device == null) | (DeviceList.IndexOf(Device) == -1)) {
 				throw new Exception("Błedne dane urządzenia do odczytu danych.");
 			}
 
 			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", "Generowanie listy urządzeń.");
 			switch (this._DataFileType) {
 				case YapDataFileTypes.YapNet: {
-                    this.ReadToYapNet(Dane, Urzadzenia2);
+                    this.ReadToYapNet(Data, Device);
 						break;
 					}
 				case YapDataFileTypes.YapSmEth: {
-                    this.ReadToYapSmEth(Dane, Urzadzenia2);
+                    this.ReadToYapSmEth(Data, Device);
 						break;
 					}
 				case YapDataFileTypes.YapBraritoXml:
 				case YapDataFileTypes.YapBraritoTxt:
 				case YapDataFileTypes.YapBraritoJson: {
-                    this.ReadToBrarito(Dane, Urzadzenia2);
+                    this.ReadToBrarito(Data, Device);
 						break;
 					}
 				default: {
 						throw new Exception("Nieznany typ danych: " + this._DataFileType.ToString());
 					}
 			}
-			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", "Odczytano " + Urzadzenie.Count.ToString() + " urządzeń.");
+			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", "Odczytano " + DeviceList.Count.ToString() + " urządzeń.");
 			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", "Lista urządzeń wygenerowana.");
 		}
 
 		public void ReadAll(List<Object> DataIn, List<IYapDeviceTmp> DataOut) {
-			List<Object> Lista = DataIn;
-			List<IYapDeviceTmp> Urzadzenia = DataOut;
 			IYapDeviceTmp Urzadzenie;
-			foreach (object NetDevice in Lista) {
+			foreach (object NetDevice in DataIn) {
 				switch (this._DataFileType) {
 					case YapDataFileTypes.YapNet: {
                         if (this._YapDriverSupportedDeviceTypesList.IndexOf(((IYapNETDevice)NetDevice).Model) >= 0) {
@@ -152,7 +143,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 								Urzadzenie.OnLine = true;
 								Urzadzenie.DPI = ((IYapNETDevice)NetDevice).DPI;
 
-								Urzadzenia.Add(Urzadzenie);
+								DataOut.Add(Urzadzenie);
 							} else {
 								throw new Exception("Błąd adresu ip dla urządzenia: " + ((IYapNETDevice)NetDevice).Name + ": " + ((IYapNETDevice)NetDevice).IP);
 							}
@@ -198,7 +189,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 								Urzadzenie.OnLine = true;
 								Urzadzenie.DPI = 200;
 
-								Urzadzenia.Add(Urzadzenie);
+								DataOut.Add(Urzadzenie);
 							} else {
 								throw new Exception("Błąd adresu ip dla urządzenia: " + ((IYapLanvovo_Device)NetDevice).Nazwa + ": " + ((IYapLanvovo_Device)NetDevice).Adres);
 							}
@@ -238,8 +229,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 		private void WriteFromYapNet(IYapDataObjectFile Data, List<IYapDeviceTmp> DeviceList) {
 			IYapNET_File Dane = (IYapNET_File)Data;
 			IList<IYapNETDevice> Urzadzenia = Dane.DeviceList;
-			List<IYapDeviceTmp> Urzadzenie = DeviceList;
-			Urzadzenie.Clear();
+			DeviceList.Clear();
 			IYapDeviceTmp YapDevice;
 			BaseDevice DigiDevice;
 			int PortTcp = -1;
@@ -318,7 +308,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 								DigiDevice.ConnectionTimeOut = ConnectionTimeout;
 							}
 						}
-						Urzadzenie.Add(YapDevice);
+						DeviceList.Add(YapDevice);
 					} else {
 						throw new Exception("Błąd adresu ip dla urządzenia: " + NetDevice.Name + ": " + NetDevice.IP);
 					}
@@ -330,8 +320,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 
 		private void WriteFromYapSmEth(IYapDataObjectFile Data, List<IYapDeviceTmp> DeviceList) {
 			IList<IYapSmEth_Device> Urzadzenia = ((IYapSmEth_File)Data).DeviceList;
-			List<IYapDeviceTmp> Urzadzenie = DeviceList;
-			Urzadzenie.Clear();
+			DeviceList.Clear();
 			IYapDeviceTmp YapDevice;
 			BaseDevice DigiDevice;
 			string ModelName = String.Empty;
@@ -419,7 +408,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 								DigiDevice.ConnectionTimeOut = ConnectionTimeout;
 							}
 						}
-						Urzadzenie.Add(YapDevice);
+						DeviceList.Add(YapDevice);
 					} else {
 						throw new Exception("Błąd adresu ip dla urządzenia: " + SmEthDevice.Nazwa + ": " + SmEthDevice.Adres);
 					}
@@ -431,17 +420,14 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 
 		private void WriteFromBrarito(IYapDataObjectFile Data, List<IYapDeviceTmp> DeviceList) {
 			IList<IYapLanvovo_Device> Urzadzenia = ((IYapLanvovo_File)Data).DeviceList;
-			List<IYapDeviceTmp> Urzadzenie = DeviceList;
-			Urzadzenie.Clear();
+			DeviceList.Clear();
 			IYapDeviceTmp YapDevice;
 			BaseDevice DigiDevice;
 			int PortTcp = -1;
 			int PortFtpCommand = -1;
 			int PortFtpDataMax = -1;
 			int PortFtpDataMin = -1;
-			IYapLanvovo_Device LanvovoDevice = null;
-			foreach (IYapLanvovo_Device NDevice in Urzadzenia) {
-				LanvovoDevice = NDevice;
+			foreach (IYapLanvovo_Device LanvovoDevice in Urzadzenia) {
 				if (this._YapDriverSupportedDeviceTypesList.IndexOf(LanvovoDevice.Model) >= 0) {
                     if (this.CheckIpValidation(LanvovoDevice.Adres)) {
 						PortTcp = -1;
@@ -513,7 +499,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 						YapDevice.DeviceID = LanvovoDevice.DeviceID;
 						YapDevice.DeviceTypeID = LanvovoDevice.DeviceTypeID;
 						YapDevice.LabelType = LanvovoDevice.LabelsType;
-						Urzadzenie.Add(YapDevice);
+						DeviceList.Add(YapDevice);
 					} else {
 						throw new Exception("Błąd adresu ip dla urządzenia: " + LanvovoDevice.Nazwa + ": " + LanvovoDevice.Adres);
 					}
@@ -525,8 +511,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 
 		private void WriteFromPelroRo(IYapDataObjectFile Data, List<IYapDeviceTmp> DeviceList) {
 			IList<IYapPelroRo_Device> Urzadzenia = ((IYapPelroRo_File)Data).DeviceList;
-			IList<IYapDeviceTmp> Urzadzenie = DeviceList;
-			Urzadzenie.Clear();
+			DeviceList.Clear();
 			IYapDeviceTmp YapDevice;
 			BaseDevice DigiDevice;
 			string ModelName = String.Empty;
@@ -577,7 +562,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 								DigiDevice.ConnectionTimeOut = ConnectionTimeout;
 							}
 						}
-						Urzadzenie.Add(YapDevice);
+						DeviceList.Add(YapDevice);
 					} else {
 						throw new Exception("Błąd adresu ip dla urządzenia: " + LM_Device.Description + ": " + LM_Device.Address);
 					}

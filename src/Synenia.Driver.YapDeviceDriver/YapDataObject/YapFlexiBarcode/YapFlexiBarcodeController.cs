@@ -61,19 +61,17 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapFlexiBarcode
         #endregion
         public void Read(Hashtable DataListIn, IYapDataObjectFile DataOut)
         {
-            Hashtable DataList = DataListIn;
-            IYapDataObjectFile DataOut2 = DataOut;
             switch (_DataFileType)
             {
                 case YapDataFileTypes.YapNET:
-                    ReadToYapNet(DataList, DataOut2);
+                    ReadToYapNet(DataListIn, DataOut);
                     break;
                 case YapDataFileTypes.SM_ETH:
-                    ReadToSmEth(DataList, DataOut2);
+                    ReadToSmEth(DataListIn, DataOut);
                     break;
                 case YapDataFileTypes.Brarito:
                 case YapDataFileTypes.Brarito_V1:
-                    ReadToBrarito(DataList, DataOut2);
+                    ReadToBrarito(DataListIn, DataOut);
                     break;
                 default:
                     throw new Exception("Nieznany typ obiektu: " + _DataFileType.ToString() + ".");
@@ -82,26 +80,24 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapFlexiBarcode
         }
         public void Write(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
         {
-            List<YapDigiAbstractFile> DataList = DataListOut;
-            IYapDataObjectFile DataOut = DataIn;
             _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _FileName, "", "", _LogUserInfoWriteStart);
             switch (_DataFileType)
             {
                 case YapDataFileTypes.YapNET:
-                    WriteFromYapNET(DataList, DataOut);
+                    WriteFromYapNET(DataListOut, DataIn);
                     break;
                 case YapDataFileTypes.SM_ETH:
-                    WriteFromYapSmEth(DataList, DataOut);
+                    WriteFromYapSmEth(DataListOut, DataIn);
                     break;
                 case YapDataFileTypes.PelroRo_Version1:
-                    WriteFromPelroRo_V1(DataList, DataOut);
+                    WriteFromPelroRo_V1(DataListOut, DataIn);
                     break;
                 case YapDataFileTypes.Brarito:
                 case YapDataFileTypes.Brarito_V1:
-                    WriteFromLanvovo(DataList, DataOut);
+                    WriteFromLanvovo(DataListOut, DataIn);
                     break;
             }
-            _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _FileName, "", "", "Odczytano " + DataList.Count.ToString() + " pozycji.");
+            _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _FileName, "", "", "Odczytano " + DataListOut.Count.ToString() + " pozycji.");
             _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _FileName, "", "", _LogUserInfoWriteEnd);
         }
         private void ReadToBrarito(Hashtable DataListIn, IYapDataObjectFile DataOut)
@@ -118,13 +114,11 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapFlexiBarcode
         }
         private void WriteFromUNI(List<YapDigiAbstractFile> DataListOut, List<IYapNETFlexiBarcode> DataListIn)
         {
-            List<YapDigiAbstractFile> DataList = DataListOut;
-            List<IYapNETFlexiBarcode> DataListUNI = DataListIn;
             IYapNETFlexiBarcode DataUNI = null;
             YapDigiFlexiBarcodeFile DataToAdd = null;
             try
             {
-                foreach (IYapNETFlexiBarcode DataItem in DataListUNI)
+                foreach (IYapNETFlexiBarcode DataItem in DataListIn)
                 {
                     DataUNI = DataItem;
                     DataToAdd = new YapDigiFlexiBarcodeFile();
@@ -139,16 +133,14 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapFlexiBarcode
                     DataToAdd.CheckDigit = (YapFlexiBarcodeCheckDigitTypes)Enum.Parse(typeof(YapFlexiBarcodeCheckDigitTypes), DataItem.CheckDigit);
                     DataToAdd.ProgramData1Shift = (YapFlexiBarcodeProgramDataShiftTypes)Enum.Parse(typeof(YapFlexiBarcodeProgramDataShiftTypes), DataItem.ProgramData1Shift);
                     DataToAdd.ProgramData2Shift = (YapFlexiBarcodeProgramDataShiftTypes)Enum.Parse(typeof(YapFlexiBarcodeProgramDataShiftTypes), DataItem.ProgramData2Shift);
-                    DataList.Add(DataToAdd);
+                    DataListOut.Add(DataToAdd);
                 }
             }
             catch (Exception ex) { _ErrorList.Add("Błąd generowania listy FlexiBarcode: " + ex.Message + " BarcodeNumber: " + DataUNI.BarcodeNumber.ToString()); }
         }
         private void WriteFromYapNET(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
         {
-            List<YapDigiAbstractFile> DataList = DataListOut;
-            IYapDataObjectFile DataOut = DataIn;
-            WriteFromUNI(DataList, ((IYapNET_File)DataOut).FlexiBarcodeList);
+            WriteFromUNI(DataListOut, ((IYapNET_File)DataIn).FlexiBarcodeList);
         }
         private void WriteFromLanvovo(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
         {
@@ -156,15 +148,11 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapFlexiBarcode
         }
         private void WriteFromYapSmEth(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
         {
-            List<YapDigiAbstractFile> DataList = DataListOut;
-            IYapDataObjectFile DataOut = DataIn;
-            WriteFromUNI(DataList, ((IYapSmEth_File)DataOut).FlexiBarcodeList);
+            WriteFromUNI(DataListOut, ((IYapSmEth_File)DataIn).FlexiBarcodeList);
         }
         private void WriteFromPelroRo_V1(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
         {
-            List<YapDigiAbstractFile> DataList = DataListOut;
-            IYapDataObjectFile DataOut = DataIn;
-            WriteFromUNI(DataList, ((IYapPelroRo_File)DataOut).FlexiBarcodeList);
+            WriteFromUNI(DataListOut, ((IYapPelroRo_File)DataIn).FlexiBarcodeList);
         }
     }
 }

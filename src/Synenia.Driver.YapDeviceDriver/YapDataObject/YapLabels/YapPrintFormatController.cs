@@ -266,15 +266,15 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
                PrintFormatFileFromDigiDevice = new Synenia.Driver.YapDigiFiles.YapDigiPrintFormatFile();
 
                PrintFormatFileFromDigiDevice.LabelType = (Synenia.Driver.YapDigiFiles.Enums.YapLabelTypes)Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.Enums.YapLabelTypes), YapNETLabel_in.LabelNumber); ;
-               PrintFormatFileFromDigiDevice.PrintFormatWidth = Convert.ToDouble(YapNETLabel_in.Width.ToString().Replace(".", ","), _Kultura);
-               PrintFormatFileFromDigiDevice.PrintFormatHeight = Convert.ToDouble(YapNETLabel_in.Height.ToString().Replace(".", ","), _Kultura);
-               PrintFormatFileFromDigiDevice.GAP = Convert.ToDouble(YapNETLabel_in.GAP.ToString().Replace(".", ","), _Kultura);
+               PrintFormatFileFromDigiDevice.PrintFormatWidth = Convert.ToDouble(YapNETLabel_in.Width.Replace(".", ","), _Kultura);
+               PrintFormatFileFromDigiDevice.PrintFormatHeight = Convert.ToDouble(YapNETLabel_in.Height.Replace(".", ","), _Kultura);
+               PrintFormatFileFromDigiDevice.GAP = Convert.ToDouble(YapNETLabel_in.GAP.Replace(".", ","), _Kultura);
 
                PrintFormatFileFromDigiDevice.Name = YapNETLabel_in.Name;
 
-               PrintFormatFileFromDigiDevice.BackFeed = Convert.ToDouble(YapNETLabel_in.BackFeed.ToString().Replace(".", ","), _Kultura);
+               PrintFormatFileFromDigiDevice.BackFeed = Convert.ToDouble(YapNETLabel_in.BackFeed.Replace(".", ","), _Kultura);
                PrintFormatFileFromDigiDevice.UseBackFeed = YapNETLabel_in.UseBackFeed;
-               PrintFormatFileFromDigiDevice.PrePrint = Convert.ToDouble(YapNETLabel_in.PrePrint.ToString().Replace(".", ","), _Kultura);
+               PrintFormatFileFromDigiDevice.PrePrint = Convert.ToDouble(YapNETLabel_in.PrePrint.Replace(".", ","), _Kultura);
 
                foreach (var itemlist_in in YapNETLabel_in.ItemsList)
                {
@@ -308,22 +308,22 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
                      field.X = Convert.ToDouble(itemlist_in.X.ToString().Replace(".", ","), _Kultura);
                      field.Y = Convert.ToDouble(itemlist_in.Y.ToString().Replace(".", ","), _Kultura);
                      field.Status = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapStatusTypes)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapStatusTypes), itemlist_in.Status));
-                     field.ThicknessFrame = (int)itemlist_in.FrameBorder;
-                     field.CharSeparator = (int)itemlist_in.CharSeparator;
-                     field.WordWrap = (int)itemlist_in.WordWrap;
+                     field.ThicknessFrame = itemlist_in.FrameBorder;
+                     field.CharSeparator = itemlist_in.CharSeparator;
+                     field.WordWrap = itemlist_in.WordWrap;
                      field.PrintCharSeparatorAtLineEnd = itemlist_in.PrintCharSeparatorAtLineEnd;
                      field.IgnoreLinefeed = itemlist_in.IgnoreLinefeed;
                      if (itemlist_in.ImageNumber == "")
                      {
                         itemlist_in.ImageNumber = "0";
                      }
-                     field.ImageNumber = (int)Convert.ToInt16(itemlist_in.ImageNumber);
+                     field.ImageNumber = Convert.ToInt16(itemlist_in.ImageNumber);
 
                      if (itemlist_in.NumberOfDigits == "")
                      {
                         itemlist_in.NumberOfDigits = "0";
                      }
-                     field.NumberDigits = (int)Convert.ToInt16(itemlist_in.NumberOfDigits);
+                     field.NumberDigits = Convert.ToInt16(itemlist_in.NumberOfDigits);
 
                      bool IsFontField = false;
                      switch (field.Fieldname)
@@ -432,8 +432,8 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
 
                      field.BarcodeSegments = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapBarcodeSegmentTypes)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapBarcodeSegmentTypes), itemlist_in.BarcodeSegmentType.ToString()));
                      field.BarcodeSize = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapBarcodeSizes)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapBarcodeSizes), itemlist_in.BarcodeSizesType.ToString()));
-                     field.CharMargin = (int)itemlist_in.CharMargin;
-                     field.LineMargin = (int)itemlist_in.LineMargin;
+                     field.CharMargin = itemlist_in.CharMargin;
+                     field.LineMargin = itemlist_in.LineMargin;
                      field.FontPriority = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldFontPriority)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldFontPriority), itemlist_in.FontPriority));
                      field.Linerless = itemlist_in.Linerless;
                   }

@@ -114,7 +114,6 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlayList
         private void WriteFromLanvovoUNI(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn, List<string> GroupList, IYapDeviceTmp Device)
         {
             Brarito.IYapLanvovo_PlayList _PlayList = null;
-            Brarito.Items.IYapLanvovo_PlayListScreenItem _YapPlayListPosition = null;
             try
             {
                 //Pobranie listy płayist
@@ -130,9 +129,8 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlayList
                 {
                     _FileNumber = 0;
                     //Wszystkie wpisy tła
-                    foreach (Brarito.Items.IYapLanvovo_PlayListScreenItem _YapPlayListPositionTmp in _PlayList.FullScreenPlayList)
+                    foreach (Brarito.Items.IYapLanvovo_PlayListScreenItem _YapPlayListPosition in _PlayList.FullScreenPlayList)
                     {
-                        _YapPlayListPosition = _YapPlayListPositionTmp;
                         //Obsługa wyświetlania HTML
                         if (_YapPlayListPosition.HtmlFile != "")
                         {
@@ -167,12 +165,11 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlayList
                     throw new Exception("Błąd w playlist: FullScreenPlayList : " + ex.Message + " : Pole: " + _FieldName);
                 }
 
-                foreach (Brarito.Items.IYapLanvovo_PlayListScreenItem _YapPlayListPositionTmp in _PlayList.ContextScreenPlayList)
+                foreach (Brarito.Items.IYapLanvovo_PlayListScreenItem _YapPlayListPosition in _PlayList.ContextScreenPlayList)
                 {
                     //Nazwa pola do raportu błędu
                     try
                     {
-                        _YapPlayListPosition = _YapPlayListPositionTmp;
                         //Obsługa wyświetlania HTML
                         if (_YapPlayListPosition.HtmlFile != "")
                         {
@@ -217,7 +214,6 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlayList
         private void WriteFromYapSmEth(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn, List<string> GroupList, IYapDeviceTmp Device)
         {
             SmEth.IYapSmEth_PlayList _PlayList = null;
-            SmEth.Items.IYapSmEth_PlayListScreenItem _YapPlayListPosition = null;
             try
             {
                 //Pobranie listy płayist
@@ -233,9 +229,8 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlayList
                 {
                     _FileNumber = 0;
                     //Wszystkie wpisy tła
-                    foreach (SmEth.Items.IYapSmEth_PlayListScreenItem _YapPlayListPositionTmp in _PlayList.FullScreenPlayList)
+                    foreach (SmEth.Items.IYapSmEth_PlayListScreenItem _YapPlayListPosition in _PlayList.FullScreenPlayList)
                     {
-                        _YapPlayListPosition = _YapPlayListPositionTmp;
                         //Obsługa wyświetlania HTML
                         if (_YapPlayListPosition.HtmlFile != "")
                         {
@@ -272,12 +267,11 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlayList
 
                 //Obsługa komend okna kontekstowego
                 _FileNumber = 0;
-                foreach (SmEth.Items.IYapSmEth_PlayListScreenItem _YapPlayListPositionTmp in _PlayList.ContextScreenPlayList)
+                foreach (SmEth.Items.IYapSmEth_PlayListScreenItem _YapPlayListPosition in _PlayList.ContextScreenPlayList)
                 {
                     //Nazwa pola do raportu błędu
                     try
                     {
-                        _YapPlayListPosition = _YapPlayListPositionTmp;
                         //Obsługa wyświetlania HTML
                         if (_YapPlayListPosition.HtmlFile != "")
                         {

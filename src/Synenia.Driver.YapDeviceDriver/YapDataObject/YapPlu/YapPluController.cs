@@ -126,7 +126,6 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
                     if (Device != null && Device.Name.IndexOf("YapNET") > -1)
                     {
                         //PLU na urządzenie YapNET (offline PC Scale)
-                        string Command = "";
                         try
                         {
                             YapPluToYapNETController _YapPluToYapNETController2 = new YapPluToYapNETController((IYapSmEth_File)DataIn);
@@ -135,12 +134,10 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
                         catch (System.Exception e)
                         {
                             DataListOut.Clear();
-                            throw (new Exception(Command + "Błąd zapisu dnaych do YapNET: " + e.Message));
+                            throw (new Exception("Błąd zapisu dnaych do YapNET: " + e.Message));
                         }
 
-                        Command = "";
-                        Command += "### Zapisano dane do YapNET ###";
-                        _LogController.LogAplikacjaDodaj(System.Diagnostics.EventLogEntryType.Information, DateTime.Now, _FileName, "", "", Command);
+                        _LogController.LogAplikacjaDodaj(System.Diagnostics.EventLogEntryType.Information, DateTime.Now, _FileName, "", "", "### Zapisano dane do YapNET ###");
                     }
 
                     break;                
@@ -409,7 +406,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
             Hashtable _PluControlList = new Hashtable();
 
 
-            string _PluPlayListPath = @"" + Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "SyneniaPlus", "YapNetDriver", "Konfiguracja");
+            string _PluPlayListPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "SyneniaPlus", "YapNetDriver", "Konfiguracja");
             string _FileDir = "";
             _FileDir = Path.Combine(_PluPlayListPath, "PlayListPluTmp");
             _FileDir = Path.Combine(_FileDir, Device.DeviceID.ToString());
@@ -776,7 +773,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
                         _DigiPluFile.EANData = _PluActual.EanCode;
 
                         //Do spożycia lub sprzedaży
-                        _DigiPluFile.UsedByDate = (int)Convert.ToInt16(_PluActual.NumberDays);
+                        _DigiPluFile.UsedByDate = Convert.ToInt16(_PluActual.NumberDays);
 
                         //Pakowano dnia
                         _DigiPluFile.PackedDate = 0;
@@ -1465,9 +1462,9 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
                     if (_PluActual.RabatTyp != YapSmEth_RabatTypes.Brak)
                     {
                         YapDigiDiscount _DigiDiscount = new YapDigiDiscount();
-                        _DigiDiscount.DiscountForFirstLimit = (double)_PluActual.Rabat1Prog;
+                        _DigiDiscount.DiscountForFirstLimit = _PluActual.Rabat1Prog;
                         _DigiDiscount.FirstLimit = _PluActual.Rabat1ProgWartosc;
-                        _DigiDiscount.DiscountForSecondLimit = (double)_PluActual.Rabat2Prog;
+                        _DigiDiscount.DiscountForSecondLimit = _PluActual.Rabat2Prog;
                         _DigiDiscount.SecondLimit = _PluActual.Rabat2ProgWartosc;
                         _DigiDiscount.StartDate = new DateTime(_PluActual.RabatDataRozpoczecia.Year, _PluActual.RabatDataRozpoczecia.Month, _PluActual.RabatDataRozpoczecia.Day, _PluActual.RabatGodzinaRozpoczecia.Hour, _PluActual.RabatGodzinaRozpoczecia.Minute, _PluActual.RabatGodzinaRozpoczecia.Second);
                         _DigiDiscount.EndDate = new DateTime(_PluActual.RabatDataZakonczenia.Year, _PluActual.RabatDataZakonczenia.Month, _PluActual.RabatDataZakonczenia.Day, _PluActual.RabatGodzinaZakonczenia.Hour, _PluActual.RabatGodzinaZakonczenia.Minute, _PluActual.RabatGodzinaZakonczenia.Second);

@@ -53,27 +53,24 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPluTexts
 
         public void Read(Hashtable DataListIn, IYapDataObjectFile DataOut)
         {
-            Hashtable DataListIn0 = DataListIn;
-            IYapDataObjectFile DataOut0 = DataOut;
-
             switch (this._DataFileType)
             {
                 case YapDataFileTypes.YapNET:
                     {
-                        this.ReadToYapNet(DataListIn0, DataOut0);
+                        this.ReadToYapNet(DataListIn, DataOut);
                         break;
                     }
 
                 case YapDataFileTypes.YapSmEth:
                     {
-                        this.ReadToSmEth(DataListIn0, DataOut0);
+                        this.ReadToSmEth(DataListIn, DataOut);
                         break;
                     }
 
                 case YapDataFileTypes.Brarito:
                 case YapDataFileTypes.OldBrarito:
                     {
-                        this.ReadToBrarito(DataListIn0, DataOut0);
+                        this.ReadToBrarito(DataListIn, DataOut);
                         break;
                     }
 
@@ -99,14 +96,11 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPluTexts
 
         private void ReadToYapNet(Hashtable DataListIn, IYapDataObjectFile DataOut)
         {
-            Hashtable DataListIn0 = DataListIn;
-            IYapDataObjectFile DataOut0 = DataOut;
-            
             List<IYapNETPluTexts> PluTextsListOut = new List<IYapNETPluTexts>();
             List<YapDigiAbstractFile> DataListOut = new List<YapDigiAbstractFile>();
-            if (DataListIn0.ContainsKey(YapDataTypes.ClassYapDigiTextFile))
+            if (DataListIn.ContainsKey(YapDataTypes.ClassYapDigiTextFile))
             {
-                DataListOut = (List<YapDigiAbstractFile>)DataListIn0[YapDataTypes.ClassYapDigiTextFile];
+                DataListOut = (List<YapDigiAbstractFile>)DataListIn[YapDataTypes.ClassYapDigiTextFile];
             }
 
             IYapDataInterfaceController YapDataInterfaceController = new YapDataInterfaceController(this._YapArgs);
@@ -130,9 +124,9 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPluTexts
                 PluTextsListOut.Add(Item);
             }
 
-            if (DataOut0 is IYapNET_File)
+            if (DataOut is IYapNET_File)
             {
-                ((IYapNET_File)DataOut0).PluTextsList = PluTextsListOut;
+                ((IYapNET_File)DataOut).PluTextsList = PluTextsListOut;
             }
         }
 
@@ -143,41 +137,35 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPluTexts
 
         public void Write(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
         {
-            List<YapDigiAbstractFile> DataListOut0 = DataListOut;
-            IYapDataObjectFile DataIn0 = DataIn;
-
             this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", _LogUserInfoWriteStart);
 
             switch (this._DataFileType)
             {
                 case YapDataFileTypes.YapNET:
                     {
-                        WriteFromYapNET(DataListOut0, DataIn0);
+                        WriteFromYapNET(DataListOut, DataIn);
                         break;
                     }
 
                 case YapDataFileTypes.YapSmEth:
                     {
-                        WriteFromYapSmEth(DataListOut0, DataIn0);
+                        WriteFromYapSmEth(DataListOut, DataIn);
                         break;
                     }
 
                 case YapDataFileTypes.Brarito:
                 case YapDataFileTypes.OldBrarito:
                     {
-                        WriteFromLanvovo(DataListOut0, DataIn0);
+                        WriteFromLanvovo(DataListOut, DataIn);
                         break;
                     }
             }
-            this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", "Odczytano " + DataListOut0.Count.ToString() + " pozycji.");
+            this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", "Odczytano " + DataListOut.Count.ToString() + " pozycji.");
             this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, "", "", _LogUserInfoWriteEnd);
         }
 
         private void WriteFromUNI(List<YapDigiAbstractFile> DataListOut, List<IYapNETPluTexts> DataListIn)
         {
-            List<YapDigiAbstractFile> DataListOut0 = DataListOut;
-            List<IYapNETPluTexts> DataListIn0 = DataListIn;
-
             string ErrorType = string.Empty;
             IYapNETPluTexts PterrorYapNETPluTexts = null;
             int RowNumber = -1;
@@ -185,7 +173,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPluTexts
             {
                 YapDigiTextFile Item = null;
 
-                foreach (IYapNETPluTexts iPluTexts in DataListIn0)
+                foreach (IYapNETPluTexts iPluTexts in DataListIn)
                 {
                     PterrorYapNETPluTexts = iPluTexts;
                     Item = new YapDigiTextFile();
@@ -209,7 +197,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPluTexts
                         }
                     }
 
-                    DataListOut0.Add(Item);
+                    DataListOut.Add(Item);
                 }
 
             }
@@ -221,10 +209,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPluTexts
 
         private void WriteFromYapNET(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
         {
-            List<YapDigiAbstractFile> DataListOut0 = DataListOut;
-            IYapDataObjectFile DataIn0 = DataIn;
-
-            this.WriteFromUNI(DataListOut0, ((IYapNET_File)DataIn0).PluTextsList);
+            this.WriteFromUNI(DataListOut, ((IYapNET_File)DataIn).PluTextsList);
         }
 
         private void WriteFromLanvovo(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)

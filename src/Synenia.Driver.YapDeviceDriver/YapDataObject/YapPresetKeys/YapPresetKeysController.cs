@@ -88,11 +88,9 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPresetKeys
         private void WriteFromYapSmEth(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataListIn)
         {
             YapDigiPresetKeyFile YapKFRecord;
-            IYapSmEth_Plu YSE_Plu = null;
 
-            foreach (IYapSmEth_Plu _YSE_Plu in ((IYapSmEth_File)DataListIn).PluList)
+            foreach (IYapSmEth_Plu YSE_Plu in ((IYapSmEth_File)DataListIn).PluList)
             {
-                YSE_Plu = _YSE_Plu;
                 try
                 {
                     if (YSE_Plu.KlawiszFunkcyjnyNumer != 0)

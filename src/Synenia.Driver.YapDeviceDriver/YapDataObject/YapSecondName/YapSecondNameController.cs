@@ -225,13 +225,12 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapSecondName
             List<YapDigiAbstractFile> DataListOut,
             List<IYapNETSecondName> DataListIn)
         {
-            List<IYapNETSecondName> SecondNameList = DataListIn;
             IYapNETSecondName TempData = null;
             YapDigiSecondNameFile TempDataOut = null;
             YapDigiDeviceString TempYapDigiDeviceString = null;
             try
             {
-                foreach (IYapNETSecondName SecondName in SecondNameList)
+                foreach (IYapNETSecondName SecondName in DataListIn)
                 {
                     TempData = SecondName;
                     TempDataOut = new YapDigiSecondNameFile();

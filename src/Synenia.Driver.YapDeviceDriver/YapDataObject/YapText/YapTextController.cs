@@ -69,7 +69,6 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapText
         public Hashtable ReadAll(Hashtable DaneIn)
         {
             Hashtable ret = new Hashtable();
-            List<IYapNETLabelItem> list = new List<IYapNETLabelItem>();
 
             List<YapDigiAbstractFile> abstractFileList = new List<YapDigiAbstractFile>();
             if (DaneIn.ContainsKey(YapDataInterface.Enums.YapDataTypes.TextList))

@@ -5,7 +5,6 @@ using Synenia.Driver.YapDataInterface.DataObjects.SM_ETH;
 using Synenia.Driver.YapDataInterface.DataObjects.YapNET;
 using Synenia.Net.Plugins.SmEth.Api.Client;
 using Synenia.Net.Plugins.SmEth.Api.Models;
-using Newtonsoft.Json;
 using Synenia.Driver.YapDataInterface.DataObjects;
 
 namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu.YapNET
@@ -65,7 +64,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu.YapNET
                     item.WeightingMode = SmEthWeightingMode.KilogramPerPiece;
                 }
 
-                item.LabelFormat = (int)pluDetail.EtykietaTyp;
+                item.LabelFormat = pluDetail.EtykietaTyp;
                 item.BarcodeFormat = (SmEthBarcodeFormat)pluDetail.BarCodeTypAsInt;
 
                 string rightSideData = pluDetail.BarCodeDane.Substring(pluDetail.BarCodeDane.Length - 1, 1);
@@ -191,8 +190,6 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu.YapNET
                 SmEthUpdateRequest UpdateRequest = new SmEthUpdateRequest();
                 UpdateRequest.ShopNumber = this._DataIn.SklepNumer;
                 UpdateRequest.Plus = PreparePluList(this._DataIn.PluList);
-
-                string jsonData = JsonConvert.SerializeObject(UpdateRequest);
 
                 SmEthSyneniaNetClient client = new SmEthSyneniaNetClient(_DataIn.YapNETWEBServiceAddress);
                 client.Send(UpdateRequest);

@@ -46,11 +46,9 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCatego
 
 		public List<IYapDataTextAndFont> ListAll(IYapDataObjectFile DataIn)
 		{
-			var dataIn = DataIn;
-
 			if (this._CategoryList == null)
 			{
-				this._CategoryList = this.CategoryList(dataIn);
+				this._CategoryList = this.CategoryList(DataIn);
 			}
 
 			return this._CategoryList;
@@ -58,22 +56,19 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCatego
 
 		public void Read(Hashtable DataListIn, IYapDataObjectFile DataOut)
 		{
-			var dataListIn = DataListIn;
-			var dataOut = DataOut;
-
 			switch (this._DataFileType)
 			{
 				case YapDataFileTypes.YapNET:
-					{ this.ReadToYapNet(dataListIn, dataOut); }
+					{ this.ReadToYapNet(DataListIn, DataOut); }
 					break;
 
 				case YapDataFileTypes.YapSmEth:
-					{ this.ReadToSmEth(dataListIn, dataOut); }
+					{ this.ReadToSmEth(DataListIn, DataOut); }
 					break;
 
 				case YapDataFileTypes.YapBrarito:
 				case YapDataFileTypes.YapShoper:
-					{ this.ReadToBrarito(dataListIn, dataOut); }
+					{ this.ReadToBrarito(DataListIn, DataOut); }
 					break;
 
 				default:
@@ -85,28 +80,25 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCatego
 
 		public void Write(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
 		{
-			var dataListOut = DataListOut;
-			var dataIn = DataIn;
-
 			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, String.Empty, String.Empty, _LogUserInfoWriteStart);
 
 			switch (this._DataFileType)
 			{
 				case YapDataFileTypes.YapNET:
-					{ this.WriteFromYapNET(dataListOut, dataIn); }
+					{ this.WriteFromYapNET(DataListOut, DataIn); }
 					break;
 
 				case YapDataFileTypes.YapSmEth:
-					{ this.WriteFromYapSmEth(dataListOut, dataIn); }
+					{ this.WriteFromYapSmEth(DataListOut, DataIn); }
 					break;
 
 				case YapDataFileTypes.YapBrarito:
 				case YapDataFileTypes.YapShoper:
-					{ this.WriteFromLanvovo(dataListOut, dataIn); }
+					{ this.WriteFromLanvovo(DataListOut, DataIn); }
 					break;
 			}
 
-			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, String.Empty, String.Empty, "Odczytano " + dataListOut.Count.ToString() + " pozycji.");
+			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, String.Empty, String.Empty, "Odczytano " + DataListOut.Count.ToString() + " pozycji.");
 
 			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, string.Empty, string.Empty, _LogUserInfoWriteEnd);
 		}
@@ -116,12 +108,11 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCatego
 		#region Metody prywatne
 		private List<IYapDataTextAndFont> CategoryList(IYapDataObjectFile DataIn)
 		{
-			var dataIn = DataIn;
 			var returnListaKategorii = new List<IYapDataTextAndFont>();
 
 			var coreApi = new YapDataInterfaceController(this._YapArgs);
 
-			foreach (IYapNETTraceabilityItem tmpTraceability in ((IYapNET_File)dataIn).TraceabilityList)
+			foreach (IYapNETTraceabilityItem tmpTraceability in ((IYapNET_File)DataIn).TraceabilityList)
 			{
 				IYapDataTextAndFont tmpKategoria		= (IYapDataTextAndFont)coreApi.GenerujObiekt(YapDataInterfaceObjectTypes.YapTraceabilityCategory);
 
@@ -135,17 +126,14 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCatego
 
 		private void WriteFromYapNET(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
 		{
-			var dataListOut = DataListOut;
-			var dataIn = DataIn;
-
-			this._CategoryList = this.CategoryList(dataIn);
+			this._CategoryList = this.CategoryList(DataIn);
 
 			YapDigiTraceabilityCategoryFile tmpZapis;
 			var zapisyNrId = "";
 
 			try
 			{
-				if (dataIn.Type == YapDataTypes.YapBraritoTraceabilityCategory)
+				if (DataIn.Type == YapDataTypes.YapBraritoTraceabilityCategory)
 				{
 					int tmpLicznikKrajow = 1;
 
@@ -158,14 +146,14 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCatego
 						// Numer
 						tmpZapis.CategoryNumber = tmpLicznikKrajow;
 
-						dataListOut.Add(tmpZapis);
+						DataListOut.Add(tmpZapis);
 
 						tmpLicznikKrajow++;
 					}
 				}
 				else
 				{
-					throw new Exception("Nieznany typ danych dla generowania danych dla kategorii pochodzenia: " + dataIn.Type.ToString());
+					throw new Exception("Nieznany typ danych dla generowania danych dla kategorii pochodzenia: " + DataIn.Type.ToString());
 				}
 			}
 			catch (Exception ex)

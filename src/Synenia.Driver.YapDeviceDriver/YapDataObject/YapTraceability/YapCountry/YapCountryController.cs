@@ -47,11 +47,9 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCountr
 
 		public List<IYapDataTextAndFont> ListAll(IYapDataObjectFile DataIn)
 		{
-			var DataInController = DataIn;
-
 			if (this._CountryList == null)
 			{
-				this._CountryList = this.ReadCountryList(DataInController);
+				this._CountryList = this.ReadCountryList(DataIn);
 			}
 
 			return this._CountryList;
@@ -59,22 +57,19 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCountr
 
 		public void Read(Hashtable DataListIn, IYapDataObjectFile DataOut)
 		{
-			var DataListInController = DataListIn;
-			var DataOutController = DataOut;
-
 			switch (this._DataFileType)
 			{
 				case YapDataFileTypes.YapNET:
-					{ this.ReadToYapNet(DataListInController, DataOutController); }
+					{ this.ReadToYapNet(DataListIn, DataOut); }
 					break;
 
 				case YapDataFileTypes.YapSmEth:
-					{ this.ReadToSmEth(DataListInController, DataOutController); }
+					{ this.ReadToSmEth(DataListIn, DataOut); }
 					break;
 
 				case YapDataFileTypes.YapBrarito:
 				case YapDataFileTypes.YapShoper:
-					{ this.ReadToBrarito(DataListInController, DataOutController); }
+					{ this.ReadToBrarito(DataListIn, DataOut); }
 					break;
 
 				default:
@@ -86,28 +81,25 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCountr
 
 		public void Write(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
 		{
-			var DataListOutController = DataListOut;
-			var DataInController = DataIn;
-
 			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, String.Empty, String.Empty, _LogUserInfoWriteStart);
 
 			switch (this._DataFileType)
 			{
 				case YapDataFileTypes.YapNET:
-					{ this.WriteFromYapNET(DataListOutController, DataInController); }
+					{ this.WriteFromYapNET(DataListOut, DataIn); }
 					break;
 
 				case YapDataFileTypes.YapSmEth:
-					{ this.WriteFromYapSmEth(DataListOutController, DataInController); }
+					{ this.WriteFromYapSmEth(DataListOut, DataIn); }
 					break;
 
 				case YapDataFileTypes.YapBrarito:
 				case YapDataFileTypes.YapShoper:
-					{ this.WriteFromLanvovo(DataListOutController, DataInController); }
+					{ this.WriteFromLanvovo(DataListOut, DataIn); }
 					break;
 			}
 
-			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, String.Empty, String.Empty, "Odczytano " + DataListOutController.Count.ToString() + " pozycji.");
+			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, String.Empty, String.Empty, "Odczytano " + DataListOut.Count.ToString() + " pozycji.");
 
 			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, string.Empty, string.Empty, _LogUserInfoWriteEnd);
 		}
@@ -117,10 +109,9 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCountr
 		#region Metody prywatne
 		private List<IYapDataTextAndFont> ReadCountryList(IYapDataObjectFile DataIn)
 		{
-			var DataInController = DataIn;
 			var returnListaKrajow = new List<IYapDataTextAndFont>();
 
-			foreach (IYapNETTraceabilityItem tmpTraceability in ((IYapNET_File)DataInController).TraceabilityList)
+			foreach (IYapNETTraceabilityItem tmpTraceability in ((IYapNET_File)DataIn).TraceabilityList)
 			{
 				tmpTraceability.BornCountryID = YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpTraceability.BornCountry);
 				tmpTraceability.CountryOfOriginID = YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpTraceability.CountryOfOrigin);
@@ -143,17 +134,14 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCountr
 
 		private void WriteFromYapNET(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
 		{
-			var dataListOutController = DataListOut;
-			var dataInController = DataIn;
-
-			this._CountryList = this.ReadCountryList(dataInController);
+			this._CountryList = this.ReadCountryList(DataIn);
 
 			YapDigiCountryFile tmpZapisKraju;
 			var zapisyNrId = "";
 
 			try
 			{
-				if (dataInController.Type == YapDataTypes.YapBraritoCountry)
+				if (DataIn.Type == YapDataTypes.YapBraritoCountry)
 				{
 					int tmpLicznikKrajow = 1;
 
@@ -168,20 +156,20 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCountr
 						// Numer
 						tmpZapisKraju.CountryNumber = tmpLicznikKrajow;
 
-						dataListOutController.Add(tmpZapisKraju);
+						DataListOut.Add(tmpZapisKraju);
 
 						tmpLicznikKrajow++;
 					}
 				}
 				else
 				{
-					throw new Exception("Nieznany typ danych dla generowania danych dla krajów: " + dataInController.Type.ToString());
+					throw new Exception("Nieznany typ danych dla generowania danych dla krajów: " + DataIn.Type.ToString());
 				}
 			}
 			catch (Exception ex)
 			{
 				// Obsługa błędów
-				this._ErrorList.Add("Błąd generowania listy krajów: " + "(" + dataInController.ToString() + "):(" + zapisyNrId + "): " + ex.Message);
+				this._ErrorList.Add("Błąd generowania listy krajów: " + "(" + DataIn.ToString() + "):(" + zapisyNrId + "): " + ex.Message);
 			}
 		}
 		#endregion

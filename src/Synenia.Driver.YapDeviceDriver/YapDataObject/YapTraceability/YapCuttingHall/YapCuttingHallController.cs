@@ -46,11 +46,9 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCuttin
 
 		public List<IYapDataTextAndFont> ListAll(IYapDataObjectFile DataIn)
 		{
-			var dataIn = DataIn;
-
 			if (this._CuttingHallsList == null)
 			{
-				this._CuttingHallsList = this.ReadCuttingHallsList(dataIn);
+				this._CuttingHallsList = this.ReadCuttingHallsList(DataIn);
 			}
 
 			return this._CuttingHallsList;
@@ -58,22 +56,19 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCuttin
 
 		public void Read(Hashtable DataListIn, IYapDataObjectFile DataOut)
 		{
-			var dataListIn = DataListIn;
-			var dataOut = DataOut;
-
 			switch (this._DataFileType)
 			{
 				case YapDataFileTypes.YapNET:
-					{ this.ReadToYapNet(dataListIn, dataOut); }
+					{ this.ReadToYapNet(DataListIn, DataOut); }
 					break;
 
 				case YapDataFileTypes.YapSmEth:
-					{ this.ReadToSmEth(dataListIn, dataOut); }
+					{ this.ReadToSmEth(DataListIn, DataOut); }
 					break;
 
 				case YapDataFileTypes.YapBrarito:
 				case YapDataFileTypes.YapShoper:
-					{ this.ReadToBrarito(dataListIn, dataOut); }
+					{ this.ReadToBrarito(DataListIn, DataOut); }
 					break;
 
 				default:
@@ -85,28 +80,25 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCuttin
 
 		public void Write(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
 		{
-			var dataListOut = DataListOut;
-			var dataIn = DataIn;
-
 			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, String.Empty, String.Empty, _LogUserInfoWriteStart);
 
 			switch (this._DataFileType)
 			{
 				case YapDataFileTypes.YapNET:
-					{ this.WriteFromYapNET(dataListOut, dataIn); }
+					{ this.WriteFromYapNET(DataListOut, DataIn); }
 					break;
 
 				case YapDataFileTypes.YapSmEth:
-					{ this.WriteFromYapSmEth(dataListOut, dataIn); }
+					{ this.WriteFromYapSmEth(DataListOut, DataIn); }
 					break;
 
 				case YapDataFileTypes.YapBrarito:
 				case YapDataFileTypes.YapShoper:
-					{ this.WriteFromLanvovo(dataListOut, dataIn); }
+					{ this.WriteFromLanvovo(DataListOut, DataIn); }
 					break;
 			}
 
-			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, String.Empty, String.Empty, "Odczytano " + dataListOut.Count.ToString() + " pozycji.");
+			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, String.Empty, String.Empty, "Odczytano " + DataListOut.Count.ToString() + " pozycji.");
 
 			this._LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, this._FileName, string.Empty, string.Empty, _LogUserInfoWriteEnd);
 		}
@@ -116,10 +108,9 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCuttin
 		#region Metody prywatne
 		private List<IYapDataTextAndFont> ReadCuttingHallsList(IYapDataObjectFile DataIn)
 		{
-			var dataIn = DataIn;
 			var returnListaMiejscRozbioru = new List<IYapDataTextAndFont>();
 
-			foreach (IYapNETTraceabilityItem tmpTraceability in ((IYapNET_File)dataIn).TraceabilityList)
+			foreach (IYapNETTraceabilityItem tmpTraceability in ((IYapNET_File)DataIn).TraceabilityList)
 			{
 				foreach (IYapNETCuttingHallsItem tmpCuttingHall in tmpTraceability.CuttingHallsList)
 				{
@@ -131,20 +122,17 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCuttin
 
 		private void WriteFromYapNET(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
 		{
-			var dataListOut = DataListOut;
-			var dataIn = DataIn;
-
-			this._CuttingHallsList = this.ReadCuttingHallsList(dataIn);
+			this._CuttingHallsList = this.ReadCuttingHallsList(DataIn);
 
 			YapDigiCuttingHallFile tmpZapisCuttingHalla;
 			var zapisyNrId = "";
 
 			try
 			{
-				if (dataIn.Type == YapDataTypes.YapBraritoCuttingHall)
+				if (DataIn.Type == YapDataTypes.YapBraritoCuttingHall)
 				{
 					int tmpLicznikCuttingHall = 1;
-					var tmpListaKrajow = new YapCountry.YapCountryController(this._LogController, this._FileName, this._DataFileType, this._ErrorList, this._YapArgs).ListAll(dataIn);
+					var tmpListaKrajow = new YapCountry.YapCountryController(this._LogController, this._FileName, this._DataFileType, this._ErrorList, this._YapArgs).ListAll(DataIn);
 
 					foreach (IYapDataTextAndFont tmpCuttingHall in this._CuttingHallsList)
 					{
@@ -157,7 +145,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCuttin
 
 						// Cuttingh Hall country: kraj z pierwszej pozycji z tym miejscem rozbioru, numer jak w liście krajów (od 1)
 						IYapDataTextAndFont tmpKraj = null;
-						foreach (IYapNETTraceabilityItem tmpTraceability in ((IYapNET_File)dataIn).TraceabilityList)
+						foreach (IYapNETTraceabilityItem tmpTraceability in ((IYapNET_File)DataIn).TraceabilityList)
 						{
 							foreach (IYapNETCuttingHallsItem tmpCuttingHallItem in tmpTraceability.CuttingHallsList)
 							{
@@ -169,14 +157,14 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCuttin
 						}
 						tmpZapisCuttingHalla.LinkedCuttingHallCountry = YapTraceabilityToolController.PositionTextOnListRead(tmpListaKrajow, tmpKraj) + 1;
 
-						dataListOut.Add(tmpZapisCuttingHalla);
+						DataListOut.Add(tmpZapisCuttingHalla);
 
 						tmpLicznikCuttingHall++;
 					}
 				}
 				else
 				{
-					throw new Exception("Nieznany typ danych dla generowania danych dla miejsc rozbioru: " + dataIn.Type.ToString());
+					throw new Exception("Nieznany typ danych dla generowania danych dla miejsc rozbioru: " + DataIn.Type.ToString());
 				}
 			}
 			catch (Exception ex)

@@ -57,15 +57,13 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapSlaugh
     // Lista ze wszystkimi wpisaniymi miejscami uboju.
     public List<IYapDataTextAndFont> ListAll(IYapDataObjectFile DataIn)
     {
-      IYapDataObjectFile dataIn = DataIn;
-
       #region Przetwarzanie
 
       // Jeśli lista jest pusta - to ją generujemy.
       if (_SlaughterHouseList == null)
       {
         // Generujemy listę.
-        _SlaughterHouseList = SlaughterHouseList(dataIn);
+        _SlaughterHouseList = SlaughterHouseList(DataIn);
       }
 
       #endregion Przetwarzanie
@@ -92,9 +90,6 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapSlaugh
     // Pobieranie danych.
     public void Read(Hashtable DataListIn, IYapDataObjectFile DataOut)
     {
-      Hashtable dataListIn = DataListIn;
-      IYapDataObjectFile dataOut = DataOut;
-
       #region Przetwarzanie
 
       switch (_DataFileType)
@@ -103,16 +98,16 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapSlaugh
         // Akcja zależna od typu danych.
         //
         case YapDataFileTypes.YAPNET:
-          ReadToYapNet(dataListIn, dataOut);
+          ReadToYapNet(DataListIn, DataOut);
           break;
         //
         case YapDataFileTypes.YAPSMETH:
-          ReadToSmEth(dataListIn, dataOut);
+          ReadToSmEth(DataListIn, DataOut);
           break;
         //
         case YapDataFileTypes.YAPDATATRANSLATOR:
         case YapDataFileTypes.YAPTRANSLATOR:
-          ReadToBrarito(dataListIn, dataOut);
+          ReadToBrarito(DataListIn, DataOut);
           break;
         //
         default:
@@ -128,9 +123,6 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapSlaugh
     // Wstawianie danych.
     public void Write(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
     {
-      List<YapDigiAbstractFile> dataListOut = DataListOut;
-      IYapDataObjectFile dataIn = DataIn;
-
       #region Przetwarzanie
 
       //
@@ -147,22 +139,22 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapSlaugh
         // Akcja zależna od typu danych.
         //
         case YapDataFileTypes.YAPNET:
-          WriteFromYapNET(dataListOut, dataIn);
+          WriteFromYapNET(DataListOut, DataIn);
           break;
         //
         case YapDataFileTypes.YAPSMETH:
-          WriteFromYapSmEth(dataListOut, dataIn);
+          WriteFromYapSmEth(DataListOut, DataIn);
           break;
         //
         case YapDataFileTypes.YAPDATATRANSLATOR:
         case YapDataFileTypes.YAPTRANSLATOR:
-          WriteFromLanvovo(dataListOut, dataIn);
+          WriteFromLanvovo(DataListOut, DataIn);
           break;
         //
       } // switch
 
       // Statystyki.
-      _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _FileName, string.Empty, string.Empty, "Odczytano " + dataListOut.Count.ToString() + " pozycji.");
+      _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _FileName, string.Empty, string.Empty, "Odczytano " + DataListOut.Count.ToString() + " pozycji.");
 
       // Koniec.
       _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _FileName, string.Empty, string.Empty, _LogUserInfoWriteEnd);
@@ -174,14 +166,12 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapSlaugh
     // Lista z miejscami uboju
     private List<IYapDataTextAndFont> SlaughterHouseList(IYapDataObjectFile DataIn)
     {
-      IYapDataObjectFile dataIn = DataIn;
-
       #region Przetwarzanie
 
       List<IYapDataTextAndFont> lista_wynikowa = new List<IYapDataTextAndFont>();
 
       // Lecimy po wszystkich powiązanych pozycjach
-      foreach (IYapNETTraceabilityItem powiazane in ((Synenia.Driver.YapDataInterface.DataObjects.YapNET.IYapNET_File)dataIn).TraceabilityList)
+      foreach (IYapNETTraceabilityItem powiazane in ((Synenia.Driver.YapDataInterface.DataObjects.YapNET.IYapNET_File)DataIn).TraceabilityList)
       {
         YapTraceabilityToolController.PositionTextOnListRead(lista_wynikowa, powiazane.SlaughterHouse);
       } // foreach
@@ -194,16 +184,13 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapSlaugh
     // Wstaw dane do yapnet.
     private void WriteFromYapNET(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
     {
-      List<YapDigiAbstractFile> dataListOut = DataListOut;
-      IYapDataObjectFile dataIn = DataIn;
-
       #region Przetwarzanie
 
       // Generujemy pożądaną listę.
-      _SlaughterHouseList = SlaughterHouseList(dataIn);
+      _SlaughterHouseList = SlaughterHouseList(DataIn);
 
       // Generujemy kraje - jest zależność pomiędzy pozycjami.
-      List<IYapDataTextAndFont> countryList = ((IYapCountryController)new YapCountryController(_LogController, _FileName, _DataFileType, _ErrorList, _YapArgs)).ListAll(dataIn);
+      List<IYapDataTextAndFont> countryList = new YapCountryController(_LogController, _FileName, _DataFileType, _ErrorList, _YapArgs).ListAll(DataIn);
 
       //
       // Akcja zależna od typu danych.
@@ -215,7 +202,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapSlaugh
         //
         // Akcja zależna od typu danych.
         //
-        if (dataIn.Type == YapDataTypes.SlaughterList)
+        if (DataIn.Type == YapDataTypes.SlaughterList)
         {
           // Generowanie danych - musimy ustawić kolejność wg numeracji.
           int pozycja = 1;
@@ -226,7 +213,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapSlaugh
             yapSlaughterHouse.SlaughterhouseNumber = pozycja;
             // Kraj uboju z pierwszej pozycji z tym miejscem uboju, numer jak w liście krajów (od 1).
             IYapDataTextAndFont kraj = null;
-            foreach (IYapNETTraceabilityItem pozycja_identyfikacji in ((IYapNET_File)dataIn).TraceabilityList)
+            foreach (IYapNETTraceabilityItem pozycja_identyfikacji in ((IYapNET_File)DataIn).TraceabilityList)
             {
               if (kraj == null && pozycja_identyfikacji.SlaughterHouse.Font == powiazane.Font && pozycja_identyfikacji.SlaughterHouse.Text == powiazane.Text)
               {
@@ -234,7 +221,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapSlaugh
               }
             }
             yapSlaughterHouse.LinkedSlaughterhouseCountry = YapTraceabilityToolController.PositionTextOnListRead(countryList, kraj) + 1;
-            dataListOut.Add(yapSlaughterHouse);
+            DataListOut.Add(yapSlaughterHouse);
             pozycja++;
           } // foreach
 
@@ -243,7 +230,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapSlaugh
         } // if - typ ukłądu danych
 
         // Brak obsługi.
-        throw new Exception("Nieznany typ danych dla generowania danych dla miejsc uboju: " + dataIn.Type.ToString());
+        throw new Exception("Nieznany typ danych dla generowania danych dla miejsc uboju: " + DataIn.Type.ToString());
       } // try
       catch (Exception ex)
       {

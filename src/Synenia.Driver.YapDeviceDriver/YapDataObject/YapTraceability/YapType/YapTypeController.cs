@@ -56,15 +56,13 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapType
     // Lista ze wszystkimi wpisaniymi typami pochodzenia.
     public List<IYapDataTextAndFont> ListAll(IYapDataObjectFile DataIn)
     {
-      IYapDataObjectFile dataIn = DataIn;
-
       #region Przetwarzanie
 
       // Jeśli lista jest pusta - to ją generujemy.
       if (_TypeList == null)
       {
         // Generujemy listę.
-        _TypeList = TypeList(dataIn);
+        _TypeList = TypeList(DataIn);
       }
 
       #endregion Przetwarzanie
@@ -79,15 +77,13 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapType
     // Lista z yapami
     private List<IYapDataTextAndFont> TypeList(IYapDataObjectFile DataIn)
     {
-      IYapDataObjectFile dataIn = DataIn;
-
       #region Przetwarzanie
 
       List<IYapDataTextAndFont> lista_wynikowa = new List<IYapDataTextAndFont>();
       YapDataInterfaceController dataFileController = new YapDataInterfaceController(_YapArgs);
 
       // Lecimy po wszystkich powiązanych pozycjach
-      foreach (IYapNETTraceabilityItem powiazane in ((IYapNET_File)dataIn).TraceabilityList)
+      foreach (IYapNETTraceabilityItem powiazane in ((IYapNET_File)DataIn).TraceabilityList)
       {
         // Wzór z wyglądem.
         IYapDataTextAndFont wzor = (IYapDataTextAndFont)dataFileController.GenerujObiekt(
@@ -118,9 +114,6 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapType
     // Pobieranie danych.
     public void Read(Hashtable DataListIn, IYapDataObjectFile DataOut)
     {
-      Hashtable dataListIn = DataListIn;
-      IYapDataObjectFile dataOut = DataOut;
-
       #region Przetwarzanie
 
       switch (_DataFileType)
@@ -129,16 +122,16 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapType
         // Akcja zależna od typu danych.
         //
         case YapDataFileTypes.YAPNET:
-          ReadToYapNet(dataListIn, dataOut);
+          ReadToYapNet(DataListIn, DataOut);
           break;
         //
         case YapDataFileTypes.YAPSMETH:
-          ReadToSmEth(dataListIn, dataOut);
+          ReadToSmEth(DataListIn, DataOut);
           break;
         //
         case YapDataFileTypes.YAPDATATRANSLATOR:
         case YapDataFileTypes.YAPTRANSLATOR:
-          ReadToBrarito(dataListIn, dataOut);
+          ReadToBrarito(DataListIn, DataOut);
           break;
         //
         default:
@@ -154,9 +147,6 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapType
     // Wstawianie danych.
     public void Write(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
     {
-      List<YapDigiAbstractFile> dataListOut = DataListOut;
-      IYapDataObjectFile dataIn = DataIn;
-
       #region Przetwarzanie
 
       //
@@ -173,22 +163,22 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapType
         // Akcja zależna od typu danych.
         //
         case YapDataFileTypes.YAPNET:
-          WriteFromYapNET(dataListOut, dataIn);
+          WriteFromYapNET(DataListOut, DataIn);
           break;
         //
         case YapDataFileTypes.YAPSMETH:
-          WriteFromYapSmEth(dataListOut, dataIn);
+          WriteFromYapSmEth(DataListOut, DataIn);
           break;
         //
         case YapDataFileTypes.YAPDATATRANSLATOR:
         case YapDataFileTypes.YAPTRANSLATOR:
-          WriteFromLanvovo(dataListOut, dataIn);
+          WriteFromLanvovo(DataListOut, DataIn);
           break;
         //
       } // switch
 
       // Statystyki.
-      _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _FileName, string.Empty, string.Empty, "Odczytano " + dataListOut.Count.ToString() + " pozycji.");
+      _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _FileName, string.Empty, string.Empty, "Odczytano " + DataListOut.Count.ToString() + " pozycji.");
 
       // Koniec.
       _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _FileName, string.Empty, string.Empty, _LogUserInfoWriteEnd);
@@ -201,13 +191,10 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapType
     // Wstaw dane do yapnet.
     private void WriteFromYapNET(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
     {
-      List<YapDigiAbstractFile> dataListOut = DataListOut;
-      IYapDataObjectFile dataIn = DataIn;
-
       #region Przetwarzanie
 
       // Generujemy pożądaną listę.
-      _TypeList = TypeList(dataIn);
+      _TypeList = TypeList(DataIn);
 
       //
       // Akcja zależna od typu danych.
@@ -219,7 +206,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapType
         //
         // Akcja zależna od typu danych.
         //
-        if (dataIn.Type == YapDataTypes.TraceabilityTypeList)
+        if (DataIn.Type == YapDataTypes.TraceabilityTypeList)
         {
           // Generowanie danych - musimy ustawić kolejność wg numeracji.
           int pozycja = 1;
@@ -229,7 +216,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapType
             yapTraceabilityType.TypeName = new YapDigiDeviceString(powiazane.Text,
               (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), powiazane.Font));
             yapTraceabilityType.TypeNumber = pozycja;
-            dataListOut.Add(yapTraceabilityType);
+            DataListOut.Add(yapTraceabilityType);
             pozycja++;
           } // foreach
           
@@ -238,7 +225,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapType
         } // if - typ ukłądu danych
 
         // Brak obsługi.
-        throw new Exception("Nieznany typ danych dla generowania danych dla typów pochodzenia: " + dataIn.Type.ToString());
+        throw new Exception("Nieznany typ danych dla generowania danych dla typów pochodzenia: " + DataIn.Type.ToString());
       } // try
       catch (Exception ex)
       {
