@@ -115,7 +115,7 @@ namespace Synenia.Driver.YapDeviceDriver
                 }
                 Waga.ProgressChanged -= Postep;
                 resetEvents[Licznik].Set();
-                Interlocked.Decrement(ref _InterfejsGraficznyWatekLicznik);
+                Interlocked.Decrement(ref _KomunikacjaWatekLicznik);
             }
         }
 

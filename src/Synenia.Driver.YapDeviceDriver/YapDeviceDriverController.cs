@@ -51,7 +51,7 @@ namespace Synenia.Driver.YapDeviceDriver
         // Sygnalizacja zdarzenia zakończenie wątków
         ManualResetEvent[] resetEvents;
         private List<string> _ErrorList = new List<string>();
-        IYapDataObjectController _YapDataObjectControllerTmp;
+        IYapDataObjectController _YapDataObjectController;
         IYapDeviceController _YapDeviceController;
         private bool _UserGUIStatus;
 
@@ -60,7 +60,7 @@ namespace Synenia.Driver.YapDeviceDriver
         private string _DataInFileName = string.Empty;
         private string _EventLogname = string.Empty;
         private string _InfoText = "";
-        volatile int _InterfejsGraficznyWatekLicznik;
+        volatile int _KomunikacjaWatekLicznik;
         List<IYapDeviceTmp> _YapDriverDeviceList = new List<IYapDeviceTmp>();
         List<string> _YapDriverSupportedDeviceTypesList = new List<string>();
         YapLogController _LogController;
@@ -134,9 +134,9 @@ namespace Synenia.Driver.YapDeviceDriver
             LogDBTypes.Clear();
             foreach (string EventLogEntryTypeName in Enum.GetNames(typeof(EventLogEntryType)))
             {
-                EventLogEntryType EventLogEntryType1 = (EventLogEntryType)Enum.Parse(typeof(EventLogEntryType), EventLogEntryTypeName);
+                EventLogEntryType LogEntryType = (EventLogEntryType)Enum.Parse(typeof(EventLogEntryType), EventLogEntryTypeName);
 
-                LogDBTypes.Add((int)EventLogEntryType1, EventLogEntryType1.ToString());
+                LogDBTypes.Add((int)LogEntryType, LogEntryType.ToString());
             }
             _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DataInFileName, "", "", "Tabela: Status start");
             _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DataInFileName, "", "", "Tabela: Status ok");
@@ -507,25 +507,25 @@ namespace Synenia.Driver.YapDeviceDriver
                 DeviceOnLineCheck();
                 string[] FileNameList; 
 				
-                string Directory = _YapArgs.KatalogIn;
+                string InDirectory = _YapArgs.KatalogIn;
 
 
                 if (_FileListAlphabeticallyReadStatus)
                 {
-                    FileNameList = System.IO.Directory.GetFiles(Directory, "*.*");
+                    FileNameList = Directory.GetFiles(InDirectory, "*.*");
                 }
                 else
 
                 {
-                    DirectoryInfo ParentDirInfoTmp = new DirectoryInfo(Directory);
+                    DirectoryInfo ParentDirInfoTmp = new DirectoryInfo(InDirectory);
                     FileInfo[] FilesTmp = ParentDirInfoTmp.GetFiles();
                     Array.Sort(FilesTmp, (f1, f2) => f2.CreationTime.CompareTo(f1.CreationTime));
                     FileNameList = new string[FilesTmp.Length];
-                    FileInfo FilesTmpTmp;
+                    FileInfo FileItem;
                     for (int i = 0; i < FilesTmp.Length; i++)
                     {
-                        FilesTmpTmp = FilesTmp[FilesTmp.Length - i - 1];
-                        FileNameList[i] = FilesTmpTmp.FullName;
+                        FileItem = FilesTmp[FilesTmp.Length - i - 1];
+                        FileNameList[i] = FileItem.FullName;
                     }
                 }
 
@@ -630,7 +630,7 @@ namespace Synenia.Driver.YapDeviceDriver
                 {
 
                     string NewFileName = "";
-                    string ExtensionLastTmp = "";
+                    string LastFileName = "";
 
                     for (int i = 0; i < HandshakesFileNameList.Count; i++)
                     {
@@ -638,9 +638,9 @@ namespace Synenia.Driver.YapDeviceDriver
                         if (Path.GetFileNameWithoutExtension(HandshakesFileNameList[i]).ToUpper() != "SCALEOK" && Path.GetFileNameWithoutExtension(HandshakesFileNameList[i]).ToUpper() != "INSKLAD" && Path.GetFileNameWithoutExtension(HandshakesFileNameList[i]).ToUpper() != "SKLADOK")
                         {
 
-                            ExtensionLastTmp = Path.GetFileNameWithoutExtension(HandshakesFileNameList[i]) + ".last";
+                            LastFileName = Path.GetFileNameWithoutExtension(HandshakesFileNameList[i]) + ".last";
 
-                            NewFileName = Path.Combine(Path.GetDirectoryName(HandshakesFileNameList[i]), ExtensionLastTmp.ToUpper());
+                            NewFileName = Path.Combine(Path.GetDirectoryName(HandshakesFileNameList[i]), LastFileName.ToUpper());
                             if (File.Exists(NewFileName))
                             {
                                 File.Delete(NewFileName);
@@ -988,12 +988,12 @@ namespace Synenia.Driver.YapDeviceDriver
 
 
             int ClientNumber = 0;
-            foreach (IYapDeviceTmp YapDriverDeviceClass in _YapDriverDeviceList)
+            foreach (IYapDeviceTmp YapDriverDevice in _YapDriverDeviceList)
             {
-                KomunikacjaDoUrzadzenia(YapDriverDeviceClass, ClientNumber, FileType, YapProgresBarTmp, Data, YapDataActionTypes.READ, _YapDataInterfaceController, false);
+                KomunikacjaDoUrzadzenia(YapDriverDevice, ClientNumber, FileType, YapProgresBarTmp, Data, YapDataActionTypes.READ, _YapDataInterfaceController, false);
                 ClientNumber++;
             }
-            while (_InterfejsGraficznyWatekLicznik != 0)
+            while (_KomunikacjaWatekLicznik != 0)
             {
             }
             _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DataInFileName, "", "", "Odczyt danych z urządzen zakończony.");
@@ -1018,9 +1018,9 @@ namespace Synenia.Driver.YapDeviceDriver
             List<IYapLogStatus> LogStatusList = ReadLogStatusList();
             _YapDataInterfaceController.LogStatusGeneruj(LogStatusList);
             GUIInfoUserAdd("Zakończone.");
-            if (_YapDataObjectControllerTmp != null)
+            if (_YapDataObjectController != null)
             {
-                _YapDataObjectControllerTmp = null;
+                _YapDataObjectController = null;
             }
         }
 
@@ -1142,16 +1142,16 @@ namespace Synenia.Driver.YapDeviceDriver
                     List<IYapLogStatus> LogStatusList = ReadLogStatusList();
                     _YapDataInterfaceController.LogStatusGeneruj(LogStatusList);
                     GUIInfoUserAdd("Zakończone.");
-                    if (_YapDataObjectControllerTmp != null)
+                    if (_YapDataObjectController != null)
                     {
-                        _YapDataObjectControllerTmp = null;
+                        _YapDataObjectController = null;
                     }
                     break;
             }
 
         }
 
-        private void KomunikacjaDoUrzadzenia(IYapDeviceTmp Urzadzenie, int Licznik, YapDeviceSupportedFileTypes DaneTyp, YapProgressBarAndLabelUC ProgresBarKontroler, List<YapDigiAbstractFile> Dane, YapDataActionTypes Operacja, object ImportEksportKontroler, bool ClearStatus)
+        private void KomunikacjaDoUrzadzenia(IYapDeviceTmp Urzadzenie, int Licznik, YapDeviceSupportedFileTypes DaneTyp, YapProgressBarAndLabelUC DeviceProgressBar, List<YapDigiAbstractFile> Dane, YapDataActionTypes Operacja, object ImportEksportKontroler, bool ClearStatus)
         {
 
 
@@ -1194,7 +1194,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
 
 
-            YapProgressBarAndLabelUC YapProgresBarTmp = ProgresBarKontroler;
+            YapProgressBarAndLabelUC YapProgresBarTmp = DeviceProgressBar;
             resetEvents[Licznik] = new ManualResetEvent(false);
 
             if (_UserGUIStatus)
@@ -1212,7 +1212,7 @@ namespace Synenia.Driver.YapDeviceDriver
             }
             _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", "Koniec klonowania danych.");
             new Thread(YapDriverKomunikacja) { IsBackground = true }.Start(new object[] { Urzadzenie, Licznik, DaneTyp, YapProgresBarTmp, DaneTmp, Operacja, ImportEksportKontroler, ClearStatus });
-            Interlocked.Increment(ref _InterfejsGraficznyWatekLicznik);
+            Interlocked.Increment(ref _KomunikacjaWatekLicznik);
 
         }
 
@@ -1221,7 +1221,7 @@ namespace Synenia.Driver.YapDeviceDriver
         private void YapDriverWykonajZapis(YapDataTypes Typ)
         {
 
-            bool _SetName = false;
+            bool ClearStatus = false;
             _YapDriverDeviceList.Clear(); //czyszczę wcześniejsze urządzenia - od początku obsługuję urządzenia
             List<YapDigiAbstractFile> Data = new List<YapDigiAbstractFile>();  // dane do wysłania do urządzenia (konwerja na obiekt)
             YapProgressBarAndLabelUC YapProgresBarTmp = null;
@@ -1269,10 +1269,10 @@ namespace Synenia.Driver.YapDeviceDriver
             YapProgresBarTmp = null;
             YapProgresBarTmpList.Clear();
 
-            foreach (IYapDeviceTmp YapDriverDeviceClass in _YapDriverDeviceList)
+            foreach (IYapDeviceTmp YapDriverDevice in _YapDriverDeviceList)
             {
                 YapProgressBarAndLabelUC YapProgresBarLabelTmp = GUIInitializeYapProgressBar();
-                YapProgresBarLabelTmp.LabelInfo = YapDriverDeviceClass.Name;
+                YapProgresBarLabelTmp.LabelInfo = YapDriverDevice.Name;
                 Application.DoEvents();
                 YapProgresBarTmpList.Add(YapProgresBarLabelTmp);
             }
@@ -1286,11 +1286,11 @@ namespace Synenia.Driver.YapDeviceDriver
             ClientNumber = 0;
             if (true)
             {
-                foreach (IYapDeviceTmp YapDriverDeviceClassTmp in _YapDriverDeviceList)
+                foreach (IYapDeviceTmp YapDriverDevice in _YapDriverDeviceList)
                 {
                     _ErrorList.Clear();
                     Data.Clear();
-                    if (YapDriverDeviceClassTmp.OnLine)
+                    if (YapDriverDevice.OnLine)
                     {
                         if (Enum.IsDefined(typeof(YapDataTypes), Typ))
                         {
@@ -1302,14 +1302,14 @@ namespace Synenia.Driver.YapDeviceDriver
                             switch (Typ)
                             {
                                 case YapDataTypes.Pluy:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.YapNET;
                                          
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych towarów.");
                                     break;
                                 case YapDataTypes.PluText:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.YapNET_PluText;
 
                                     ErrorReport();
@@ -1318,7 +1318,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.Key:
                                     if ((_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIKCSV) && (_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIK2CSV) && (_DataFileType != YapDataFileTypes.YapDScale3600INSCSV))
                                     {
-                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                         _TypTmp = YapDeviceSupportedFileTypes.KeybSm_Eth;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych klawiszy funcyjnych.");
@@ -1327,13 +1327,13 @@ namespace Synenia.Driver.YapDeviceDriver
                                     {
                                         _TypTmp = YapDeviceSupportedFileTypes.KeybSm_Eth;
                                         string FileName = Path.GetFileName(_DataInFileName).Replace("LAST", "XML").ToUpper();
-                                        string FileNameDevice = Path.GetFileName(YapDriverDeviceClassTmp.KeyboardFilename).ToUpper();
+                                        string FileNameDevice = Path.GetFileName(YapDriverDevice.KeyboardFilename).ToUpper();
                                         string FileNameDeviceX1 = Path.GetFileNameWithoutExtension(FileNameDevice) + "_1" + Path.GetExtension(FileName);
                                         string FileNameDeviceX2 = Path.GetFileNameWithoutExtension(FileNameDevice) + "_2" + Path.GetExtension(FileName);
                                         string FileNameDeviceX3 = Path.GetFileNameWithoutExtension(FileNameDevice) + "_3" + Path.GetExtension(FileName);
                                         if (FileNameDevice == FileName || FileNameDeviceX1 == FileName || FileNameDeviceX2 == FileName || FileNameDeviceX3 == FileName)
                                         {
-                                            WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                            WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                             ErrorReport();
                                             GUIInfoUserAdd("Aktualizacja danych klawiszy funcyjnych.");
                                         }
@@ -1342,7 +1342,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.KeysPlu:
                                     if ((_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIKCSV) && (_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIK2CSV) && (_DataFileType != YapDataFileTypes.YapDScale3600INSCSV))
                                     {
-                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                         _TypTmp = YapDeviceSupportedFileTypes.KeybCarr;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych klawiszy funcyjnych.");
@@ -1351,9 +1351,9 @@ namespace Synenia.Driver.YapDeviceDriver
                                     {
                                         _TypTmp = YapDeviceSupportedFileTypes.KeybCarr;
                                         string FileName = Path.GetFileName(_DataInFileName).Replace("LAST", "XML").ToUpper();
-                                        if (Path.GetFileName(YapDriverDeviceClassTmp.KeyboardFilename).ToUpper() == FileName)
+                                        if (Path.GetFileName(YapDriverDevice.KeyboardFilename).ToUpper() == FileName)
                                         {
-                                            WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                            WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                             ErrorReport();
                                             GUIInfoUserAdd("Aktualizacja danych klawiszy funcyjnych - obrazki.");
                                         }
@@ -1362,7 +1362,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.KeyImage:
                                     if ((_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIKCSV) && (_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIK2CSV) && (_DataFileType != YapDataFileTypes.YapDScale3600INSCSV))
                                     {
-                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                         _TypTmp = YapDeviceSupportedFileTypes.ImgLabSm_Eth;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych etykiet.");
@@ -1371,9 +1371,9 @@ namespace Synenia.Driver.YapDeviceDriver
                                     {
                                         _TypTmp = YapDeviceSupportedFileTypes.ImgLabSm_Eth;
                                         string FileName = Path.GetFileName(_DataInFileName).Replace("LAST", "XML").ToUpper();
-                                        if (Path.GetFileName(YapDriverDeviceClassTmp.LabelFilename).ToUpper() == FileName)
+                                        if (Path.GetFileName(YapDriverDevice.LabelFilename).ToUpper() == FileName)
                                         {
-                                            WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                            WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                             ErrorReport();
                                             GUIInfoUserAdd("Aktualizacja danych etykiet.");
                                         }
@@ -1382,7 +1382,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.Lab:
                                     if ((_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIKCSV) && (_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIK2CSV) && (_DataFileType != YapDataFileTypes.YapDScale3600INSCSV))
                                     {
-                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                         _TypTmp = YapDeviceSupportedFileTypes.YapNET_PluText;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych tekstów.");
@@ -1392,9 +1392,9 @@ namespace Synenia.Driver.YapDeviceDriver
                                         _TypTmp = YapDeviceSupportedFileTypes.YapNET_PluText;
                                         string FileName = Path.GetFileName(_DataInFileName).Replace("LAST", "XML").ToUpper();
 
-                                        if (Path.GetFileName(YapDriverDeviceClassTmp.LabelFilename).ToUpper() == FileName)
+                                        if (Path.GetFileName(YapDriverDevice.LabelFilename).ToUpper() == FileName)
                                         {
-                                            WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                            WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                             ErrorReport();
                                             GUIInfoUserAdd("Aktualizacja danych etykiet - teksty.");
                                         }
@@ -1426,19 +1426,19 @@ namespace Synenia.Driver.YapDeviceDriver
                                     }
                                     return;
                                 case YapDataTypes.ShopLogo:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.Graph;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych nazwy sklepu.");
                                     break;
                                 case YapDataTypes.Users:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.Password;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych haseł.");
                                     break;
                                 case YapDataTypes.DateTime:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.Zegar;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych daty i czasu.");
@@ -1548,61 +1548,61 @@ namespace Synenia.Driver.YapDeviceDriver
                                     return;
 
                                 case YapDataTypes.CountryOfOriginCountry:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.NationalityKraj;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: kraje.");
                                     break;
                                 case YapDataTypes.CountryOfOriginDismantling:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.NationalityMiejRozb;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: miejsca rozbioru.");
                                     break;
                                 case YapDataTypes.CountryOfOriginSlaughter:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.NationalityMiejUbo;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: miejsca uboju.");
                                     break;
                                 case YapDataTypes.CountryOfOriginRace:
-                                    if (YapDriverDeviceClassTmp.YapDevice.DeviceType != "DPS3600")
+                                    if (YapDriverDevice.YapDevice.DeviceType != "DPS3600")
                                     {
-                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                         _TypTmp = YapDeviceSupportedFileTypes.NationalityRasa;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: rasa.");
                                     }
                                     break;
                                 case YapDataTypes.CountryOfOriginCategory:
-                                    if (YapDriverDeviceClassTmp.YapDevice.DeviceType != "DPS3600")
+                                    if (YapDriverDevice.YapDevice.DeviceType != "DPS3600")
                                     {
-                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                         _TypTmp = YapDeviceSupportedFileTypes.NationalityCategory;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: kategoria pochodzenia.");
                                     }
                                     break;
                                 case YapDataTypes.CountryOfOriginAnimalFaemily:
-                                    if (YapDriverDeviceClassTmp.YapDevice.DeviceType != "DPS3600")
+                                    if (YapDriverDevice.YapDevice.DeviceType != "DPS3600")
                                     {
-                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                         _TypTmp = YapDeviceSupportedFileTypes.NationalityAnimals;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: gatunek.");
                                     }
                                     break;
                                 case YapDataTypes.CountryOfOriginType:
-                                    if (YapDriverDeviceClassTmp.YapDevice.DeviceType != "DPS3600")
+                                    if (YapDriverDevice.YapDevice.DeviceType != "DPS3600")
                                     {
-                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                         _TypTmp = YapDeviceSupportedFileTypes.NationalityType;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: typ pochodzenia.");
                                     }
                                     break;
                                 case YapDataTypes.CountryOfOriginIdentification:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.NationalityIdentityData;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych o pochodzeniu: dane identyfikacji.");
@@ -1610,7 +1610,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                 case YapDataTypes.SpecialRecord:
                                     if ((_DataFileType != YapDataFileTypes.YapDScale3600LORBEVIKCSV) && (_DataFileType != YapDataFileTypes.YapDScale3600INSCSV))
                                     {
-                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                         _TypTmp = YapDeviceSupportedFileTypes.PlayListSm_Eth;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych playlist.");
@@ -1618,36 +1618,36 @@ namespace Synenia.Driver.YapDeviceDriver
                                     else
                                     {
                                         _TypTmp = YapDeviceSupportedFileTypes.PlayListSm_Eth;
-                                        if (((IYapLanvovo_File)_DataObject).PlayList.DeviceID == YapDriverDeviceClassTmp.DeviceID)
+                                        if (((IYapLanvovo_File)_DataObject).PlayList.DeviceID == YapDriverDevice.DeviceID)
                                         {
-                                            WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                            WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                             ErrorReport();
                                             GUIInfoUserAdd("Aktualizacja danych playlist.");
                                         }
                                     }
                                     break;
                                 case YapDataTypes.AiCode:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.AiCode;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych AiCode.");
                                     break;
                                 case YapDataTypes.BarcodeFormat:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.BarcodeFormat;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych BarcodeFormat.");
                                     break;
                                 case YapDataTypes.FlexiBarcode:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.FlexiBarcodeFormat;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych FlexiBarcode.");
                                     break;
                                 case YapDataTypes.CompositeEAN128:
-                                    if (YapDriverDeviceClassTmp.YapDevice.DeviceType == "SMFTP")
+                                    if (YapDriverDevice.YapDevice.DeviceType == "SMFTP")
                                     {
-                                        WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                        WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                         _TypTmp = YapDeviceSupportedFileTypes.CompositeEAN128;
                                         ErrorReport();
                                         GUIInfoUserAdd("Aktualizacja danych MultiBarcode.");
@@ -1655,7 +1655,7 @@ namespace Synenia.Driver.YapDeviceDriver
                                     break;
                                 case YapDataTypes.DeleteAll:
 
-                                    _SetName = true;
+                                    ClearStatus = true;
                                     switch (_DataObject.DaneInterface)
                                     {
                                         case Synenia.Driver.YapDataInterface.Enums.YapDataFileTypes.YapNETCSV:
@@ -1687,13 +1687,13 @@ namespace Synenia.Driver.YapDeviceDriver
                                     GUIInfoUserAdd("Kasowanie danych z urządzenia.");
                                     break;
                                 case YapDataTypes.CommunicatsAdvert:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.Message;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych komunikatów reklamowyh.");
                                     break;
                                 case YapDataTypes.ShortProductName:
-                                    WriteData(Typ, Data, _DataObject, YapDriverDeviceClassTmp);
+                                    WriteData(Typ, Data, _DataObject, YapDriverDevice);
                                     _TypTmp = YapDeviceSupportedFileTypes.ShortNames;
                                     ErrorReport();
                                     GUIInfoUserAdd("Aktualizacja danych dodatkowych drugich nazw towaru.");
@@ -1702,9 +1702,9 @@ namespace Synenia.Driver.YapDeviceDriver
                                     throw new Exception("Nieznany typ danych: " + Typ.ToString());
                             }
 
-                            if (_SetName || Data.Count != 0)
+                            if (ClearStatus || Data.Count != 0)
                             {
-                                if (YapDriverDeviceClassTmp.Name.IndexOf("YapNET") > -1)
+                                if (YapDriverDevice.Name.IndexOf("YapNET") > -1)
                                 {
                                     if (_UserGUIStatus)
                                     {
@@ -1719,12 +1719,12 @@ namespace Synenia.Driver.YapDeviceDriver
                                 }
                                 else
                                 {
-                                    KomunikacjaDoUrzadzenia(YapDriverDeviceClassTmp, ClientNumber, _TypTmp, YapProgresBarTmpList[_YapDriverDeviceList.IndexOf(YapDriverDeviceClassTmp)], Data, YapDataActionTypes.WRITE, null, _SetName);
+                                    KomunikacjaDoUrzadzenia(YapDriverDevice, ClientNumber, _TypTmp, YapProgresBarTmpList[_YapDriverDeviceList.IndexOf(YapDriverDevice)], Data, YapDataActionTypes.WRITE, null, ClearStatus);
 
                                     ClientNumber++;
                                     if (_YapArgs.KomunikacjaKolejkaStatus)
                                     {
-                                        while (_InterfejsGraficznyWatekLicznik != 0)
+                                        while (_KomunikacjaWatekLicznik != 0)
                                         {
                                         }
 
@@ -1733,7 +1733,7 @@ namespace Synenia.Driver.YapDeviceDriver
                             }
                             else
                             {
-                                _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DataInFileName, YapDriverDeviceClassTmp.Address, YapDriverDeviceClassTmp.Name, "Brak danych do wysłania.");
+                                _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DataInFileName, YapDriverDevice.Address, YapDriverDevice.Name, "Brak danych do wysłania.");
                             }
                         }
                     }
@@ -1745,18 +1745,18 @@ namespace Synenia.Driver.YapDeviceDriver
 
 
                         TmpString = "";
-                        TmpString += "Urządzenie: " + YapDriverDeviceClassTmp.Name + ": Offline.";
+                        TmpString += "Urządzenie: " + YapDriverDevice.Name + ": Offline.";
                         if (_UserGUIStatus)
                         {
-                            YapProgresBarTmpList[_YapDriverDeviceList.IndexOf(YapDriverDeviceClassTmp)].LabelInfo = TmpString;
+                            YapProgresBarTmpList[_YapDriverDeviceList.IndexOf(YapDriverDevice)].LabelInfo = TmpString;
                             Thread.Sleep(2000);
                         }
                         _LogEventControler.DodajUwage(TmpString);
-                        _LogController.LogAplikacjaDodaj(EventLogEntryType.Warning, DateTime.Now, "", YapDriverDeviceClassTmp.Id, YapDriverDeviceClassTmp.Name, TmpString);
+                        _LogController.LogAplikacjaDodaj(EventLogEntryType.Warning, DateTime.Now, "", YapDriverDevice.Id, YapDriverDevice.Name, TmpString);
                         TmpString = "";
-                        TmpString += "Skasowano status urządzenia OffLine: " + YapDriverDeviceClassTmp.Name + ".";
+                        TmpString += "Skasowano status urządzenia OffLine: " + YapDriverDevice.Name + ".";
                         _LogEventControler.DodajUwage(TmpString);
-                        _LogController.LogAplikacjaDodaj(EventLogEntryType.Warning, DateTime.Now, "", YapDriverDeviceClassTmp.Id, YapDriverDeviceClassTmp.Name, TmpString);
+                        _LogController.LogAplikacjaDodaj(EventLogEntryType.Warning, DateTime.Now, "", YapDriverDevice.Id, YapDriverDevice.Name, TmpString);
                     }
                 }
             }
@@ -1792,7 +1792,7 @@ namespace Synenia.Driver.YapDeviceDriver
                 {
                     CheckTimeStart = CheckTimeCurrent;
 
-                    Tekst = "Ilość wątków: " + _InterfejsGraficznyWatekLicznik + ".";
+                    Tekst = "Ilość wątków: " + _KomunikacjaWatekLicznik + ".";
                     _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, "", "", "", Tekst);
                 }
             } while (Completed == false);
@@ -1872,7 +1872,7 @@ namespace Synenia.Driver.YapDeviceDriver
 
             FindCorruptedRecords(DataIn, DataOut, Device);
 
-            _YapDataObjectControllerTmp.ReadData(DataType, DataIn, DataOut);
+            _YapDataObjectController.ReadData(DataType, DataIn, DataOut);
 
         }
 
@@ -1892,8 +1892,8 @@ namespace Synenia.Driver.YapDeviceDriver
                         {
                             if (Dane.IsCorrupted == true)
                             {
-                                string TmpString2 = "Błędny rekord odczytanych danych: (Record: " + Dane.RecordNumber + ")(Typ: " + Dane.GetType().ToString() + "): " + Dane.CorruptedInfo;
-                                _LogController.LogAplikacjaDodaj(EventLogEntryType.Warning, DateTime.Now, "", Device.Address, Device.Name, TmpString2);
+                                string Informacja = "Błędny rekord odczytanych danych: (Record: " + Dane.RecordNumber + ")(Typ: " + Dane.GetType().ToString() + "): " + Dane.CorruptedInfo;
+                                _LogController.LogAplikacjaDodaj(EventLogEntryType.Warning, DateTime.Now, "", Device.Address, Device.Name, Informacja);
                                 ByDeviceIrregularListTemp.Add(Dane);   //tymczasowa, potem kasuję (foreach nie działa po skasowaniu elementa)
                             }
                         }
@@ -1921,7 +1921,7 @@ namespace Synenia.Driver.YapDeviceDriver
         {
             
             DataObjectControllerInitialize();
-            int Wynik = _YapDataObjectControllerTmp.WriteData(Type, DataListOut, DataIn, Device);
+            int Wynik = _YapDataObjectController.WriteData(Type, DataListOut, DataIn, Device);
             _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _DataInFileName, Device.Address, Device.Name, "Ilość rekordów do zapisu: " + DataListOut.Count.ToString());
             return Wynik;
 
@@ -1948,9 +1948,9 @@ namespace Synenia.Driver.YapDeviceDriver
 
         private void DataObjectControllerInitialize()
         {
-            if (_YapDataObjectControllerTmp == null)
+            if (_YapDataObjectController == null)
             {
-                _YapDataObjectControllerTmp = new YapDataObjectController(_LogController, _DataInFileName, _DataFileType, _ErrorList, _YapArgs);
+                _YapDataObjectController = new YapDataObjectController(_LogController, _DataInFileName, _DataFileType, _ErrorList, _YapArgs);
             }
         }
 

@@ -39,9 +39,9 @@ namespace Synenia.YapLog
             string Linia = Czas.ToString("yyyy-MM-dd HH:mm:ss.fff") + ";" + Typ.ToString() + ";" + Plik + ";" + Adres + ";" + Nazwa + ";" + Tresc;
             lock (_Blokada)
             {
-                string Plik1 = LogPlikSciezkaOdczytaj;
-                Directory.CreateDirectory(Path.GetDirectoryName(Plik1));
-                File.AppendAllText(Plik1, Linia + Environment.NewLine);
+                string PlikLogu = LogPlikSciezkaOdczytaj;
+                Directory.CreateDirectory(Path.GetDirectoryName(PlikLogu));
+                File.AppendAllText(PlikLogu, Linia + Environment.NewLine);
             }
         }
 

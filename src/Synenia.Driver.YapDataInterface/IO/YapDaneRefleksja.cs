@@ -213,35 +213,35 @@ namespace Synenia.Driver.YapDataInterface.IO
         /// </summary>
         public static IList Lista(object Obiekt, PropertyInfo Wlasciwosc)
         {
-            IList Lista1 = (IList)Wlasciwosc.GetValue(Obiekt, null);
-            if (Lista1 == null && Wlasciwosc.CanWrite && !Wlasciwosc.PropertyType.IsArray)
+            IList Wynik = (IList)Wlasciwosc.GetValue(Obiekt, null);
+            if (Wynik == null && Wlasciwosc.CanWrite && !Wlasciwosc.PropertyType.IsArray)
             {
-                Lista1 = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(ElementListy(Wlasciwosc.PropertyType)));
-                Wlasciwosc.SetValue(Obiekt, Lista1, null);
+                Wynik = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(ElementListy(Wlasciwosc.PropertyType)));
+                Wlasciwosc.SetValue(Obiekt, Wynik, null);
             }
-            if (Lista1 == null)
+            if (Wynik == null)
             {
                 throw new Exception("Lista " + Wlasciwosc.Name + " nie jest utworzona");
             }
-            return Lista1;
+            return Wynik;
         }
 
         /// <summary>
         /// Dodaje element do listy; lista stałej długości (tablica) jest wypełniana kolejno od pozycji Pozycja.
         /// </summary>
-        public static void DodajDoListy(IList Lista1, object Element, ref int Pozycja)
+        public static void DodajDoListy(IList Docelowa, object Element, ref int Pozycja)
         {
-            if (Lista1.IsFixedSize)
+            if (Docelowa.IsFixedSize)
             {
-                if (Pozycja >= Lista1.Count)
+                if (Pozycja >= Docelowa.Count)
                 {
-                    throw new Exception("lista ma tylko " + Lista1.Count.ToString() + " pozycji");
+                    throw new Exception("lista ma tylko " + Docelowa.Count.ToString() + " pozycji");
                 }
-                Lista1[Pozycja] = Element;
+                Docelowa[Pozycja] = Element;
             }
             else
             {
-                Lista1.Add(Element);
+                Docelowa.Add(Element);
             }
             Pozycja++;
         }
@@ -289,21 +289,21 @@ namespace Synenia.Driver.YapDataInterface.IO
             Type Element = ElementListy(Typ);
             if (Element != null)
             {
-                IList Lista1 = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Element));
+                IList Wynik = (IList)Activator.CreateInstance(typeof(List<>).MakeGenericType(Element));
                 if (Tekst != "")
                 {
                     foreach (string Czesc in Tekst.Split('|'))
                     {
-                        Lista1.Add(Przeksztalc(Czesc, Element, Zakodowane));
+                        Wynik.Add(Przeksztalc(Czesc, Element, Zakodowane));
                     }
                 }
                 if (Typ.IsArray)
                 {
-                    Array Tablica = Array.CreateInstance(Element, Lista1.Count);
-                    Lista1.CopyTo(Tablica, 0);
+                    Array Tablica = Array.CreateInstance(Element, Wynik.Count);
+                    Wynik.CopyTo(Tablica, 0);
                     return Tablica;
                 }
-                return Lista1;
+                return Wynik;
             }
             if (CzyTekstICzcionka(Typ))
             {
@@ -318,16 +318,16 @@ namespace Synenia.Driver.YapDataInterface.IO
                 return TekstICzcionka;
             }
             string Wartosc = Dekoduj(Tekst, Zakodowane);
-            Type Typ1 = Nullable.GetUnderlyingType(Typ) ?? Typ;
-            if (Typ1 == typeof(string))
+            Type TypBazowy = Nullable.GetUnderlyingType(Typ) ?? Typ;
+            if (TypBazowy == typeof(string))
             {
                 return Wartosc;
             }
-            if (Wartosc.Trim() == "" && Typ1 != Typ)
+            if (Wartosc.Trim() == "" && TypBazowy != Typ)
             {
                 return null;
             }
-            if (Typ1 == typeof(bool))
+            if (TypBazowy == typeof(bool))
             {
                 switch (Wartosc.Trim().ToLowerInvariant())
                 {
@@ -341,22 +341,22 @@ namespace Synenia.Driver.YapDataInterface.IO
                         throw new FormatException("oczekiwano true/false/1/0");
                 }
             }
-            if (Typ1.IsEnum)
+            if (TypBazowy.IsEnum)
             {
                 long Liczba;
-                if (!long.TryParse(Wartosc.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out Liczba) && !Enum.IsDefined(Typ1, Wartosc.Trim()))
+                if (!long.TryParse(Wartosc.Trim(), NumberStyles.Integer, CultureInfo.InvariantCulture, out Liczba) && !Enum.IsDefined(TypBazowy, Wartosc.Trim()))
                 {
-                    throw new FormatException("nieznana wartość " + Typ1.Name + " (nazwa albo liczba)");
+                    throw new FormatException("nieznana wartość " + TypBazowy.Name + " (nazwa albo liczba)");
                 }
-                return Enum.Parse(Typ1, Wartosc.Trim());
+                return Enum.Parse(TypBazowy, Wartosc.Trim());
             }
             try
             {
-                if (Typ1 == typeof(DateTime))
+                if (TypBazowy == typeof(DateTime))
                 {
                     return DateTime.Parse(Wartosc, CultureInfo.InvariantCulture);
                 }
-                if (typeof(Image).IsAssignableFrom(Typ1))
+                if (typeof(Image).IsAssignableFrom(TypBazowy))
                 {
                     using (MemoryStream Strumien = new MemoryStream(Convert.FromBase64String(Wartosc.Trim())))
                     using (Image Obraz = Image.FromStream(Strumien))
@@ -364,19 +364,19 @@ namespace Synenia.Driver.YapDataInterface.IO
                         return new Bitmap(Obraz);
                     }
                 }
-                return Convert.ChangeType(Wartosc.Trim(), Typ1, CultureInfo.InvariantCulture);
+                return Convert.ChangeType(Wartosc.Trim(), TypBazowy, CultureInfo.InvariantCulture);
             }
             catch (Exception)
             {
-                if (Typ1 == typeof(DateTime))
+                if (TypBazowy == typeof(DateTime))
                 {
                     throw new FormatException("oczekiwano daty rrrr-MM-dd gg:mm:ss");
                 }
-                if (typeof(Image).IsAssignableFrom(Typ1))
+                if (typeof(Image).IsAssignableFrom(TypBazowy))
                 {
                     throw new FormatException("oczekiwano obrazka zapisanego w base64");
                 }
-                throw new FormatException("oczekiwano liczby (" + Typ1.Name + ", separator dziesiętny: kropka)");
+                throw new FormatException("oczekiwano liczby (" + TypBazowy.Name + ", separator dziesiętny: kropka)");
             }
         }
 
@@ -510,8 +510,8 @@ namespace Synenia.Driver.YapDataInterface.IO
 
         static bool CzyProsta(Type Typ)
         {
-            Type Typ1 = Nullable.GetUnderlyingType(Typ) ?? Typ;
-            return Typ1.IsPrimitive || Typ1.IsEnum || Typ1 == typeof(string) || Typ1 == typeof(decimal) || Typ1 == typeof(DateTime) || typeof(Image).IsAssignableFrom(Typ1);
+            Type TypBazowy = Nullable.GetUnderlyingType(Typ) ?? Typ;
+            return TypBazowy.IsPrimitive || TypBazowy.IsEnum || TypBazowy == typeof(string) || TypBazowy == typeof(decimal) || TypBazowy == typeof(DateTime) || typeof(Image).IsAssignableFrom(TypBazowy);
         }
 
         static string Koduj(string Tekst, bool Zakodowane)

@@ -182,20 +182,20 @@ namespace Synenia.Driver.YapDataInterface.IO
             return Wynik;
         }
 
-        static PropertyInfo Kolumna(string Plik, int NumerLinii, Type Klasa1, string Nazwa)
+        static PropertyInfo Kolumna(string Plik, int NumerLinii, Type KlasaNaglowka, string Nazwa)
         {
-            PropertyInfo Wlasciwosc = YapDaneRefleksja.Skladowa(Klasa1, Nazwa);
+            PropertyInfo Wlasciwosc = YapDaneRefleksja.Skladowa(KlasaNaglowka, Nazwa);
             if (Wlasciwosc == null)
             {
-                throw YapDaneRefleksja.Blad(Plik, NumerLinii, "nieznana składowa '" + Nazwa + "' klasy " + Klasa1.Name);
+                throw YapDaneRefleksja.Blad(Plik, NumerLinii, "nieznana składowa '" + Nazwa + "' klasy " + KlasaNaglowka.Name);
             }
             if (YapDaneRefleksja.Rodzaj(Wlasciwosc.PropertyType) != YapRodzajSkladowej.Wartosc)
             {
-                throw YapDaneRefleksja.Blad(Plik, NumerLinii, "składowa " + Nazwa + " klasy " + Klasa1.Name + " nie jest wartością (obiekty zapisuje się osobnymi wierszami)");
+                throw YapDaneRefleksja.Blad(Plik, NumerLinii, "składowa " + Nazwa + " klasy " + KlasaNaglowka.Name + " nie jest wartością (obiekty zapisuje się osobnymi wierszami)");
             }
             if (!Wlasciwosc.CanWrite && YapDaneRefleksja.ElementListy(Wlasciwosc.PropertyType) == null)
             {
-                throw YapDaneRefleksja.Blad(Plik, NumerLinii, "składowa " + Nazwa + " klasy " + Klasa1.Name + " jest tylko do odczytu");
+                throw YapDaneRefleksja.Blad(Plik, NumerLinii, "składowa " + Nazwa + " klasy " + KlasaNaglowka.Name + " jest tylko do odczytu");
             }
             return Wlasciwosc;
         }
@@ -234,12 +234,12 @@ namespace Synenia.Driver.YapDataInterface.IO
         /// </summary>
         static bool Przyjmij(YapOtwartyObiekt Rodzic, object Obiekt, string NazwaSkladowej)
         {
-            Type Klasa1 = Obiekt.GetType();
+            Type KlasaObiektu = Obiekt.GetType();
             List<PropertyInfo> Skladowe = YapDaneRefleksja.Skladowe(Rodzic.Obiekt.GetType());
             foreach (PropertyInfo Wlasciwosc in Skladowe)
             {
                 if ((NazwaSkladowej == null || Wlasciwosc.Name == NazwaSkladowej) && YapDaneRefleksja.Rodzaj(Wlasciwosc.PropertyType) == YapRodzajSkladowej.ListaObiektow
-                    && YapDaneRefleksja.ElementListy(Wlasciwosc.PropertyType).IsAssignableFrom(Klasa1))
+                    && YapDaneRefleksja.ElementListy(Wlasciwosc.PropertyType).IsAssignableFrom(KlasaObiektu))
                 {
                     IList Lista = YapDaneRefleksja.Lista(Rodzic.Obiekt, Wlasciwosc);
                     int Pozycja = Rodzic.Pozycje.ContainsKey(Wlasciwosc.Name) ? Rodzic.Pozycje[Wlasciwosc.Name] : 0;
@@ -251,7 +251,7 @@ namespace Synenia.Driver.YapDataInterface.IO
             foreach (PropertyInfo Wlasciwosc in Skladowe)
             {
                 if ((NazwaSkladowej == null || Wlasciwosc.Name == NazwaSkladowej) && YapDaneRefleksja.Rodzaj(Wlasciwosc.PropertyType) == YapRodzajSkladowej.Obiekt
-                    && Wlasciwosc.CanWrite && Wlasciwosc.PropertyType.IsAssignableFrom(Klasa1))
+                    && Wlasciwosc.CanWrite && Wlasciwosc.PropertyType.IsAssignableFrom(KlasaObiektu))
                 {
                     Wlasciwosc.SetValue(Rodzic.Obiekt, Obiekt, null);
                     return true;
@@ -275,11 +275,11 @@ namespace Synenia.Driver.YapDataInterface.IO
         /// </summary>
         static void ZapiszObiekt(List<string> Linie, Dictionary<Type, string> Naglowki, object Obiekt, string NazwaSkladowej)
         {
-            Type Klasa1 = Obiekt.GetType();
-            string NazwaKlasy = YapDaneRefleksja.NazwaKlasy(Klasa1);
+            Type KlasaObiektu = Obiekt.GetType();
+            string NazwaKlasy = YapDaneRefleksja.NazwaKlasy(KlasaObiektu);
             List<string> Kolumny = new List<string>();
             List<string> Wartosci = new List<string>();
-            foreach (PropertyInfo Wlasciwosc in YapDaneRefleksja.Skladowe(Klasa1))
+            foreach (PropertyInfo Wlasciwosc in YapDaneRefleksja.Skladowe(KlasaObiektu))
             {
                 if (YapDaneRefleksja.Rodzaj(Wlasciwosc.PropertyType) == YapRodzajSkladowej.Wartosc && (Wlasciwosc.CanWrite || YapDaneRefleksja.ElementListy(Wlasciwosc.PropertyType) != null))
                 {
@@ -288,22 +288,22 @@ namespace Synenia.Driver.YapDataInterface.IO
                 }
             }
             string Naglowek = "#" + NazwaKlasy + (Kolumny.Count > 0 ? ";" + string.Join(";", Kolumny.ToArray()) : "");
-            if (!Naglowki.ContainsKey(Klasa1) || Naglowki[Klasa1] != Naglowek)
+            if (!Naglowki.ContainsKey(KlasaObiektu) || Naglowki[KlasaObiektu] != Naglowek)
             {
                 Linie.Add(Naglowek);
-                Naglowki[Klasa1] = Naglowek;
+                Naglowki[KlasaObiektu] = Naglowek;
             }
             Linie.Add(NazwaKlasy + (NazwaSkladowej != null ? "@" + NazwaSkladowej : "") + (Wartosci.Count > 0 ? ";" + string.Join(";", Wartosci.ToArray()) : ""));
 
-            foreach (PropertyInfo Wlasciwosc in YapDaneRefleksja.Skladowe(Klasa1))
+            foreach (PropertyInfo Wlasciwosc in YapDaneRefleksja.Skladowe(KlasaObiektu))
             {
-                YapRodzajSkladowej Rodzaj1 = YapDaneRefleksja.Rodzaj(Wlasciwosc.PropertyType);
+                YapRodzajSkladowej RodzajSkladowej = YapDaneRefleksja.Rodzaj(Wlasciwosc.PropertyType);
                 object Wartosc = Wlasciwosc.GetValue(Obiekt, null);
-                if (Wartosc != null && Rodzaj1 == YapRodzajSkladowej.Obiekt && Wlasciwosc.CanWrite)
+                if (Wartosc != null && RodzajSkladowej == YapRodzajSkladowej.Obiekt && Wlasciwosc.CanWrite)
                 {
                     ZapiszObiekt(Linie, Naglowki, Wartosc, Wlasciwosc.Name);
                 }
-                if (Wartosc != null && Rodzaj1 == YapRodzajSkladowej.ListaObiektow)
+                if (Wartosc != null && RodzajSkladowej == YapRodzajSkladowej.ListaObiektow)
                 {
                     foreach (object Element in (IList)Wartosc)
                     {

@@ -175,19 +175,19 @@ namespace Synenia.Driver.YapDataInterface.IO
             bool ElementWartosc = YapDaneRefleksja.CzyWartosc(TypElementu) && !YapDaneRefleksja.CzyTekstICzcionka(TypElementu);
             IList Lista = YapDaneRefleksja.Lista(Obiekt, Wlasciwosc);
             int Pozycja = 0;
-            foreach (XElement Pozycja1 in Element.Elements())
+            foreach (XElement ElementPozycji in Element.Elements())
             {
                 object Nowy;
-                if (ElementWartosc || (!Pozycja1.HasElements && YapDaneRefleksja.CzyTekstICzcionka(TypElementu) && Pozycja1.Value != ""))
+                if (ElementWartosc || (!ElementPozycji.HasElements && YapDaneRefleksja.CzyTekstICzcionka(TypElementu) && ElementPozycji.Value != ""))
                 {
-                    Nowy = YapDaneRefleksja.Przeksztalc(Pozycja1.Value, TypElementu, false);
+                    Nowy = YapDaneRefleksja.Przeksztalc(ElementPozycji.Value, TypElementu, false);
                 }
                 else
                 {
                     Type Klasa = null;
                     try
                     {
-                        Klasa = YapDaneRefleksja.KlasaWgNazwy(Pozycja1.Name.LocalName);
+                        Klasa = YapDaneRefleksja.KlasaWgNazwy(ElementPozycji.Name.LocalName);
                     }
                     catch (Exception)
                     {
@@ -197,7 +197,7 @@ namespace Synenia.Driver.YapDataInterface.IO
                         Klasa = YapDaneRefleksja.KlasaDlaTypu(TypElementu);
                     }
                     Nowy = Activator.CreateInstance(Klasa);
-                    Wypelnij(Plik, Pozycja1, Nowy);
+                    Wypelnij(Plik, ElementPozycji, Nowy);
                 }
                 YapDaneRefleksja.DodajDoListy(Lista, Nowy, ref Pozycja);
             }

@@ -111,36 +111,36 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapBarcode
       private void ReadToYapNet( Hashtable DataListIn, IYapDataObjectFile DataOut )
       {
          List<IYapNETBarcode>             aNETList    = new List<IYapNETBarcode>();
-         List<YapDigiAbstractFile>        aArray      = new List<YapDigiAbstractFile>();
+         List<YapDigiAbstractFile>        aBarcodeFileList = new List<YapDigiAbstractFile>();
          YapDigiBarcodeFormatFile         aYapBarcode = null;
          IYapDataInterfaceController      aYapDataInterfaceController = new YapDataInterfaceController( _YapArgs );
-         IYapNETBarcode                   aYapNETBarcodeItem;
+         IYapNETBarcode                   aYapNETBarcode;
          IYapNETBarcodeItem               aYapNETBarcodeLine;
 
          if( DataListIn.ContainsKey( YapDataTypes.BarCodeList ) )
          {
-            aArray = (List<YapDigiAbstractFile>)DataListIn[YapDataTypes.BarCodeList]; 
+            aBarcodeFileList = (List<YapDigiAbstractFile>)DataListIn[YapDataTypes.BarCodeList]; 
          }
 
-         foreach( YapDigiAbstractFile aItem in aArray )
+         foreach( YapDigiAbstractFile aItem in aBarcodeFileList )
          {
             aYapBarcode = (YapDigiBarcodeFormatFile)aItem;
 
-            aYapNETBarcodeItem          = (IYapNETBarcode)aYapDataInterfaceController.DataControler.GenerujObiekt( YapNETObjectTypes.YapNetObjBarcode );
-            aYapNETBarcodeItem.Number   = aYapBarcode.BarcodeNumber;
-            aYapNETBarcodeItem.Name     = aYapBarcode.BarcodeName.Text;
-            aYapNETBarcodeItem.Type     = aYapBarcode.BarcodeType.ToString();
+            aYapNETBarcode          = (IYapNETBarcode)aYapDataInterfaceController.DataControler.GenerujObiekt( YapNETObjectTypes.YapNetObjBarcode );
+            aYapNETBarcode.Number   = aYapBarcode.BarcodeNumber;
+            aYapNETBarcode.Name     = aYapBarcode.BarcodeName.Text;
+            aYapNETBarcode.Type     = aYapBarcode.BarcodeType.ToString();
 
-            foreach( YapDigiBarcodeField aAiCode in aYapBarcode.BarcodeFields )
+            foreach( YapDigiBarcodeField aBarcodeField in aYapBarcode.BarcodeFields )
             {
                aYapNETBarcodeLine                   = (IYapNETBarcodeItem)aYapDataInterfaceController.DataControler.GenerujObiekt( YapNETObjectTypes.YapNetObjBarcodeItem );
-               aYapNETBarcodeLine.AiCodeLinkedNumber= aAiCode.AICodeLinkedNumber;
-               aYapNETBarcodeLine.StatusField       = aAiCode.StatusField.ToString();
+               aYapNETBarcodeLine.AiCodeLinkedNumber= aBarcodeField.AICodeLinkedNumber;
+               aYapNETBarcodeLine.StatusField       = aBarcodeField.StatusField.ToString();
 
-               aYapNETBarcodeItem.ItemList.Add( aYapNETBarcodeLine );
+               aYapNETBarcode.ItemList.Add( aYapNETBarcodeLine );
             }
 
-            aNETList.Add( aYapNETBarcodeItem );
+            aNETList.Add( aYapNETBarcode );
          }
 
          if( DataOut is IYapNET_File )
@@ -158,16 +158,16 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapBarcode
 
          try
          {
-            foreach( IYapNETBarcode aBarcodeList in DataListIn )
+            foreach( IYapNETBarcode aBarcode in DataListIn )
             {
-               aLoopBarcodeItem = aBarcodeList;
+               aLoopBarcodeItem = aBarcode;
 
                aYapBarcodeFormatFile               = new YapDigiBarcodeFormatFile();
-               aYapBarcodeFormatFile.BarcodeName   = new YapDigiDeviceString( aBarcodeList.Name, YapFontSizeTypes.Dwuwymiarowa );
-               aYapBarcodeFormatFile.BarcodeNumber = aBarcodeList.Number;
-               aYapBarcodeFormatFile.BarcodeType   = (YapBarcodeTypes)Enum.Parse( typeof( YapBarcodeTypes ), aBarcodeList.Type );
+               aYapBarcodeFormatFile.BarcodeName   = new YapDigiDeviceString( aBarcode.Name, YapFontSizeTypes.Dwuwymiarowa );
+               aYapBarcodeFormatFile.BarcodeNumber = aBarcode.Number;
+               aYapBarcodeFormatFile.BarcodeType   = (YapBarcodeTypes)Enum.Parse( typeof( YapBarcodeTypes ), aBarcode.Type );
 
-               foreach( IYapNETBarcodeItem aBarcodeItem in aBarcodeList.ItemList )
+               foreach( IYapNETBarcodeItem aBarcodeItem in aBarcode.ItemList )
                {
                   aYapBarcodeField                        = new YapDigiBarcodeField();
                   aYapBarcodeField.AICodeLinkedNumber     = aBarcodeItem.AiCodeLinkedNumber;
@@ -181,12 +181,12 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapBarcode
                   {
                      if( aBarcodeItem.Code128Field == null )
                      {
-                        _LogController.LogAplikacjaDodaj( EventLogEntryType.Warning, DateTime.Now, "", "", "", "Brak wymaganych danych dla kodu Code128 - AICode. Kod: " + aBarcodeList.Number.ToString() );
+                        _LogController.LogAplikacjaDodaj( EventLogEntryType.Warning, DateTime.Now, "", "", "", "Brak wymaganych danych dla kodu Code128 - AICode. Kod: " + aBarcode.Number.ToString() );
                      }
                      else
                      {
-                        aYapAiCodeFile.AICodeName = new YapDigiDeviceString( aBarcodeList.Name, YapFontSizeTypes.Dwuwymiarowa );
-                        aYapAiCodeFile.AICodeNumber = aBarcodeList.Number;
+                        aYapAiCodeFile.AICodeName = new YapDigiDeviceString( aBarcode.Name, YapFontSizeTypes.Dwuwymiarowa );
+                        aYapAiCodeFile.AICodeNumber = aBarcode.Number;
 
                         aYapAiCodeProp              = new YapDigiAICodeField();
                         aYapAiCodeProp.DataDigits   = aBarcodeItem.Code128Field.FieldDefault.DataDigits;

@@ -55,19 +55,19 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDateTime
          _LogController.LogAplikacjaDodaj( EventLogEntryType.Information, DateTime.Now, _FileName, "", "", "Lista wygenerowana." );
       }
 
-      private void WriteFromInScales( List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataListIn )
+      private void WriteFromInScales( List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn )
       {
-         this.WriteFromUNI( DataListOut, ((IYapLanvovo_File)DataListIn).ConfigParams, DataListIn.Type );
+         this.WriteFromUNI( DataListOut, ((IYapLanvovo_File)DataIn).ConfigParams, DataIn.Type );
       }
 
-      private void WriteFromDigiScales( List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataListIn )
+      private void WriteFromDigiScales( List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn )
       {
-         this.WriteFromUNI( DataListOut, ((IYapLanvovo_File)DataListIn).ConfigParams, DataListIn.Type );
+         this.WriteFromUNI( DataListOut, ((IYapLanvovo_File)DataIn).ConfigParams, DataIn.Type );
       }
 
-      private void WriteFromYapNET( List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataListIn )
+      private void WriteFromYapNET( List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn )
       {
-         this.WriteFromUNI( DataListOut, ((IYapNET_File)DataListIn).ConfigParams, DataListIn.Type );
+         this.WriteFromUNI( DataListOut, ((IYapNET_File)DataIn).ConfigParams, DataIn.Type );
       } 
 
       private void WriteFromUNI( List<YapDigiAbstractFile> DataListOut, IYapNETConfigParams ConfigParams, YapDataTypes DataType )

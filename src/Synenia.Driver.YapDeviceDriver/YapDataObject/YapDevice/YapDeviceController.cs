@@ -515,38 +515,38 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 			IYapDeviceTmp YapDevice;
 			BaseDevice DigiDevice;
 			string ModelName = String.Empty;
-			foreach (IYapPelroRo_Device LM_Device in Urzadzenia) {
+			foreach (IYapPelroRo_Device PelroRoDevice in Urzadzenia) {
 				ModelName = "SM500";
 				foreach (string DeviceModelName in new Synenia.Driver.YapDigiDevicesController.DeviceFactory().GetSupportedDeviceTypes()) {
-					if (LM_Device.Model.ToString() == DeviceModelName) {
+					if (PelroRoDevice.Model.ToString() == DeviceModelName) {
 						ModelName = DeviceModelName;
 						break;
 					}
 				}
 				if (this._YapDriverSupportedDeviceTypesList.IndexOf(ModelName) >= 0) {
-                    if (this.CheckIpValidation(LM_Device.Address)) {
+                    if (this.CheckIpValidation(PelroRoDevice.Address)) {
 						int PortTcp = -1;
 						int PortFtpCommand = -1;
 						YapDeviceConnectionTypes Inter = YapDeviceConnectionTypes.PqiClasic;
 						if ((ModelName == "SMFTP") || (ModelName == "DPS3600") || (ModelName == "DPS5600") || (ModelName == "DPS")) {
 							Inter = YapDeviceConnectionTypes.Ftp;
 						}
-						DigiDevice = (BaseDevice)new Synenia.Driver.YapDigiDevicesController.DeviceFactory().GetDevice(ModelName, Inter, LM_Device.Address, PortTcp, PortFtpCommand);
-						DigiDevice.DeviceName = LM_Device.Description;
+						DigiDevice = (BaseDevice)new Synenia.Driver.YapDigiDevicesController.DeviceFactory().GetDevice(ModelName, Inter, PelroRoDevice.Address, PortTcp, PortFtpCommand);
+						DigiDevice.DeviceName = PelroRoDevice.Description;
 						if (DigiDevice.DeviceType == "SM5500") {
 							DigiDevice.Firmware = "6.29.27-10";
 						}
 						DigiDevice.PqiMode = true;
 						YapDevice = new YapDeviceTmp(DigiDevice);
-						YapDevice.Address = LM_Device.Address;
+						YapDevice.Address = PelroRoDevice.Address;
 						YapDevice.LabelFilename = "";
 						YapDevice.Firmware = DigiDevice.Firmware;
 						YapDevice.GroupList = new List<string>();
-						YapDevice.Id = LM_Device.Id.ToString();
+						YapDevice.Id = PelroRoDevice.Id.ToString();
 						YapDevice.Interface = Inter;
 						YapDevice.KeyboardFilename = "";
-						YapDevice.Model = LM_Device.Model;
-						YapDevice.Name = LM_Device.Description;
+						YapDevice.Model = PelroRoDevice.Model;
+						YapDevice.Name = PelroRoDevice.Description;
 						YapDevice.OnLine = true;
 						YapDevice.DeleteBlankLine = YapDevice.DeleteBlankLine;
 						if (YapDevice.Interface == YapDeviceConnectionTypes.Ftp) {
@@ -564,7 +564,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapDevice {
 						}
 						DeviceList.Add(YapDevice);
 					} else {
-						throw new Exception("Błąd adresu ip dla urządzenia: " + LM_Device.Description + ": " + LM_Device.Address);
+						throw new Exception("Błąd adresu ip dla urządzenia: " + PelroRoDevice.Description + ": " + PelroRoDevice.Address);
 					}
 				} else {
 					throw new Exception("Brak obsługi urzadzenia: ");

@@ -123,29 +123,29 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
          ReadForUNI(DataListIn, DataOut);
       }
 
-      private void ReadForUNI(Hashtable DataIn, Synenia.Driver.YapDataInterface.DataObjects.IYapDataObjectFile DataOut)
+      private void ReadForUNI(Hashtable DataListIn, Synenia.Driver.YapDataInterface.DataObjects.IYapDataObjectFile DataOut)
       {
 
          Synenia.Driver.YapDataInterface.DataObjects.YapNET.IYapNETLabel YapNETLabel;
          Synenia.Driver.YapDataInterface.DataObjects.YapNET.Items.IYapNETLabelItem YapNETLabelItem;
 
-         Hashtable DataTextListHashtable = _YapTextController.ReadAll(DataIn);
+         Hashtable DataTextListHashtable = _YapTextController.ReadAll(DataListIn);
 
          Synenia.Driver.YapDigiFiles.YapDigiPrintFormatFile PrintFormatFileFromDigiDevice = null;
          List<Synenia.Driver.YapDataInterface.DataObjects.YapNET.IYapNETLabel> LabelList = new List<Synenia.Driver.YapDataInterface.DataObjects.YapNET.IYapNETLabel>();
-         IList<Synenia.Driver.YapDigiFiles.YapDigiAbstractFile> lst_files = new List<Synenia.Driver.YapDigiFiles.YapDigiAbstractFile>();
+         IList<Synenia.Driver.YapDigiFiles.YapDigiAbstractFile> DigiFileList = new List<Synenia.Driver.YapDigiFiles.YapDigiAbstractFile>();
 
-         if (DataIn.ContainsKey(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PrintFormatType))
+         if (DataListIn.ContainsKey(Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PrintFormatType))
          {
-            lst_files = (List<Synenia.Driver.YapDigiFiles.YapDigiAbstractFile>)DataIn[Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PrintFormatType];
+            DigiFileList = (List<Synenia.Driver.YapDigiFiles.YapDigiAbstractFile>)DataListIn[Synenia.Driver.YapDataInterface.Enums.YapDataTypes.PrintFormatType];
          }
 
          //Tworzenie obiektu danych
          YapDataInterfaceControllerInitialize();
 
-         foreach (Synenia.Driver.YapDigiFiles.YapDigiAbstractFile aclass in lst_files)//wsyztskie etykiety z pliku źródłowego
+         foreach (Synenia.Driver.YapDigiFiles.YapDigiAbstractFile DigiFile in DigiFileList)//wsyztskie etykiety z pliku źródłowego
          {
-            PrintFormatFileFromDigiDevice = (Synenia.Driver.YapDigiFiles.YapDigiPrintFormatFile)aclass;
+            PrintFormatFileFromDigiDevice = (Synenia.Driver.YapDigiFiles.YapDigiPrintFormatFile)DigiFile;
 
             //Tworzenie obiektu danych.
             YapNETLabel = (Synenia.Driver.YapDataInterface.DataObjects.YapNET.IYapNETLabel)_YapDataInterfaceController.DataControler.GenerujObiekt(Synenia.Driver.YapDataInterface.DataObjects.YapNET.YapNETObjectTypes.YapNETLabelNeu);
@@ -194,7 +194,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
                YapNETLabelItem.NumberOfDigits = field.NumberDigits.ToString();
                Synenia.Driver.YapDataInterface.DataObjects.IYapDataTextAndFontLabel yapDataTextAndFontLabel = null;
 
-               bool IsFontField = true;
+               bool AddLabelItem = true;
                if (field.Fieldname.ToString().Substring(0, 4) == "Text")
                {
 
@@ -219,7 +219,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
                   }
                   if (YapNETLabelItem.TextList.Count == 0)
                   {
-                     IsFontField = false;
+                     AddLabelItem = false;
                   }
                }
 
@@ -230,7 +230,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
                YapNETLabelItem.FontPriority = field.FontPriority.ToString();
                YapNETLabelItem.Linerless = field.Linerless;
 
-               if (IsFontField)
+               if (AddLabelItem)
                {
                   YapNETLabel.ItemsList.Add(YapNETLabelItem);
                }
@@ -256,34 +256,34 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
          try
          {
 
-            Synenia.Driver.YapDigiFiles.YapDigiPrintFormatFile PrintFormatFileFromDigiDevice;
+            Synenia.Driver.YapDigiFiles.YapDigiPrintFormatFile PrintFormatFile;
             Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.YapDigiPrintFormatField field;
             foreach (var YapNETLabel_in in DataListIn)
             {
 
                YapNETLabel = YapNETLabel_in;
 
-               PrintFormatFileFromDigiDevice = new Synenia.Driver.YapDigiFiles.YapDigiPrintFormatFile();
+               PrintFormatFile = new Synenia.Driver.YapDigiFiles.YapDigiPrintFormatFile();
 
-               PrintFormatFileFromDigiDevice.LabelType = (Synenia.Driver.YapDigiFiles.Enums.YapLabelTypes)Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.Enums.YapLabelTypes), YapNETLabel_in.LabelNumber); ;
-               PrintFormatFileFromDigiDevice.PrintFormatWidth = Convert.ToDouble(YapNETLabel_in.Width.Replace(".", ","), _Kultura);
-               PrintFormatFileFromDigiDevice.PrintFormatHeight = Convert.ToDouble(YapNETLabel_in.Height.Replace(".", ","), _Kultura);
-               PrintFormatFileFromDigiDevice.GAP = Convert.ToDouble(YapNETLabel_in.GAP.Replace(".", ","), _Kultura);
+               PrintFormatFile.LabelType = (Synenia.Driver.YapDigiFiles.Enums.YapLabelTypes)Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.Enums.YapLabelTypes), YapNETLabel_in.LabelNumber); ;
+               PrintFormatFile.PrintFormatWidth = Convert.ToDouble(YapNETLabel_in.Width.Replace(".", ","), _Kultura);
+               PrintFormatFile.PrintFormatHeight = Convert.ToDouble(YapNETLabel_in.Height.Replace(".", ","), _Kultura);
+               PrintFormatFile.GAP = Convert.ToDouble(YapNETLabel_in.GAP.Replace(".", ","), _Kultura);
 
-               PrintFormatFileFromDigiDevice.Name = YapNETLabel_in.Name;
+               PrintFormatFile.Name = YapNETLabel_in.Name;
 
-               PrintFormatFileFromDigiDevice.BackFeed = Convert.ToDouble(YapNETLabel_in.BackFeed.Replace(".", ","), _Kultura);
-               PrintFormatFileFromDigiDevice.UseBackFeed = YapNETLabel_in.UseBackFeed;
-               PrintFormatFileFromDigiDevice.PrePrint = Convert.ToDouble(YapNETLabel_in.PrePrint.Replace(".", ","), _Kultura);
+               PrintFormatFile.BackFeed = Convert.ToDouble(YapNETLabel_in.BackFeed.Replace(".", ","), _Kultura);
+               PrintFormatFile.UseBackFeed = YapNETLabel_in.UseBackFeed;
+               PrintFormatFile.PrePrint = Convert.ToDouble(YapNETLabel_in.PrePrint.Replace(".", ","), _Kultura);
 
-               foreach (var itemlist_in in YapNETLabel_in.ItemsList)
+               foreach (var YapNETLabelItem in YapNETLabel_in.ItemsList)
                {
                   try
                   {
                      field = new Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.YapDigiPrintFormatField();
-                     PrintFormatFileFromDigiDevice.Fields.Add(field);
+                     PrintFormatFile.Fields.Add(field);
 
-                     switch (itemlist_in.Angle)
+                     switch (YapNETLabelItem.Angle)
                      {
                         case 0:
                            field.Angle = Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapAngleTypes.Angle0;
@@ -298,151 +298,151 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapLabels
                            field.Angle = Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapAngleTypes.Angle270;
                            break;
                         default:
-                           throw (new Exception("Nieznany kąt obrotu: " + itemlist_in.Angle.ToString()));
+                           throw (new Exception("Nieznany kąt obrotu: " + YapNETLabelItem.Angle.ToString()));
                      }
 
-                     field.CharacterSize = (Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums.YapFontSizeTypes)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums.YapFontSizeTypes), itemlist_in.Font));
-                     field.Fieldname = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames), itemlist_in.FieldName));
-                     field.Height = Convert.ToDouble(itemlist_in.FrameHeight.ToString().Replace(".", ","), _Kultura);
-                     field.Width = Convert.ToDouble(itemlist_in.FrameWidth.ToString().Replace(".", ","), _Kultura);
-                     field.X = Convert.ToDouble(itemlist_in.X.ToString().Replace(".", ","), _Kultura);
-                     field.Y = Convert.ToDouble(itemlist_in.Y.ToString().Replace(".", ","), _Kultura);
-                     field.Status = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapStatusTypes)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapStatusTypes), itemlist_in.Status));
-                     field.ThicknessFrame = itemlist_in.FrameBorder;
-                     field.CharSeparator = itemlist_in.CharSeparator;
-                     field.WordWrap = itemlist_in.WordWrap;
-                     field.PrintCharSeparatorAtLineEnd = itemlist_in.PrintCharSeparatorAtLineEnd;
-                     field.IgnoreLinefeed = itemlist_in.IgnoreLinefeed;
-                     if (itemlist_in.ImageNumber == "")
+                     field.CharacterSize = (Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums.YapFontSizeTypes)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums.YapFontSizeTypes), YapNETLabelItem.Font));
+                     field.Fieldname = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames), YapNETLabelItem.FieldName));
+                     field.Height = Convert.ToDouble(YapNETLabelItem.FrameHeight.ToString().Replace(".", ","), _Kultura);
+                     field.Width = Convert.ToDouble(YapNETLabelItem.FrameWidth.ToString().Replace(".", ","), _Kultura);
+                     field.X = Convert.ToDouble(YapNETLabelItem.X.ToString().Replace(".", ","), _Kultura);
+                     field.Y = Convert.ToDouble(YapNETLabelItem.Y.ToString().Replace(".", ","), _Kultura);
+                     field.Status = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapStatusTypes)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapStatusTypes), YapNETLabelItem.Status));
+                     field.ThicknessFrame = YapNETLabelItem.FrameBorder;
+                     field.CharSeparator = YapNETLabelItem.CharSeparator;
+                     field.WordWrap = YapNETLabelItem.WordWrap;
+                     field.PrintCharSeparatorAtLineEnd = YapNETLabelItem.PrintCharSeparatorAtLineEnd;
+                     field.IgnoreLinefeed = YapNETLabelItem.IgnoreLinefeed;
+                     if (YapNETLabelItem.ImageNumber == "")
                      {
-                        itemlist_in.ImageNumber = "0";
+                        YapNETLabelItem.ImageNumber = "0";
                      }
-                     field.ImageNumber = Convert.ToInt16(itemlist_in.ImageNumber);
+                     field.ImageNumber = Convert.ToInt16(YapNETLabelItem.ImageNumber);
 
-                     if (itemlist_in.NumberOfDigits == "")
+                     if (YapNETLabelItem.NumberOfDigits == "")
                      {
-                        itemlist_in.NumberOfDigits = "0";
+                        YapNETLabelItem.NumberOfDigits = "0";
                      }
-                     field.NumberDigits = Convert.ToInt16(itemlist_in.NumberOfDigits);
+                     field.NumberDigits = Convert.ToInt16(YapNETLabelItem.NumberOfDigits);
 
-                     bool IsFontField = false;
+                     bool IsTextField = false;
                      switch (field.Fieldname)
                      {
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text1:
                            TextFileNumber = 1;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text2:
                            TextFileNumber = 2;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text3:
                            TextFileNumber = 3;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text4:
                            TextFileNumber = 4;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text5:
                            TextFileNumber = 5;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text6:
                            TextFileNumber = 6;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text7:
                            TextFileNumber = 7;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text8:
                            TextFileNumber = 8;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text9:
                            TextFileNumber = 9;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text10:
                            TextFileNumber = 10;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text11:
                            TextFileNumber = 11;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text12:
                            TextFileNumber = 12;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text13:
                            TextFileNumber = 13;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text14:
                            TextFileNumber = 14;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text15:
                            TextFileNumber = 15;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text16:
                            TextFileNumber = 16;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text17:
                            TextFileNumber = 17;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text18:
                            TextFileNumber = 18;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text19:
                            TextFileNumber = 19;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                         case Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldNames.Text20:
                            TextFileNumber = 20;
-                           IsFontField = true;
+                           IsTextField = true;
                            break;
                      }
 
-                     if (IsFontField)
+                     if (IsTextField)
                      {
                         field.TextNumber = TextFileNumber;
                      }
 
-                     if (IsFontField)
+                     if (IsTextField)
                      {
                         Synenia.Driver.YapDigiFiles.YapDigiTextFile TextFile = new Synenia.Driver.YapDigiFiles.YapDigiTextFile();
                         TextFile.TextNumber = TextFileNumber;
 
-                        if (itemlist_in.TextList.Count > 0)
+                        if (YapNETLabelItem.TextList.Count > 0)
                         {
-                           foreach (var yapDataTextAndFont_in in itemlist_in.TextList)
+                           foreach (var DataTextAndFont in YapNETLabelItem.TextList)
                            {
-                              TextFile.TextNames.Add(new Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiDeviceString(yapDataTextAndFont_in.Text, (Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums.YapFontSizeTypes)Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums.YapFontSizeTypes), yapDataTextAndFont_in.Font)));
+                              TextFile.TextNames.Add(new Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiDeviceString(DataTextAndFont.Text, (Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums.YapFontSizeTypes)Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.Enums.YapFontSizeTypes), DataTextAndFont.Font)));
                            }
                            field.TextFile = TextFile;
                         }
                      }
 
-                     field.BarcodeSegments = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapBarcodeSegmentTypes)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapBarcodeSegmentTypes), itemlist_in.BarcodeSegmentType.ToString()));
-                     field.BarcodeSize = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapBarcodeSizes)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapBarcodeSizes), itemlist_in.BarcodeSizesType.ToString()));
-                     field.CharMargin = itemlist_in.CharMargin;
-                     field.LineMargin = itemlist_in.LineMargin;
-                     field.FontPriority = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldFontPriority)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldFontPriority), itemlist_in.FontPriority));
-                     field.Linerless = itemlist_in.Linerless;
+                     field.BarcodeSegments = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapBarcodeSegmentTypes)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapBarcodeSegmentTypes), YapNETLabelItem.BarcodeSegmentType.ToString()));
+                     field.BarcodeSize = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapBarcodeSizes)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapBarcodeSizes), YapNETLabelItem.BarcodeSizesType.ToString()));
+                     field.CharMargin = YapNETLabelItem.CharMargin;
+                     field.LineMargin = YapNETLabelItem.LineMargin;
+                     field.FontPriority = (Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldFontPriority)(Enum.Parse(typeof(Synenia.Driver.YapDigiFiles.CustomDataTypes.YapDigiPrintFormatField.Enums.YapFieldFontPriority), YapNETLabelItem.FontPriority));
+                     field.Linerless = YapNETLabelItem.Linerless;
                   }
                   catch (Exception e)
                   {
                      throw new Exception("Blad (" + TextFileNumber.ToString() + "): " + e.Message, e);
                   }
                }
-               DataListOut.Add(PrintFormatFileFromDigiDevice);
+               DataListOut.Add(PrintFormatFile);
             }
          }
 

@@ -94,7 +94,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPassword
             this.GenerujZUNI(DataListOut, DataIn);
         }
         //Zapis danych z YAP_SmEth
-        private void WriteFromYapSmEth(List<YapDigiAbstractFile> _DataListOutTmp, IYapDataObjectFile _DataInTmp)
+        private void WriteFromYapSmEth(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
         {
             throw new Exception("Zapis pliku haseł nie jest obsługiwana.");
         }

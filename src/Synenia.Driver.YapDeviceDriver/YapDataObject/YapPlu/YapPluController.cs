@@ -105,11 +105,11 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
         {
             int _DanaOutSize = 0;
 
-            List<String> ListaDanychGrupList = new List<String>();
+            List<String> GroupList = new List<String>();
             
             if (Device != null)
             {
-                ListaDanychGrupList = Device.GroupList;                
+                GroupList = Device.GroupList;                
             }
 
             _LogController.LogAplikacjaDodaj(System.Diagnostics.EventLogEntryType.Information, DateTime.Now, _FileName, "", "", _LogUserInfoWriteStart);
@@ -117,19 +117,19 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
             switch (_DataFileType)
             {
                 case (YapDataFileTypes.YapNET):
-                    WriteFromYapNET(DataListOut, DataIn, ListaDanychGrupList, Device);
+                    WriteFromYapNET(DataListOut, DataIn, GroupList, Device);
                     break;
 
                 case (YapDataFileTypes.SM_ETH):
-                    WriteFromYapSmEth(DataListOut, DataIn, ListaDanychGrupList, Device);
+                    WriteFromYapSmEth(DataListOut, DataIn, GroupList, Device);
                     
                     if (Device != null && Device.Name.IndexOf("YapNET") > -1)
                     {
                         //PLU na urządzenie YapNET (offline PC Scale)
                         try
                         {
-                            YapPluToYapNETController _YapPluToYapNETController2 = new YapPluToYapNETController((IYapSmEth_File)DataIn);
-                            _YapPluToYapNETController2.SaveToYapNET();
+                            YapPluToYapNETController _YapPluToYapNETController = new YapPluToYapNETController((IYapSmEth_File)DataIn);
+                            _YapPluToYapNETController.SaveToYapNET();
                         }
                         catch (System.Exception e)
                         {
@@ -143,15 +143,15 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
                     break;                
 
                 case (YapDataFileTypes.PelroRo_V1):
-                    WriteFromPelroRo_V1(DataListOut, DataIn, ListaDanychGrupList, Device);
+                    WriteFromPelroRo_V1(DataListOut, DataIn, GroupList, Device);
                     break;
 
                 case (YapDataFileTypes.Brarito_DigiScales):
                 case (YapDataFileTypes.Brarito_PCScale):
-                    _DanaOutSize = WriteFromLanvovoDigiScales(DataListOut, DataIn, ListaDanychGrupList, Device);
+                    _DanaOutSize = WriteFromLanvovoDigiScales(DataListOut, DataIn, GroupList, Device);
                     break;
                 case (YapDataFileTypes.Brarito_InScales):
-                    _DanaOutSize = WriteFromLanvovoInScales(DataListOut, DataIn, ListaDanychGrupList, Device);
+                    _DanaOutSize = WriteFromLanvovoInScales(DataListOut, DataIn, GroupList, Device);
                     break;
             }
 
@@ -176,7 +176,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
         /// </summary>
         /// <param name="DataListOut"></param>
         /// <param name="DataIn"></param>
-        private void ReadPLUGroup(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn, string GrupaLista)
+        private void ReadPLUGroup(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn, string Grupa)
         {
             //Odczytanie grupu dla pluKod i przypisanie do zmiennej _BraritoGroupActual
             //jeżeli grupa nie doczytana to przypisz zmiennej _BraritoGroupActual grupę domyślną (-1)
@@ -188,7 +188,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
                 {
                     _BraritoGroupDefualt = _TmpBraritoGroup;
                 }
-                if (Convert.ToInt32(GrupaLista) == Convert.ToInt32(_TmpBraritoGroup.ID))
+                if (Convert.ToInt32(Grupa) == Convert.ToInt32(_TmpBraritoGroup.ID))
                 {
                     _BraritoGroupActual = _TmpBraritoGroup;
                     break;
@@ -271,10 +271,10 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
                     }
                     else
                     {
-                        string _LogInfo3 = "";
-                        _LogInfo3 = _LogInfo3 + "Na urządzeniu brak obrazka: " + _DigiPluFile.ImageNumberPCScale.ToString() + " dla PLU: " + _DigiPluFile.PLUNumber.ToString();
+                        string _LogInfo = "";
+                        _LogInfo = _LogInfo + "Na urządzeniu brak obrazka: " + _DigiPluFile.ImageNumberPCScale.ToString() + " dla PLU: " + _DigiPluFile.PLUNumber.ToString();
 
-                        _LogController.LogAplikacjaDodaj(System.Diagnostics.EventLogEntryType.Warning, DateTime.Now, "", "", "", _LogInfo3);
+                        _LogController.LogAplikacjaDodaj(System.Diagnostics.EventLogEntryType.Warning, DateTime.Now, "", "", "", _LogInfo);
                         _YapNETPlu.ImagePCScale = "";
                     }
                 }
@@ -412,15 +412,15 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
             _FileDir = Path.Combine(_FileDir, Device.DeviceID.ToString());
             _FileDir = Path.Combine(_FileDir, "PLU");
 
-            string _Filename = @"PluPlayList.tmp";
+            string _PlayListFileName = @"PluPlayList.tmp";
 
             try
             {
-                if (File.Exists(Path.Combine(_FileDir, _Filename)))
+                if (File.Exists(Path.Combine(_FileDir, _PlayListFileName)))
                 {
                     XmlDocument _XmlDocument = new XmlDocument();
                     _XmlDocument.XmlResolver = null;
-                    _XmlDocument.Load(Path.Combine(_FileDir, _Filename));
+                    _XmlDocument.Load(Path.Combine(_FileDir, _PlayListFileName));
                     XmlNode _XmlNode = _XmlDocument.SelectSingleNode("File");
 
 
@@ -431,16 +431,16 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
                     string _BcdPrefix = "";
 
                     IYapLanvovo_PlayListPLUItem _PlayListPLUItem = null;
-                    foreach (XmlNode _XmlNodeStart in _XmlNode.SelectNodes("Item"))
+                    foreach (XmlNode _XmlNodeItem in _XmlNode.SelectNodes("Item"))
                     {
-                        _VideoFile = _XmlNodeStart.SelectSingleNode("VideoFile").InnerText;
-                        _HtmlFile = _XmlNodeStart.SelectSingleNode("HtmlFile").InnerText;
-                        foreach (XmlNode _XmlNode2 in _XmlNodeStart.SelectNodes("BarCodeList"))
+                        _VideoFile = _XmlNodeItem.SelectSingleNode("VideoFile").InnerText;
+                        _HtmlFile = _XmlNodeItem.SelectSingleNode("HtmlFile").InnerText;
+                        foreach (XmlNode _XmlNodeBarCodeList in _XmlNodeItem.SelectNodes("BarCodeList"))
                         {
                             _PlayListPLUItem = new YapLanvovo_PlayListPLUItem();
                             _PlayListPLUItem.HtmlFile = _HtmlFile;
                             _PlayListPLUItem.VideoFile = _VideoFile;
-                            _BcdContent = "00000000000" + _XmlNode2.SelectSingleNode("Item").InnerText;
+                            _BcdContent = "00000000000" + _XmlNodeBarCodeList.SelectSingleNode("Item").InnerText;
                             _BcdPrefix = _BcdContent.Substring(12, 2);
                             _Plu = _BcdContent.Substring(15, 4);
                             if (_BcdPrefix == "22")
@@ -1316,7 +1316,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
         /// </summary>
         /// <param name="DataListOut"></param>
         /// <param name="DataIn"></param>
-        /// <param name="plugrupa"></param>
+        /// <param name="GroupList"></param>
         private void WriteFromYapSmEth(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn, List<String> GroupList, IYapDeviceTmp Device)
         {
 
@@ -1380,10 +1380,10 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
 
                     _DevicePLU.UnitPrice = _PluActual.CenaJednostkowa;
 
-                    String _Barcode = _PluActual.BarCodeDane.Substring(_PluActual.BarCodeDane.Length - 1, 1);
+                    String _BarcodeRightSide = _PluActual.BarCodeDane.Substring(_PluActual.BarCodeDane.Length - 1, 1);
                     String _BarcodeData = _PluActual.BarCodeDane.Substring(0, _PluActual.BarCodeDane.Length - 1);
 
-                    _DevicePLU.BarcodeRightSide = (YapBarcodeRightSideTypes)Int32.Parse(_Barcode);
+                    _DevicePLU.BarcodeRightSide = (YapBarcodeRightSideTypes)Int32.Parse(_BarcodeRightSide);
 
                     _DevicePLU.EANData = _BarcodeData;
                     _DevicePLU.SellByDate = _PluActual.SprzedazDoDnia;
@@ -1570,7 +1570,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
         /// </summary>
         /// <param name="DataListOut"></param>
         /// <param name="DataIn"></param>
-        /// <param name="plugrupa"></param>
+        /// <param name="GroupList"></param>
         private void WriteFromPelroRo_V1(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn, List<String> GroupList, IYapDeviceTmp Device)
         {
             IYapPelroRo_PLU _PluActual = null;

@@ -97,17 +97,17 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPluTexts
         private void ReadToYapNet(Hashtable DataListIn, IYapDataObjectFile DataOut)
         {
             List<IYapNETPluTexts> PluTextsListOut = new List<IYapNETPluTexts>();
-            List<YapDigiAbstractFile> DataListOut = new List<YapDigiAbstractFile>();
+            List<YapDigiAbstractFile> TextFileList = new List<YapDigiAbstractFile>();
             if (DataListIn.ContainsKey(YapDataTypes.ClassYapDigiTextFile))
             {
-                DataListOut = (List<YapDigiAbstractFile>)DataListIn[YapDataTypes.ClassYapDigiTextFile];
+                TextFileList = (List<YapDigiAbstractFile>)DataListIn[YapDataTypes.ClassYapDigiTextFile];
             }
 
             IYapDataInterfaceController YapDataInterfaceController = new YapDataInterfaceController(this._YapArgs);
 
             IYapDataTextAndFont FontType = null;
 
-            foreach (YapDigiAbstractFile FileObject in DataListOut)
+            foreach (YapDigiAbstractFile FileObject in TextFileList)
             {
                 IYapNETPluTexts Item = (IYapNETPluTexts)YapDataInterfaceController.DataControler.GenerujObiekt(YapNETObjectTypes.PluText);
                 
@@ -167,7 +167,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPluTexts
         private void WriteFromUNI(List<YapDigiAbstractFile> DataListOut, List<IYapNETPluTexts> DataListIn)
         {
             string ErrorType = string.Empty;
-            IYapNETPluTexts PterrorYapNETPluTexts = null;
+            IYapNETPluTexts CurrentPluTexts = null;
             int RowNumber = -1;
             try
             {
@@ -175,21 +175,21 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPluTexts
 
                 foreach (IYapNETPluTexts iPluTexts in DataListIn)
                 {
-                    PterrorYapNETPluTexts = iPluTexts;
+                    CurrentPluTexts = iPluTexts;
                     Item = new YapDigiTextFile();
                     Item.TextLabelNumber = YapLabelTypes.Labelnumber0;
                     Item.TextNumber = iPluTexts.TextNumber;
 
-                    YapDigiDeviceString TextDate = null;
+                    YapDigiDeviceString TextData = null;
 
                     foreach (IYapDataTextAndFont iText in iPluTexts.TextList)
                     {
                         try
                         {
-                            TextDate = new YapDigiDeviceString();
-                            TextDate.FontSize = (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), iText.Font);
-                            TextDate.Text = iText.Text;
-                            Item.TextNames.Add(TextDate);
+                            TextData = new YapDigiDeviceString();
+                            TextData.FontSize = (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), iText.Font);
+                            TextData.Text = iText.Text;
+                            Item.TextNames.Add(TextData);
                         }
                         catch (Exception ex)
                         {
@@ -203,7 +203,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPluTexts
             }
             catch (Exception ex)
             {
-                this._ErrorList.Add("Błąd generowania listy tekstów dla plu (UNI): " + ex.Message + " Tekst: " + PterrorYapNETPluTexts.TextNumber.ToString());
+                this._ErrorList.Add("Błąd generowania listy tekstów dla plu (UNI): " + ex.Message + " Tekst: " + CurrentPluTexts.TextNumber.ToString());
             }
         }
 

@@ -85,11 +85,11 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPresetKeys
             _LogController.LogAplikacjaDodaj(EventLogEntryType.Information, DateTime.Now, _FileName, "", "", _LogUserInfoWriteEnd);
         }
 
-        private void WriteFromYapSmEth(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataListIn)
+        private void WriteFromYapSmEth(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
         {
             YapDigiPresetKeyFile YapKFRecord;
 
-            foreach (IYapSmEth_Plu YSE_Plu in ((IYapSmEth_File)DataListIn).PluList)
+            foreach (IYapSmEth_Plu YSE_Plu in ((IYapSmEth_File)DataIn).PluList)
             {
                 try
                 {
@@ -114,60 +114,60 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPresetKeys
             }
         }
 
-        private void WriteFromYapNET(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataListIn)
+        private void WriteFromYapNET(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
         {
-            WriteFromUNI(DataListOut, ((IYapNET_File)DataListIn).PresetKeyList);
+            WriteFromUNI(DataListOut, ((IYapNET_File)DataIn).PresetKeyList);
         }
 
-        private void WriteFromLanvovo(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataListIn)
+        private void WriteFromLanvovo(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn)
         {
-            WriteFromUNI(DataListOut, ((Synenia.Driver.YapDataInterface.DataObjects.Brarito.IYapLanvovo_File)DataListIn).PresetKeyList);
+            WriteFromUNI(DataListOut, ((Synenia.Driver.YapDataInterface.DataObjects.Brarito.IYapLanvovo_File)DataIn).PresetKeyList);
         }
 
         private void WriteFromUNI(List<YapDigiAbstractFile> DataListOut, List<IYapNETPresetKey> DataListIn)
         {
             IYapNETPresetKey _YapNETPresetKey = null;
-            YapDigiPresetKeyFile YapYapDigiKeyFile;
+            YapDigiPresetKeyFile _YapDigiPresetKeyFile;
             string _DataError = "";
             int _IdError = 0;
 
             try
             {
-                foreach (IYapNETPresetKey _YapNETPresetKey_ in DataListIn)
+                foreach (IYapNETPresetKey _YapNETPresetKeyItem in DataListIn)
                 {
                     _IdError++;
 
-                    _YapNETPresetKey = _YapNETPresetKey_;
-                    YapYapDigiKeyFile = new YapDigiPresetKeyFile();
+                    _YapNETPresetKey = _YapNETPresetKeyItem;
+                    _YapDigiPresetKeyFile = new YapDigiPresetKeyFile();
                     _DataError = "Border";
-                    YapYapDigiKeyFile.Border = _YapNETPresetKey.Border;
+                    _YapDigiPresetKeyFile.Border = _YapNETPresetKey.Border;
                     _DataError = "FlagForDeleting";
-                    YapYapDigiKeyFile.FlagForDeleting = false;
+                    _YapDigiPresetKeyFile.FlagForDeleting = false;
                     _DataError = "DisplayNumber";
-                    YapYapDigiKeyFile.DisplayNumber = _YapNETPresetKey.DisplayNumber;
+                    _YapDigiPresetKeyFile.DisplayNumber = _YapNETPresetKey.DisplayNumber;
                     _DataError = "GroupNumber";
-                    YapYapDigiKeyFile.GroupNumber = (_YapNETPresetKey.GroupNumber);
+                    _YapDigiPresetKeyFile.GroupNumber = (_YapNETPresetKey.GroupNumber);
                     _DataError = "ImageNumber";
-                    YapYapDigiKeyFile.ImageNumber = (_YapNETPresetKey.ImageNumber);
+                    _YapDigiPresetKeyFile.ImageNumber = (_YapNETPresetKey.ImageNumber);
                     _DataError = "KeyboardNumber";
-                    YapYapDigiKeyFile.KeyboardNumber = 0;
+                    _YapDigiPresetKeyFile.KeyboardNumber = 0;
                     _DataError = "PageNumber";
-                    YapYapDigiKeyFile.PageNumber = (_YapNETPresetKey.PageNumber);
+                    _YapDigiPresetKeyFile.PageNumber = (_YapNETPresetKey.PageNumber);
                     _DataError = "PositionX";
-                    YapYapDigiKeyFile.PositionX = (_YapNETPresetKey.PositionX);
+                    _YapDigiPresetKeyFile.PositionX = (_YapNETPresetKey.PositionX);
                     _DataError = "PositionY";
-                    YapYapDigiKeyFile.PositionY = (_YapNETPresetKey.PositionY);
+                    _YapDigiPresetKeyFile.PositionY = (_YapNETPresetKey.PositionY);
                     _DataError = "PresetButtonHeight";
-                    YapYapDigiKeyFile.PresetButtonHeight = (_YapNETPresetKey.PresetButtonHeight);
+                    _YapDigiPresetKeyFile.PresetButtonHeight = (_YapNETPresetKey.PresetButtonHeight);
                     _DataError = "PresetButtonWidth";
-                    YapYapDigiKeyFile.PresetButtonWidth = (_YapNETPresetKey.PresetButtonWidth);
+                    _YapDigiPresetKeyFile.PresetButtonWidth = (_YapNETPresetKey.PresetButtonWidth);
                     _DataError = "PresetColor";
-                    YapYapDigiKeyFile.PresetColor = (_YapNETPresetKey.PresetColor);
+                    _YapDigiPresetKeyFile.PresetColor = (_YapNETPresetKey.PresetColor);
                     _DataError = "PresetCSize";
-                    YapYapDigiKeyFile.PresetCSize = (_YapNETPresetKey.PresetCSize);
+                    _YapDigiPresetKeyFile.PresetCSize = (_YapNETPresetKey.PresetCSize);
                     _DataError = "PresetStatus";
-                    YapYapDigiKeyFile.PresetStatus = (_YapNETPresetKey.PresetStatus);
-                    switch (YapYapDigiKeyFile.PresetStatus)
+                    _YapDigiPresetKeyFile.PresetStatus = (_YapNETPresetKey.PresetStatus);
+                    switch (_YapDigiPresetKeyFile.PresetStatus)
                     {
                         case YapPresetStatusTypes.None:
                             break;
@@ -176,7 +176,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPresetKeys
                             _DataError = "PresetKeyFunction";
                             try
                             {
-                                YapYapDigiKeyFile.PresetKeyFunction = (YapPresetFunctionTypes)Enum.Parse(typeof(YapPresetFunctionTypes), _YapNETPresetKey.PresetKeySwitch);
+                                _YapDigiPresetKeyFile.PresetKeyFunction = (YapPresetFunctionTypes)Enum.Parse(typeof(YapPresetFunctionTypes), _YapNETPresetKey.PresetKeySwitch);
                             }
                             catch (Exception _Error)
                             {
@@ -186,27 +186,27 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPresetKeys
 
                         case YapPresetStatusTypes.TrybPlu:
                             _DataError = "PresetKeySwitch";
-                            YapYapDigiKeyFile.PresetKeySwitch = Convert.ToInt32(_YapNETPresetKey.PresetKeySwitch);
+                            _YapDigiPresetKeyFile.PresetKeySwitch = Convert.ToInt32(_YapNETPresetKey.PresetKeySwitch);
                             break;
 
                         default:
-                            throw new Exception("Typ klawiatury nie jest obsługiwany: " + YapYapDigiKeyFile.PresetStatus.ToString());
+                            throw new Exception("Typ klawiatury nie jest obsługiwany: " + _YapDigiPresetKeyFile.PresetStatus.ToString());
                     }
                     _DataError = "PresetName";
                     if (_YapNETPresetKey.PresetName == "0")
                     {
                         _YapNETPresetKey.PresetName = "";
                     }
-                    YapYapDigiKeyFile.PresetName = _YapNETPresetKey.PresetName;
+                    _YapDigiPresetKeyFile.PresetName = _YapNETPresetKey.PresetName;
                     _DataError = "PresetNumber";
-                    YapYapDigiKeyFile.PresetNumber = _YapNETPresetKey.PresetNumber;
+                    _YapDigiPresetKeyFile.PresetNumber = _YapNETPresetKey.PresetNumber;
                     _DataError = "PresetRefererToFile";
-                    YapYapDigiKeyFile.PresetRefererToFile = _YapNETPresetKey.PresetRefererToFile;
+                    _YapDigiPresetKeyFile.PresetRefererToFile = _YapNETPresetKey.PresetRefererToFile;
                     _DataError = "SystemFile";
-                    YapYapDigiKeyFile.SystemFile = _YapNETPresetKey.SystemFile;
+                    _YapDigiPresetKeyFile.SystemFile = _YapNETPresetKey.SystemFile;
                     _DataError = "PresetType";
-                    YapYapDigiKeyFile.PresetType = _YapNETPresetKey.PresetType;
-                    DataListOut.Add(YapYapDigiKeyFile);
+                    _YapDigiPresetKeyFile.PresetType = _YapNETPresetKey.PresetType;
+                    DataListOut.Add(_YapDigiPresetKeyFile);
                 }
             }
             catch (Exception _Error)

@@ -135,7 +135,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapText
 
         private void WriteFromYapNET(List<YapDigiAbstractFile> DataListOut, YapDataInterface.DataObjects.IYapDataObjectFile DataIn)
         {
-            YapDigiTextFile traceabilityTextItem;
+            YapDigiTextFile textFile;
             string nazwaPola = "";
 
             try
@@ -159,7 +159,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapText
 
                             foreach (IYapNETLabelItem item in labelItems)
                             {
-                                traceabilityTextItem = new YapDigiTextFile();
+                                textFile = new YapDigiTextFile();
 
                                 int numerTextu = -1;
                                 bool Add = false;
@@ -250,15 +250,15 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapText
 
                                 if (Add)
                                 {
-                                    traceabilityTextItem.TextNumber = numerTextu;
+                                    textFile.TextNumber = numerTextu;
                                     if (item.TextList.Count > 0)
                                     {
                                         foreach (IYapDataTextAndFont textObject in item.TextList)
                                         {
-                                            traceabilityTextItem.TextNames.Add(new YapDigiDeviceString(textObject.Text, (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), textObject.Font)));
+                                            textFile.TextNames.Add(new YapDigiDeviceString(textObject.Text, (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), textObject.Font)));
                                         }
 
-                                        DataListOut.Add(traceabilityTextItem);
+                                        DataListOut.Add(textFile);
                                     }
                                 }
                             }

@@ -108,12 +108,12 @@ namespace YapDeviceDriver.YapDataObject.YapMultiBarcode
             YapDigiMultiBarcodeFile Output = null;
             try
             {
-                foreach (IYapNETFlexiBarcode In in DataListIn)
+                foreach (IYapNETFlexiBarcode FlexiBarcode in DataListIn)
                 {
-                    Row = In;
+                    Row = FlexiBarcode;
 
                     Output = new YapDigiMultiBarcodeFile();
-                    Output.BarcodeNumber = In.BarcodeNumber;
+                    Output.BarcodeNumber = FlexiBarcode.BarcodeNumber;
                     Output.Link2DBarcodeText = 0;
                     Output.LinkDynamicBarcode = 0;
                     Output.YapSm120BarcodeType = YapSm120BarcodeTypes.MULTIBARCODE;

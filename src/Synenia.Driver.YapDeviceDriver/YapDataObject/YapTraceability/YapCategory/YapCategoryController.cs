@@ -110,11 +110,11 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCatego
 		{
 			var returnListaKategorii = new List<IYapDataTextAndFont>();
 
-			var coreApi = new YapDataInterfaceController(this._YapArgs);
+			var tmpYapDataInterfaceController = new YapDataInterfaceController(this._YapArgs);
 
 			foreach (IYapNETTraceabilityItem tmpTraceability in ((IYapNET_File)DataIn).TraceabilityList)
 			{
-				IYapDataTextAndFont tmpKategoria		= (IYapDataTextAndFont)coreApi.GenerujObiekt(YapDataInterfaceObjectTypes.YapTraceabilityCategory);
+				IYapDataTextAndFont tmpKategoria		= (IYapDataTextAndFont)tmpYapDataInterfaceController.GenerujObiekt(YapDataInterfaceObjectTypes.YapTraceabilityCategory);
 
 				tmpKategoria.Font						= "S1";
 				tmpKategoria.Text						= tmpTraceability.Category;
@@ -135,7 +135,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCatego
 			{
 				if (DataIn.Type == YapDataTypes.YapBraritoTraceabilityCategory)
 				{
-					int tmpLicznikKrajow = 1;
+					int tmpLicznikKategorii = 1;
 
 					foreach (IYapDataTextAndFont tmpZapisDane in this._CategoryList)
 					{
@@ -144,11 +144,11 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCatego
 						// Nazwa
 						tmpZapis.CategoryName = new YapDigiDeviceString(tmpZapisDane.Text, (YapFontSizeTypes)Enum.Parse(typeof(YapFontSizeTypes), tmpZapisDane.Font));
 						// Numer
-						tmpZapis.CategoryNumber = tmpLicznikKrajow;
+						tmpZapis.CategoryNumber = tmpLicznikKategorii;
 
 						DataListOut.Add(tmpZapis);
 
-						tmpLicznikKrajow++;
+						tmpLicznikKategorii++;
 					}
 				}
 				else

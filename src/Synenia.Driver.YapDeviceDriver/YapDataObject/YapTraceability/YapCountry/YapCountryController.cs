@@ -116,14 +116,14 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapCountr
 				tmpTraceability.BornCountryID = YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpTraceability.BornCountry);
 				tmpTraceability.CountryOfOriginID = YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpTraceability.CountryOfOrigin);
 
-				foreach (var tmpFe in tmpTraceability.FattenCountries)
+				foreach (var tmpFattenCountry in tmpTraceability.FattenCountries)
 				{
-					tmpTraceability.FattenCountriesListID.Add(YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpFe));
+					tmpTraceability.FattenCountriesListID.Add(YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpFattenCountry));
 				}
 
-				foreach (var tmpFe in tmpTraceability.CuttingHallsList)
+				foreach (var tmpCuttingHall in tmpTraceability.CuttingHallsList)
 				{
-					tmpFe.CountryID = YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpFe.Country);
+					tmpCuttingHall.CountryID = YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpCuttingHall.Country);
 				}
 
 				tmpTraceability.SlaughterHouseCountryID = YapTraceabilityToolController.PositionTextOnListRead(returnListaKrajow, tmpTraceability.SlaughterHouseCountry);

@@ -163,10 +163,10 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapNIZ
 						YapDigi.CountryOfOrigin = YapTraceabilityToolController.PositionTextOnListRead(CountryList, Item.CountryOfOrigin) + 1;
 
 						//obligatoryPoint CuttingHall i CuttingCountry
-						foreach (Synenia.Driver.YapDataInterface.DataObjects.YapNET.Items.IYapNETCuttingHallsItem Item2 in Item.CuttingHallsList)
+						foreach (Synenia.Driver.YapDataInterface.DataObjects.YapNET.Items.IYapNETCuttingHallsItem CuttingHallItem in Item.CuttingHallsList)
 						{
-							YapDigi.CuttingCountries.Add(YapTraceabilityToolController.PositionTextOnListRead(CountryList, Item2.Country) + 1);
-							YapDigi.CuttingHalls.Add(YapTraceabilityToolController.PositionTextOnListRead(CuttingHallList, Item2.CuttingHall) + 1);
+							YapDigi.CuttingCountries.Add(YapTraceabilityToolController.PositionTextOnListRead(CountryList, CuttingHallItem.Country) + 1);
+							YapDigi.CuttingHalls.Add(YapTraceabilityToolController.PositionTextOnListRead(CuttingHallList, CuttingHallItem.CuttingHall) + 1);
 						}
 
 						//obligatoryPoint EarTag
@@ -176,9 +176,9 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapNIZ
 						YapDigi.EatDate = Convert.ToDateTime(Item.EatDate, new System.Globalization.CultureInfo("pl-PL"));
 
 						//obligatoryPoint FattenCountries
-						foreach (IYapDataTextAndFont Item2 in Item.FattenCountries)
+						foreach (IYapDataTextAndFont FattenCountry in Item.FattenCountries)
 						{
-							YapDigi.FattenCountries.Add(YapTraceabilityToolController.PositionTextOnListRead(CountryList, Item2) + 1);
+							YapDigi.FattenCountries.Add(YapTraceabilityToolController.PositionTextOnListRead(CountryList, FattenCountry) + 1);
 						}
 
 						//obligatoryPoint GTINNumber

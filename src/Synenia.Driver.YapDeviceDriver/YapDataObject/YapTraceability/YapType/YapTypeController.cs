@@ -80,13 +80,13 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapTraceability.YapType
       #region Przetwarzanie
 
       List<IYapDataTextAndFont> lista_wynikowa = new List<IYapDataTextAndFont>();
-      YapDataInterfaceController dataFileController = new YapDataInterfaceController(_YapArgs);
+      YapDataInterfaceController dataInterfaceController = new YapDataInterfaceController(_YapArgs);
 
       // Lecimy po wszystkich powiązanych pozycjach
       foreach (IYapNETTraceabilityItem powiazane in ((IYapNET_File)DataIn).TraceabilityList)
       {
         // Wzór z wyglądem.
-        IYapDataTextAndFont wzor = (IYapDataTextAndFont)dataFileController.GenerujObiekt(
+        IYapDataTextAndFont wzor = (IYapDataTextAndFont)dataInterfaceController.GenerujObiekt(
           YapDataInterfaceObjectTypes.YAPDATATEXTANDFONTOBJECT);
         wzor.Font = "S1";
         wzor.Text = powiazane.Type;
