@@ -1762,12 +1762,12 @@ namespace Synenia.Driver.YapDeviceDriver
             }
 
             bool Completed;
-            long CheckTimeStart = System.DateTime.Now.Ticks / 10000;
+            long CheckTimeStart = System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
 
             do
             {
                 string Tekst = "";
-                long CheckTimeCurrent = System.DateTime.Now.Ticks / 10000;
+                long CheckTimeCurrent = System.DateTime.Now.Ticks / TimeSpan.TicksPerMillisecond;
                 Completed = true;
                 try
                 {

@@ -68,7 +68,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
                     _PluItem.NumberDays = _DigiPluFile.UsedByDate.ToString();
                     if (_DigiPluFile.Label1Format != YapLabelTypes.Unknown)
                     {
-                        _PluItem.TypeLabel = ((int)_DigiPluFile.Label1Format - 16).ToString();
+                        _PluItem.TypeLabel = ((int)_DigiPluFile.Label1Format - (int)YapLabelTypes.Labelnumber0).ToString();
                     }
                     _PluItem.Pochodzenie = _DigiPluFile.BeefLabeling;
                     _PluItem.ItemName = _Nazwa;

@@ -782,7 +782,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlu
 
                         int _TypeLabel = 0;
 
-                        _TypeLabel = Convert.ToInt32(_PluActual.TypeLabel) + 16;
+                        _TypeLabel = Convert.ToInt32(_PluActual.TypeLabel) + (int)YapLabelTypes.Labelnumber0;
                         _DigiPluFile.Label1Format = (YapLabelTypes)Enum.Parse(typeof(YapLabelTypes), _TypeLabel.ToString());
 
                         //Etykieta2 - etykieta z skladnikami
