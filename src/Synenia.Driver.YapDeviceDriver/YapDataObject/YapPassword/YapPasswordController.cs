@@ -109,7 +109,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPassword
         {
             throw new Exception("Odczyt haseł nie jest obsługiwany.");
         }
-        //Odczy danych z YUL
+        //Odczy danych z Sm_Eth
         private void ReadToSmEth(Hashtable DataListIn, IYapDataObjectFile DataOut)
         {
             throw new Exception("Odczyt haseł nie jest obsługiwany.");

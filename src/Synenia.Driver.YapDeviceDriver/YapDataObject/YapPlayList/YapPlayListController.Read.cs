@@ -11,7 +11,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlayList
         {
             throw new Exception("Odczyt playlist nie jest obsługiwany.");
         }
-        //Odczyt danych z YUL
+        //Odczyt danych z Sm_Eth
         private void ReadToSmEth(Hashtable DataListIn, IYapDataObjectFile DataOut)
         {
             throw new Exception("Odczyt playlist nie jest obsługiwany.");

@@ -210,7 +210,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapPlayList
             }
         }
 
-        //Zapis danych z YUL
+        //Zapis danych z Sm_Eth
         private void WriteFromYapSmEth(List<YapDigiAbstractFile> DataListOut, IYapDataObjectFile DataIn, List<string> GroupList, IYapDeviceTmp Device)
         {
             SmEth.IYapSmEth_PlayList _PlayList = null;

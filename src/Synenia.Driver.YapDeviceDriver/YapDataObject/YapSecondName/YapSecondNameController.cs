@@ -209,7 +209,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapSecondName
         }
 
         /// <summary>
-        /// Odczyt do YC_NET.
+        /// Odczyt do YapNET.
         /// </summary>
         private void ReadToYapNet(
             Hashtable DataListIn, 
@@ -262,7 +262,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapSecondName
         }
 
         /// <summary>
-        /// Generuje pliki dodatkowych nazw towaru biorąc pod uwagę format danych YC_NET.
+        /// Generuje pliki dodatkowych nazw towaru biorąc pod uwagę format danych YapNET.
         /// </summary>
         private void WriteFromYapNET(
             List<YapDigiAbstractFile> DataListOut,

@@ -162,7 +162,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapShopName
         #region Private methods
 
         /// <summary>
-        /// Odczyt do YC_NET.
+        /// Odczyt do YapNET.
         /// </summary>
         private void ReadToYapNet(
             Hashtable DataListIn, 
@@ -202,7 +202,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapShopName
         }
 
         /// <summary>
-        /// Generuje pliki nazw sklepu wspólnie dla formatów YC_NET i Brarito.
+        /// Generuje pliki nazw sklepu wspólnie dla formatów YapNET i Brarito.
         /// </summary>
         private void WriteFromUni(
             List<YapDigiAbstractFile> DataListOut,
@@ -211,7 +211,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapShopName
             // Wyciąga wspólne elemnty do przetwarzania.
             IList<IYapNETShopName> ShopNameList = null;
             IYapNETConfigParams ConfigParams = null;
-            if (DataIn is IYapNET_File) // YC_NET
+            if (DataIn is IYapNET_File) // YapNET
             {
                 if (DataIn.Type == Driver.YapDataInterface.Enums.YapDataTypes.ShopName)
                 {
@@ -276,7 +276,7 @@ namespace Synenia.Driver.YapDeviceDriver.YapDataObject.YapShopName
         }
 
         /// <summary>
-        /// Generuje pliki nazw sklepu biorąc pod uwagę format danych YC_NET.
+        /// Generuje pliki nazw sklepu biorąc pod uwagę format danych YapNET.
         /// </summary>
         private void WriteFromYapNET(
             List<YapDigiAbstractFile> DataListOut,
