@@ -1,6 +1,6 @@
 // Zastępnik (stand-in) modelu PLU z pakietu producenta Synenia.Net.Plugins.SmEth.Api
 // (usługa sieciowa YapNET): jeden PLU Sm_Eth w żądaniu SmEthUpdateRequest.
-// Tylko składowe, które ustawia YapPluToYapNETController; typy według jego przypisań.
+// Tylko składowe, które ustawia YapPluToYapNETController.
 namespace Synenia.Net.Plugins.SmEth.Api.Models
 {
     public class SmEthPlu

@@ -1,6 +1,5 @@
 // Zastępnik (stand-in) klienta usługi sieciowej YapNET z pakietu producenta
-// Synenia.Net.Plugins.SmEth.Api, którego nie udostępnia żaden rejestr pakietów.
-// Napisany od strony wywołującego (YapPluToYapNETController): Send wysyła żądanie
+// Synenia.Net.Plugins.SmEth.Api. Send wysyła żądanie
 // jako JSON (Newtonsoft.Json) metodą HTTP POST pod adres usługi podany w konstruktorze;
 // gdy usługa odpowie statusem błędu, rzuca Exception z treścią odpowiedzi.
 using System;

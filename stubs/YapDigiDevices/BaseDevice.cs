@@ -1,4 +1,4 @@
-// Zastępnik (stand-in) biblioteki komunikacyjnej wag DIGI, której nie ma w repozytorium.
+// Zastępnik (stand-in) biblioteki komunikacyjnej wag DIGI.
 // Waga to katalog <DeviceFactory.Katalog>/<adres>: Connect zgłasza błąd, gdy katalogu nie ma (waga wyłączona),
 // WriteRecords dopisuje rekordy pliku wagi do <typ pliku>.json (JSON z nazwami typów rekordów),
 // GetAllRecords zwraca zapisane rekordy, DeleteAllRecords kasuje plik danego typu. Obrazy: BitmapJsonConverter.

@@ -1,4 +1,4 @@
-// Zastępnik (stand-in) biblioteki komunikacyjnej wag DIGI, której nie ma w repozytorium.
+// Zastępnik (stand-in) biblioteki komunikacyjnej wag DIGI.
 // Zapis obrazów (System.Drawing) rekordów wagi w pliku JSON jako PNG w base64 i odczyt z powrotem do Bitmap.
 
 using System;

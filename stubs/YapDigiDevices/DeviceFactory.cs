@@ -1,4 +1,4 @@
-// Zastępnik (stand-in) biblioteki komunikacyjnej wag DIGI, której nie ma w repozytorium.
+// Zastępnik (stand-in) biblioteki komunikacyjnej wag DIGI.
 // Fabryka urządzeń: lista obsługiwanych modeli wag i tworzenie urządzenia (BaseDevice) dla modelu i adresu;
 // Katalog to katalog, w którym każda waga jest podkatalogiem o nazwie jej adresu.
 

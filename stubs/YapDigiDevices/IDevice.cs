@@ -1,4 +1,4 @@
-// Zastępnik (stand-in) biblioteki komunikacyjnej wag DIGI, której nie ma w repozytorium.
+// Zastępnik (stand-in) biblioteki komunikacyjnej wag DIGI.
 // Interfejs urządzenia zwracanego przez DeviceFactory.GetDevice: nazwa i wersja oprogramowania wagi.
 
 namespace Synenia.Driver.YapDevice

@@ -1,7 +1,7 @@
 namespace Synenia.Driver.YapDataInterface.Enums
 {
     /// <summary>
-    /// Format pliku danych (interfejs wejściowy). Nazwy z driver core; pozostałe nazwy używane w plikach to aliasy.
+    /// Format pliku danych (interfejs wejściowy). Pozostałe nazwy używane w plikach to aliasy.
     /// </summary>
     public enum YapDataFileTypes
     {

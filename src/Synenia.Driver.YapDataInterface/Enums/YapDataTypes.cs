@@ -1,7 +1,7 @@
 namespace Synenia.Driver.YapDataInterface.Enums
 {
     /// <summary>
-    /// Typ danych pliku (i klucz list rekordów odczytanych z wagi). Nazwy z driver core; pozostałe nazwy używane w plikach to aliasy.
+    /// Typ danych pliku (i klucz list rekordów odczytanych z wagi). Pozostałe nazwy używane w plikach to aliasy.
     /// </summary>
     public enum YapDataTypes
     {
